@@ -1,0 +1,90 @@
+using System;
+
+namespace CALVETO.Framework
+{
+    public static class IMessagesExtensions
+    {
+        /// <summary>
+        /// Receiver side: -3 runs the sent action on this object, -1 hands this object back as the
+        /// result.
+        /// </summary>
+        public static void ReceiveMessage<T>(this IMessages point, object this_ref, MessageInfo info, int service = 0)
+        {
+            switch (info.Id)
+            {
+                case -3:
+                    // With OneHandler set, receivers after the first one that handled the message
+                    // leave it alone.
+                    if (info.OneHandler && info.Handled) return;
+
+                    // Exact runtime type match, so an instance of a derived type does not count as
+                    // a T.
+                    if (this_ref.GetType() == (Type)info.Object)
+                    {
+                        var action = (Action<T>)info.Data;
+                        action((T)this_ref);
+                        info.Handled = true;
+                    }
+                    break;
+                case -2:
+                    break;
+                case -1:
+                    if (info.OneHandler && info.Handled) return;
+
+                    // Only answers when both the receiver and the request use service 0; any other
+                    // service leaves the message unhandled.
+                    if (service == 0 && info.Command == 0)
+                    {
+                        if (this_ref.GetType() == (Type)info.Object)
+                        {
+                            info.Result = this_ref;
+                            info.Handled = true;
+                        }
+                    }
+                    break;
+            }
+        }
+
+        public static void SendAction<T>(this IMessages send_point, Action<T> action, int service = 0)
+        {
+            /*
+             *  Отправляется сообщение без возвращения результата
+             *  action - действие с найденным объектом
+             * */
+
+            var info = new MessageInfo { Id = -3, Command = service, Object = typeof(T), Data = action };
+
+            // OneHandler stays false, so every receiver of type T runs the action.
+            send_point.RaiseMessage(info);
+        }
+
+        public static TResult SendRequest<T, TResult>(this IMessages send_point, Func<T, TResult> request, int service = 0)
+        {
+            /* 
+             *  Отправляется сообщние с требованием вернуть результат
+             *  Id = -2
+             * */
+
+            var info = new MessageInfo { Id = -2, Command = service, Object = typeof(T), OneHandler = true };
+
+            send_point.RaiseMessage(info);
+
+            return info.Handled ? (TResult)info.Result : default(TResult);
+        }
+
+        public static T ServiceRequest<T>(this IMessages send_point, int service = 0)
+        {
+            /*
+             *  Отправляется сообщение с требованием вернуть результат
+             *  Id = -1 
+             * */
+
+            var info = new MessageInfo { Id = -1, Command = service, Object = typeof(T), OneHandler = true };
+
+            send_point.RaiseMessage(info);
+
+            // When no receiver matched, the caller gets default(T), null for reference types.
+            return info.Handled ? (T)info.Result : default(T);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace CALVETO.Localization
+{
+    /// <summary>
+    /// Недействительный ключ локализации.
+    /// </summary>
+    public class LocalizationException : Exception
+    {
+        /// <summary>
+        /// Leaves the message to the default supplied by the base Exception class; the other
+        /// constructor passes a caller's message instead.
+        /// </summary>
+        public LocalizationException()
+        { }
+
+
+        /// <summary>
+        /// Создает новый экземпляр класса LocalizationException
+        /// </summary>
+        /// <param name="message">Сообщение.</param>
+        public LocalizationException(string message)
+            : base(message)
+        { }
+    }
+}

@@ -1,0 +1,26 @@
+#region Imports
+
+
+#endregion Imports
+
+namespace CALVETO.Localization
+{
+    /// <summary>
+    /// Локализация для WinForms (DevExpress and built in controls)
+    /// </summary>
+    public partial class WinFormsLocalizationModule : LocalizationModule
+    {
+        #region Fields
+
+        /// <summary>
+        /// Characters used to split localized text values; shared by all instances of the module.
+        /// </summary>
+        private static readonly char[] Delimiters;
+        /// <summary>
+        /// Characters removed from the ends of localized text values.
+        /// </summary>
+        private static readonly char[] TrimChars;
+
+        #endregion Fields
+    }
+}

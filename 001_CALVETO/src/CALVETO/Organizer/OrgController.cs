@@ -1,0 +1,50 @@
+using CALVETO.Framework;
+using CALVETO.Localization;
+using DevExpress.XtraEditors;
+using CALVETO.Logging;
+using DevExpress.XtraWizard;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraBars;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using System.Drawing;
+
+namespace CALVETO.Organizer
+{
+    public class OrgController : BaseDataList<OrgIndex>
+    {
+        public Vault Vault;
+        public OrgIndexSelectorPopup IndexSelectorPopup { get; private set; }
+
+        public OrgController()
+        {
+            Vault = new Vault(this);
+        }
+
+        /// <summary>
+        /// Width and height go under separate keys.
+        /// </summary>
+        private void PopupSize_Changed(Size new_size)
+        {
+            Vault.Set(1527905200, new_size.Width);
+            Vault.Set(1527905201, new_size.Height);
+        }
+
+        public virtual OrgIndexSelectorPopup ForceIndexSelectorPopup(PopupContainerEdit ownerEdit)
+        {
+            // A popup that has been disposed is replaced rather than returned, and the stored size
+            // and resize handler are applied only to each new instance.
+            if (IndexSelectorPopup == null || IndexSelectorPopup.IsDisposed)
+            {
+                IndexSelectorPopup = new OrgIndexSelectorPopup(this, ownerEdit);
+                // Size comes from the two Vault keys that PopupSize_Changed writes, so a resize
+                // survives recreating the popup; with nothing stored both fall back to 0.
+                IndexSelectorPopup.PopupContainer.Size = new Size(Vault.TryGetInt(1527905200, 0), 
+                    Vault.TryGetInt(1527905201, 0));
+                IndexSelectorPopup.PopupContainerResize += PopupSize_Changed;
+            }
+            return IndexSelectorPopup;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Microsoft.WindowsAPICodePack.Dialogs.Controls
+{
+    public class CommonFileDialogRadioButtonListItem
+    {
+    }
+}

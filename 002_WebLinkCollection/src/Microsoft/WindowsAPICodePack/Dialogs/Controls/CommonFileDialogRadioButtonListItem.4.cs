@@ -1,0 +1,6 @@
+namespace Microsoft.WindowsAPICodePack.Dialogs.Controls
+{
+	public class CommonFileDialogRadioButtonListItem 
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using WCF_TabSiteView;
+namespace WebLinkCollection{
+    /// <summary>
+    /// Unlike the base, this always clears and never raises DataUpdate.
+    /// </summary>
+    public class BookmarksAdapterFirefox: BookmarksAdapter{
+        protected internal override void TryDataUpdate(){
+            Clear();
+        }
+        public BookmarksAdapterFirefox(BookmarksVirtualCollection collection) : base(collection){ }
+    }
+}

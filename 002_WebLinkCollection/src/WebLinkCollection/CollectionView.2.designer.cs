@@ -1,0 +1,422 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using Microsoft.DwayneNeed.Controls;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTab;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using System.Runtime.InteropServices;
+using System.Security;
+using global::Ⴗ;
+using CALVETO.DI;
+using CALVETO.VS;
+using CALVETO;
+using CALVETO.Modularity;
+using CALVETO.Communication;
+using System.ServiceModel;
+using CALVETO.Utilities;
+using System.Xml.Linq;
+using CALVETO.Windows;
+using System.Reflection;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraBars.Alerter;
+using WLC.Plugin;
+
+namespace WebLinkCollection
+{
+    public partial class CollectionView : DevExpress.XtraEditors.XtraForm, CALVETO.Localization.IComponentsPublisher, CALVETO.Framework.IMessages
+    {
+        [SecuritySafeCritical]
+        static CollectionView()
+        {
+            Lucene.Net.Search.CachingWrapperFilter.Ⴄ();
+        }
+
+        public void FindPrev()
+        {
+            try
+            {
+                ForceInputWrited();
+                string text1 = qv.FindText;
+                if (Microsoft.WindowsAPICodePack.Shell.AeroGlassCompositionChangedEventArgs.Ⴓ(text1, 575, 614))
+                {
+                    return;
+                }
+                Control control1 = null;
+                if (LastSelectedLinkView != null)
+                {
+                    control1 = LastSelectedLinkView.SelectedControl;
+                }
+                IEnumerable<Control> candidates = ႨႠ(control1, false);
+                foreach (Control control2 in candidates)
+                {
+                    if (Ⴄ(control2, text1, control1, false))
+                    {
+                        ႨႷ(control2, control1);
+                        return;
+                    }
+                }
+                foreach (Control control3 in ႨႨ(candidates, false))
+                {
+                    if (Ⴄ(control3, text1, control1, false))
+                    {
+                        ႨႷ(control3, control1);
+                        return;
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+        private void ႳႰ()
+        {
+            Lucene.Net.Search.Spans.SpanWeight.Ⴍ(se, 610, 526);
+        }
+        private void ႨႣ(object sender, EventArgs e)
+        {
+            se.SetBounds(Microsoft.WindowsAPICodePack.Dialogs.TaskDialogRadioButton.Ⴍ(pa, 938, 961) + 1, MS.WindowsAPICodePack.Internal.CoreHelpers.Ⴄ(pa, 255, 154) + 1, Lucene.Net.Search.FuzzyQuery.Ⴄ(pa, 506, 455) - 6, pa.Height - 6);
+        }
+        private void ႨႼ(string name, string value)
+        {
+            sa.ႥႤ().Ⴓ(name, value, null);
+        }
+        private void ႳႥ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 == null)
+                {
+                    return;
+                }
+                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                if (richTextBox1 == null)
+                {
+                    return;
+                }
+                Font font1 = Microsoft.WindowsAPICodePack.Shell.SystemImageUpdatedEventArgs.Ⴄ(richTextBox1, 913, 961);
+                if (font1 == null)
+                {
+                    font1 = global::Ⴗ.ႳႭ.ahs;
+                }
+                FontStyle style1 = font1.Style;
+                if ((style1 & FontStyle.Bold) == FontStyle.Bold)
+                {
+                    style1 &= ~FontStyle.Bold;
+                }
+                else
+                {
+                    style1 |= FontStyle.Bold;
+                }
+                richTextBox1.SelectionFont = new Font(font1, style1);
+                linkView1.aps = true;
+            }
+            catch
+            {
+            }
+        }
+        private void ႳႠ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 == null)
+                {
+                    return;
+                }
+                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                if (richTextBox1 == null)
+                {
+                    return;
+                }
+                Font font1 = Microsoft.WindowsAPICodePack.Shell.SystemImageUpdatedEventArgs.Ⴄ(richTextBox1, 379, 299);
+                if (font1 == null)
+                {
+                    font1 = global::Ⴗ.ႳႭ.ahs;
+                }
+                FontStyle style1 = font1.Style;
+                if ((style1 & FontStyle.Italic) == FontStyle.Italic)
+                {
+                    style1 &= ~FontStyle.Italic;
+                }
+                else
+                {
+                    style1 |= FontStyle.Italic;
+                }
+                richTextBox1.SelectionFont = new Font(font1, style1);
+                linkView1.aps = true;
+            }
+            catch
+            {
+            }
+        }
+        private void ႳႨ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 == null)
+                {
+                    return;
+                }
+                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                if (richTextBox1 == null)
+                {
+                    return;
+                }
+                Font font1 = Microsoft.WindowsAPICodePack.Shell.SystemImageUpdatedEventArgs.Ⴄ(richTextBox1, 678, 758);
+                if (font1 == null)
+                {
+                    font1 = global::Ⴗ.ႳႭ.ahs;
+                }
+                FontStyle style1 = font1.Style;
+                if ((style1 & FontStyle.Underline) == FontStyle.Underline)
+                {
+                    style1 &= ~FontStyle.Underline;
+                }
+                else
+                {
+                    style1 |= FontStyle.Underline;
+                }
+                richTextBox1.SelectionFont = new Font(font1, style1);
+                linkView1.aps = true;
+            }
+            catch
+            {
+            }
+        }
+        private void ႳႷ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 == null)
+                {
+                    return;
+                }
+                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                if (richTextBox1 == null)
+                {
+                    return;
+                }
+                Font font1 = Microsoft.WindowsAPICodePack.Shell.SystemImageUpdatedEventArgs.Ⴄ(richTextBox1, 676, 756);
+                if (font1 == null)
+                {
+                    font1 = global::Ⴗ.ႳႭ.ahs;
+                }
+                FontStyle style1 = font1.Style;
+                if ((style1 & FontStyle.Strikeout) == FontStyle.Strikeout)
+                {
+                    style1 &= ~FontStyle.Strikeout;
+                }
+                else
+                {
+                    style1 |= FontStyle.Strikeout;
+                }
+                richTextBox1.SelectionFont = new Font(font1, style1);
+                linkView1.aps = true;
+            }
+            catch
+            {
+            }
+        }
+        private void ႳႣ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 != null)
+                {
+                    RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                    if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(qg, 564, 520) != null)
+                    {
+                        global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(richTextBox1, (Color)global::Ⴗ.ႳႨႳ.Ⴐ(qg, 612, 600), 591, 611);
+                        linkView1.aps = true;
+                    }
+                }
+                qg.EditValue = null;
+            }
+            catch
+            {
+            }
+        }
+        private void ႳႼ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 != null)
+                {
+                    RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                    if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(ql, 176, 140) != null)
+                    {
+                        if (Plugin.Ⴓ((Color)global::Ⴗ.ႳႨႳ.Ⴐ(ql, 208, 236), Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.AppUserModel.Ⴄ(qh, 64, 74), 520, 593))
+                        {
+                            Microsoft.WindowsAPICodePack.Shell.PropertySystem.PropertySystemException.Ⴍ(richTextBox1, Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemContact.Ⴐ(richTextBox1, 125, 64), 198, 197);
+                        }
+                        else
+                        {
+                            richTextBox1.SelectionBackColor = (Color)ql.EditValue;
+                        }
+                        linkView1.aps = true;
+                    }
+                }
+                ql.EditValue = null;
+            }
+            catch
+            {
+            }
+        }
+        private void ႰႭ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 == null)
+                {
+                    return;
+                }
+                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                if (richTextBox1 == null)
+                {
+                    return;
+                }
+                global::Ⴗ.ႳႨႰ.Ⴍ(linkView1.aql, sa.ႥႤ().ႰႨ(), 507, 475);
+                global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(linkView1.aql, Lucene.Net.Search.BooleanScorer.ႤႼႳ.Ⴀ(linkView1.aql, 49, 118), 460, 480);
+                linkView1.aql.SelectionBackColor = linkView1.aql.BackColor;
+                linkView1.aps = true;
+            }
+            catch
+            {
+            }
+        }
+        private void ႰႤ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 == null)
+                {
+                    return;
+                }
+                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                if (richTextBox1 == null)
+                {
+                    return;
+                }
+                Lucene.Net.Search.Filter.Ⴓ(richTextBox1, 732, 747);
+                linkView1.aps = true;
+            }
+            catch
+            {
+            }
+        }
+        private void ႰႳ()
+        {
+            try
+            {
+                LinkView linkView1 = SelectedLinkView;
+                if (linkView1 == null)
+                {
+                    return;
+                }
+                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                if (richTextBox1 == null)
+                {
+                    return;
+                }
+                global::Ⴗ.ႳႭႼ.Ⴐ(richTextBox1, 131, 128);
+                linkView1.aps = true;
+            }
+            catch
+            {
+            }
+        }
+        private void ႰႰ()
+        {
+            PageView pageView1 = rw;
+            if (pageView1 == null)
+            {
+                return;
+            }
+            if (!CALVETO.ScriptPad.Ⴄ(pageView1, 923, 931))
+            {
+                Point point1 = BookmarksAdapterChrome.JSon_Bookmarks.Ⴄ(rw, new Point(Lucene.Net.Search.FuzzyQuery.Ⴄ(rw, 939, 918), 0), 737, 706);
+                this.Ⴈ(point1.X);
+                ႤႣ();
+            }
+        }
+        private void ႰႥ()
+        {
+            if (ႤႨ() != null)
+            {
+                ႤႨ().Focus();
+            }
+        }
+        private static bool ႤႥ(XtraTabPage page)
+        {
+            return (page is PageView);
+        }
+        private static IEnumerable<Control> ႤႠ(Control control)
+        {
+            if (control is DockableLinkView)
+            {
+                ((DockableLinkView)control).ႨႤ();
+            }
+            return ((IEnumerable)Lucene.Net.Search.FieldComparator.DocComparator.Ⴓ(control, 773, 885)).OfType<Control>();
+        }
+        private void ႷႭ(string name, string value)
+        {
+            sa.ႥႤ().Ⴓ(name, value, null);
+        }
+        private static IEnumerable<Control> ႤႨ(Control control)
+        {
+            if (control is DockableLinkView)
+            {
+                DockableLinkView view1 = (DockableLinkView)control;
+                view1.ႠႣ().Dock = DockEnum.None;
+                System.Action action1 = delegate
+                {
+                    view1.Dock = DockEnum.Fill;
+                };
+                Defer.BeginInvoke(action1);
+            }
+            return ((IEnumerable)Lucene.Net.Search.FieldComparator.DocComparator.Ⴓ(control, 959, 975)).OfType<Control>();
+        }
+        internal static Rectangle ႷႤ(DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs args, int key1, int key2)
+        {
+            return args.Bounds;
+        }
+        internal static object ႷႳ(PropertyInfo property, object target, object[] index, int key1, int key2)
+        {
+            return property.GetValue(target, index);
+        }
+        internal static System.Windows.Media.GeneralTransform ႷႰ(System.Windows.Media.Visual visual, System.Windows.Media.Visual target, int key1, int key2)
+        {
+            return visual.TransformToVisual(target);
+        }
+        // Nested Types
+        [StructLayout(LayoutKind.Sequential)]
+        private struct ad
+        {
+            [MarshalAs(UnmanagedType.U4)]
+            public uint Ⴍ;
+            [MarshalAs(UnmanagedType.U4)]
+            public uint Ⴄ;
+            [SecuritySafeCritical]
+            static ad()
+            {
+                Lucene.Net.Search.CachingWrapperFilter.Ⴄ();
+            }
+        }
+    }
+
+
+}
