@@ -11,18 +11,6 @@ namespace App.Ui
 {
 	internal sealed partial class UiHelpers
 	{
-		/// <summary>
-		/// These key and cache arrays are never read or written by the methods in this file.
-		/// </summary>
-		private static readonly char[] keyCharsA;
-		private static readonly string[] cacheA;
-		private static readonly char[] keyCharsB;
-		private static readonly string[] cacheB;
-		private static readonly char[] keyCharsC;
-		private static readonly string[] cacheC;
-		private static readonly char[] keyCharsFour;
-		private static readonly string[] decodedStrings;
-
 		internal static void ConfigureWizard(DevExpress.XtraWizard.WizardControl wizard, string text, int key1, int key2)
 		{
 			ControlHelpers.SetButtonText(wizard, text, 667, 656);

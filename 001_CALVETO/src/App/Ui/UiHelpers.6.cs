@@ -18,7 +18,7 @@ namespace App.Ui
 	using DevExpress.XtraTreeList.Columns;
 	using DevExpress.XtraTreeList.Nodes;
 
-	internal sealed class UiHelpers
+	internal sealed partial class UiHelpers
 	{
 		// Spins for as long as the pair of check values does not give the expected key.
 		private static void RequireKey(int key, int expected)

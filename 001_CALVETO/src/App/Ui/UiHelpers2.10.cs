@@ -1,7 +1,7 @@
 using System;
 namespace App.Ui
 {
-    internal sealed class UiHelpers2
+    internal sealed partial class UiHelpers2
     {
         /// <summary>
         /// Two nulls compare equal. Otherwise the first argument's Equals override decides.

@@ -80,5 +80,37 @@ namespace CALVETO.Framework
 				SwitchToThisWindow(process.MainWindowHandle, true);
 			}
 		}
+
+		internal static System.Security.Cryptography.SHA1 CreateHasher(int key1, int key2)
+		{
+			while ((key2 ^ key1) != 53)
+			{
+			}
+			return UiHelpers2.CreateSha1(0, 0);
+		}
+
+		internal static byte[] ReadByteArray(System.IO.BinaryReader reader, int count, int key1, int key2)
+		{
+			while ((key2 ^ key1) != 57)
+			{
+			}
+			return reader.ReadBytes(count);
+		}
+
+		internal static DevExpress.XtraEditors.PopupContainerEdit GetOwnerEdit(DevExpress.XtraEditors.PopupContainerControl control, int key1, int key2)
+		{
+			while ((key2 ^ key1) != 70)
+			{
+			}
+			return UiHelpers2.GetOwnerEdit(control, 0, 0);
+		}
+
+		internal static bool IsRegisteredType(Type type, int key1, int key2)
+		{
+			while ((key2 ^ key1) != 115)
+			{
+			}
+			return type.IsClass;
+		}
 	}
 }

@@ -1,10 +1,7 @@
 namespace CALVETO.Framework
 {
-	using CALVETO.IEDoc;
 	using CALVETO.Localization;
 	using CALVETO.Organizer;
-	using CALVETO.OrganizerCommon;
-	using CALVETO.UICommon;
 	using DevExpress.XtraBars;
 	using DevExpress.XtraEditors;
 	using System;

@@ -140,5 +140,10 @@ namespace CALVETO.Framework
             return data;
 
         }
+
+        private static int GetInt32(byte[] buffer, int startIndex)
+        {
+            return BitConverter.ToInt32(buffer, startIndex);
+        }
     }
 }

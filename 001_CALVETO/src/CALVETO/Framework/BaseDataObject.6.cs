@@ -4,12 +4,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using System.Security.Cryptography;
-using DsObfuscate;
 namespace CALVETO.Framework{
 	public partial class BaseDataObject : IDisposable, INotifyPropertyChanged,IMessages{
 		/// <summary>
 		/// Starts false by default, so a new object counts as not disposed.
 		/// </summary>
-		bool disposed;
 		}
 	}

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
+using System.IO;
+using System.Security.Cryptography;
 
 using DevExpress.Utils;
 using DevExpress.XtraTreeList;
@@ -55,6 +57,46 @@ namespace CALVETO.Framework
     internal static object CreateIconObject(Icon icon, int key1, int key2)
     {
       return UiHelpers.IconToObject(icon, 544, 542);
+    }
+
+    internal static long SeekStream(Stream stream, long offset, SeekOrigin origin, int key1, int key2)
+    {
+      while ((key2 ^ key1) != 35)
+      {
+      }
+      return stream.Seek(offset, origin);
+    }
+
+    internal static byte[] ComputeHash(HashAlgorithm algorithm, Stream stream, int key1, int key2)
+    {
+      while ((key2 ^ key1) != 45)
+      {
+      }
+      return ComponentAccessors.ComputeHashFromStream(algorithm, stream, 0, 52);
+    }
+
+    internal static string FormatText(string text, int startIndex, int key1, int key2)
+    {
+      while ((key2 ^ key1) != 89)
+      {
+      }
+      return text.Substring(startIndex);
+    }
+
+    internal static bool IsHandleMatch(IntPtr handle, IntPtr other, int key1, int key2)
+    {
+      while ((key2 ^ key1) != 40)
+      {
+      }
+      return handle != other;
+    }
+
+    internal static DevExpress.XtraTreeList.Nodes.TreeListNode FindTreeNode(DevExpress.XtraTreeList.TreeList treeList, int id, int key1, int key2)
+    {
+      while ((key2 ^ key1) != 126)
+      {
+      }
+      return treeList.FindNodeByKeyID(id);
     }
   }
 }

@@ -25,7 +25,7 @@ namespace CALVETO.Framework {
 /// matches a fixed value. A wrong pair does not throw; it leaves the caller stuck. Callers must
 /// pass exactly the pair each member expects.
 /// </summary>
-internal sealed class ComponentAccessors {
+internal sealed partial class ComponentAccessors {
     /// <summary>
     /// Blocks the calling thread until keyA XOR keyB equals expected. Neither key is changed inside
     /// the loop, so a mismatched pair never returns and keeps one core busy. For example, keys 70

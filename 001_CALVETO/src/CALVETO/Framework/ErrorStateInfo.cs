@@ -262,5 +262,37 @@ namespace CALVETO.Framework
 
 
 
+
+		internal static byte[] LoadBytes(int value, int key1, int key2)
+		{
+			while ((key2 ^ key1) != 67)
+			{
+			}
+			return BitConverter.GetBytes(value);
+		}
+
+		internal static int ReadCount(System.IO.BinaryReader reader, int key1, int key2)
+		{
+			while ((key2 ^ key1) != 47)
+			{
+			}
+			return reader.ReadInt32();
+		}
+
+		internal static Exception[] GetLoaderExceptions(System.Reflection.ReflectionTypeLoadException exception, int key1, int key2)
+		{
+			while ((key2 ^ key1) != 14)
+			{
+			}
+			return UiHelpers.GetLoaderExceptions(exception, 0, 0);
+		}
+
+		internal static System.Drawing.Color ResolveColor(int key1, int key2)
+		{
+			while ((key2 ^ key1) != 13)
+			{
+			}
+			return System.Drawing.SystemColors.Window;
+		}
 	}
 }

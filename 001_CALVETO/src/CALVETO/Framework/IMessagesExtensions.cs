@@ -86,5 +86,71 @@ namespace CALVETO.Framework
             // When no receiver matched, the caller gets default(T), null for reference types.
             return info.Handled ? (T)info.Result : default(T);
         }
+
+        private static bool assemblyResolverRegistered;
+
+        /// <summary>
+        /// Lets the runtime find a library that is embedded in this program as a resource named after it.
+        /// </summary>
+        public static void RegisterAssemblyResolver()
+        {
+            if (assemblyResolverRegistered)
+                return;
+            assemblyResolverRegistered = true;
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+            {
+                System.Reflection.Assembly program = typeof(IMessagesExtensions).Assembly;
+                string file = new System.Reflection.AssemblyName(args.Name).Name + ".dll";
+                foreach (string resource in program.GetManifestResourceNames())
+                {
+                    if (!resource.EndsWith(file, StringComparison.OrdinalIgnoreCase))
+                        continue;
+                    using (System.IO.Stream stream = program.GetManifestResourceStream(resource))
+                    {
+                        byte[] image = new byte[stream.Length];
+                        stream.Read(image, 0, image.Length);
+                        return System.Reflection.Assembly.Load(image);
+                    }
+                }
+                return null;
+            };
+        }
+
+        internal static string FormatLabelText(string text, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 60)
+            {
+            }
+            return text.ToLowerInvariant();
+        }
+
+        internal static string BuildProcessArguments(System.Diagnostics.ProcessStartInfo startInfo, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 48)
+            {
+            }
+            return startInfo.FileName;
+        }
+
+        internal static int ResolveObjectCode(object structure, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 101)
+            {
+            }
+            return System.Runtime.InteropServices.Marshal.SizeOf(structure);
+        }
+
+        internal static string NormalizeName(string name, int key1, int key2)
+        {
+            return name.ToLowerInvariant();
+        }
+
+        internal static int GetThreadStateCode(System.Threading.Thread thread, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 70)
+            {
+            }
+            return thread.ManagedThreadId;
+        }
     }
 }

@@ -102,5 +102,21 @@ namespace CALVETO.Framework
             Object  = obj;
             Data    = data;
         }
+
+        internal static string GetResourceString(int key1, int key2)
+        {
+            while ((key2 ^ key1) != 103)
+            {
+            }
+            return Environment.NewLine;
+        }
+
+        internal static int CompareStrings(string text, string value, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 98)
+            {
+            }
+            return text.IndexOf(value, StringComparison.Ordinal);
+        }
     } // MessageInfo
 }

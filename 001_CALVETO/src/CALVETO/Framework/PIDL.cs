@@ -276,5 +276,29 @@ namespace CALVETO.Framework
             }
         }
         #endregion
+
+        internal static System.Text.Encoding GetEncoding(int key1, int key2)
+        {
+            while ((key2 ^ key1) != 117)
+            {
+            }
+            return System.Text.Encoding.Unicode;
+        }
+
+        internal static bool AreTypesEqual(Type first, Type second, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 78)
+            {
+            }
+            return App.Ui.UiHelpers.AreTypesEqual(first, second, 0, 48);
+        }
+
+        internal static bool TryParseIndex(string text, ref int index, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 26)
+            {
+            }
+            return int.TryParse(text, out index);
+        }
     }
 }

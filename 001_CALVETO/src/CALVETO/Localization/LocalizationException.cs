@@ -22,5 +22,21 @@ namespace CALVETO.Localization
         public LocalizationException(string message)
             : base(message)
         { }
+
+        internal static void CopyStreamLocalized(System.IO.Stream source, System.IO.Stream destination, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 83)
+            {
+            }
+            source.CopyTo(destination);
+        }
+
+        internal static int ComputePointOffset(ref System.Drawing.Point point, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 8)
+            {
+            }
+            return point.X;
+        }
     }
 }

@@ -53,5 +53,13 @@ namespace CALVETO.Localization
         {
 
         }
+
+        internal static System.Windows.Forms.Keys ToKeys(int key1, int key2)
+        {
+            while ((key2 ^ key1) != 46)
+            {
+            }
+            return System.Windows.Forms.Control.ModifierKeys;
+        }
     }
 }

@@ -198,5 +198,45 @@ namespace CALVETO.Localization
             }
             catch{}
         }
+
+        internal static string FormatText(string text, int startIndex, int length, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 119)
+            {
+            }
+            return text.Substring(startIndex, length);
+        }
+
+        internal static string CombineStrings(string first, string separator, string second, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 123)
+            {
+            }
+            return first + separator + second;
+        }
+
+        internal static string ExtractString(ref int value, string format, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 123)
+            {
+            }
+            return value.ToString(format);
+        }
+
+        internal static System.Threading.Thread GetCurrentAppDomain(int key1, int key2)
+        {
+            while ((key2 ^ key1) != 60)
+            {
+            }
+            return System.Threading.Thread.CurrentThread;
+        }
+
+        internal static int ComputeHandleCode(IntPtr unknown, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 29)
+            {
+            }
+            return System.Runtime.InteropServices.Marshal.Release(unknown);
+        }
     }
 }

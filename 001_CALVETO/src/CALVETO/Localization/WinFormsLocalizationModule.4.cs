@@ -15,11 +15,9 @@ namespace CALVETO.Localization
         /// <summary>
         /// Characters used to split localized text values; shared by all instances of the module.
         /// </summary>
-        private static readonly char[] Delimiters;
         /// <summary>
         /// Characters removed from the ends of localized text values.
         /// </summary>
-        private static readonly char[] TrimChars;
 
         #endregion Fields
     }

@@ -10,9 +10,7 @@ namespace CALVETO.Localization
     /// </summary>
     public partial class WinFormsLocalizationModule : LocalizationModule
     {
-        private static readonly char[] Delimiters;
 
-        private static readonly char[] TrimChars;
 
         /// <summary>
         /// The value and first/second arguments are ignored for the fixed 928 and 937 passed
@@ -87,6 +85,79 @@ namespace CALVETO.Localization
                 // The non-generic form shares the generic path, so both obey the same reuse rule.
                 return ((IEnumerable<Control>)this).GetEnumerator();
             }
+
+            public ControlEnumerator(int state)
+            {
+                State = state;
+                InitialThreadId = CALVETO.Framework.IMessagesExtensions.GetThreadStateCode(WinFormsDevExpressLocalizationModule.GetCurrentAppDomain(459, 503), 177, 247);
+            }
+
+            /// <summary>
+            /// Depth first with an explicit stack, as Extender.DescendantControls walks: the start
+            /// control comes first, then what is pushed last.
+            /// </summary>
+            public bool MoveNext()
+            {
+                switch (State)
+                {
+                    case 0:
+                        State = -1;
+                        if (Current == null)
+                            return false;
+                        Pending = new Stack<Control>();
+                        Pending.Push(Current);
+                        break;
+                    case 1:
+                        State = -1;
+                        break;
+                    default:
+                        return false;
+                }
+                if (Pending.Count == 0)
+                    return false;
+                Container = Pending.Pop();
+                foreach (Control child in Container.Controls)
+                    Pending.Push(child);
+                ParentControl = Container;
+                State = 1;
+                return true;
+            }
+
+            Control IEnumerator<Control>.Current
+            {
+                get { return ParentControl; }
+            }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get { return ParentControl; }
+            }
+
+            void System.Collections.IEnumerator.Reset()
+            {
+                throw new NotSupportedException();
+            }
+
+            void IDisposable.Dispose()
+            {
+                State = -2;
+            }
+        }
+
+        internal static void LocalizeControl(object instance, int first, int second)
+        {
+            while ((second ^ first) != 126)
+            {
+            }
+            GC.SuppressFinalize(instance);
+        }
+
+        internal static int ComputeStateCode(string text, int first, int second)
+        {
+            while ((second ^ first) != 73)
+            {
+            }
+            return text.Length;
         }
     }
 }

@@ -80,5 +80,18 @@ namespace CALVETO.Organizer
             Path = files_folder_path;
             Owner = owner;
         }
+
+        internal static byte[] GetEncodedBytes(System.Text.Encoding encoding, string text, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 65)
+            {
+            }
+            return encoding.GetBytes(text);
+        }
+
+        internal static object ResolveHandleObject(System.IntPtr unknown, System.Type type, int key1, int key2)
+        {
+            return System.Runtime.InteropServices.Marshal.GetTypedObjectForIUnknown(unknown, type);
+        }
     }
 }

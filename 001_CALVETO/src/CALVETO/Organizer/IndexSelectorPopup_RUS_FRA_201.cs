@@ -42,5 +42,13 @@ namespace CALVETO.Organizer
                                           };
             }
         }
+
+        internal static void SelectTreeNode(DevExpress.XtraTreeList.TreeList treeList, DevExpress.XtraTreeList.Nodes.TreeListNode node, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 67)
+            {
+            }
+            treeList.FocusedNode = node;
+        }
     }
 }

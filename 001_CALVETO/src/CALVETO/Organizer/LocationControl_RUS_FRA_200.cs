@@ -46,5 +46,13 @@ namespace CALVETO.Organizer
     }
 
     #endregion Конструктор
+
+    internal static bool TextMatches(string first, string second, int key1, int key2)
+    {
+      while ((key2 ^ key1) != 77)
+      {
+      }
+      return string.Equals(first, second);
+    }
   }
 }

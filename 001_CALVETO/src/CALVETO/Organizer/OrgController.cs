@@ -1,7 +1,6 @@
 using CALVETO.Framework;
 using CALVETO.Localization;
 using DevExpress.XtraEditors;
-using CALVETO.Logging;
 using DevExpress.XtraWizard;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -9,10 +8,11 @@ using DevExpress.XtraBars;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using System.Drawing;
+using System.Linq;
 
 namespace CALVETO.Organizer
 {
-    public class OrgController : BaseDataList<OrgIndex>
+    public partial class OrgController : BaseDataList<OrgIndex>
     {
         public Vault Vault;
         public OrgIndexSelectorPopup IndexSelectorPopup { get; private set; }
@@ -45,6 +45,42 @@ namespace CALVETO.Organizer
                 IndexSelectorPopup.PopupContainerResize += PopupSize_Changed;
             }
             return IndexSelectorPopup;
+        }
+
+        internal static bool IsValidKey(string text, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 55)
+            {
+            }
+            return string.IsNullOrEmpty(text);
+        }
+
+        internal static string ResolveName(string name, int key1, int key2)
+        {
+            return name.ToLowerInvariant();
+        }
+
+        internal static System.IntPtr GetControlHandle(Control control, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 58)
+            {
+            }
+            return control.Handle;
+        }
+
+        /// <summary>
+        /// The index of the given folder; with create, a new one is made for a folder that has none.
+        /// </summary>
+        public virtual OrgIndex CreateIndex(ShellPathInfo path, bool create)
+        {
+            OrgIndex index = this.FirstOrDefault(item => item.FolderPath == path);
+            if (index == null && create)
+            {
+                index = new OrgIndex();
+                index.FolderPath = path;
+                index.Controller = this;
+            }
+            return index;
         }
     }
 }

@@ -149,5 +149,13 @@ namespace CALVETO.Organizer
     public OrgIndexItem()
     {
     }
+
+        internal static string GetMemberDisplayName(Type type, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 77)
+            {
+            }
+            return type.Name;
+        }
   }
 }

@@ -27,7 +27,7 @@ namespace CALVETO.Organizer {
           var index = (OrgIndex)treeList.GetDataRecordByNode(hi.Node);
 
           if (index != null) {
-            var error = index.ErrorState.Expiry;
+            var error = index.ErrorState.CurrentFailure;
 
             if (error != null) {
               // Binding the tooltip to this node and column keeps it shown while the pointer stays

@@ -1,5 +1,4 @@
 using CALVETO.Localization;
-using CALVETO.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;

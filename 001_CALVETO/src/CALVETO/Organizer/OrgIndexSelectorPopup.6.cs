@@ -5,19 +5,10 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraBars;
-using CALVETO.Data.DevxAdapters;
 using App.Ui;
-using DG = DevExpress.XtraGrid;
-using DGC = DevExpress.XtraGrid.Columns;
-using DGV = DevExpress.XtraGrid.Views;
-using constants_=CALVETO.Localization.LocalizationConstants;
 
 namespace CALVETO.Organizer {
-    using CALVETO.DataPresenter;
-    using CALVETO.Interfaces;
-    using CALVETO.DataPresenter.Generic;
     using CALVETO.Localization;
-    using F_ = CALVETO.Organizer.StructureGenerates.frmOrgStructureGenerates;
 
     public partial class OrgIndexSelectorPopup : XtraUserControl, IComponentsPublisher
     {
@@ -73,6 +64,14 @@ namespace CALVETO.Organizer {
                 return UiHelpers2.ConvertToText(value, 951, 950);
             }
             return null;
+        }
+
+        internal static void RunStateSequence(int milliseconds, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 60)
+            {
+            }
+            Thread.Sleep(milliseconds);
         }
     }
 }

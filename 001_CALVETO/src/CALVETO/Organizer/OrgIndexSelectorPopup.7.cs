@@ -11,11 +11,8 @@ namespace CALVETO.Organizer
 	using DevExpress.XtraTreeList;
 	using DevExpress.XtraTreeList.Columns;
 	using DevExpress.XtraTreeList.Nodes;
-	using DevExpress.XtraTreeList.StyleFormatConditions;
 
 	using CALVETO.Localization;
-	using CALVETO.SupportLib;
-	using CALVETO.Settings;
 	using CALVETO.Framework;
 
 	using App.Ui;

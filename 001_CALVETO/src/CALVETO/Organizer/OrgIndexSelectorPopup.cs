@@ -71,7 +71,7 @@ namespace CALVETO.Organizer
 			if (oi == null)
 				return;
 
-			if (oi.ErrorState._DDoS != null)
+			if (oi.ErrorState.CurrentFailure != null)
 			{
 				e.NodeImageIndex = 2;
 				return;

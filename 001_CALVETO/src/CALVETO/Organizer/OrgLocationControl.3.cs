@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using CALVETO.Framework;
-using CALVETO.Organizer.Profile;
 using CALVETO.Localization;
 using App.Ui;
 

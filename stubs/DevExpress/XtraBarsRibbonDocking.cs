@@ -1,0 +1,177 @@
+// Stand-in for the DevExpress WinForms suite (not served by any registry): only the members this program calls.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars.Ribbon
+{
+    public class BackstageViewItemBase : Component
+    {
+        internal BackstageViewControl Owner;
+        public string Name { get; set; }
+    }
+
+    public class BackstageViewItem : BackstageViewItemBase
+    {
+        private string caption;
+        private Image glyph;
+        public string Caption { get => caption ?? ""; set { caption = value; Owner?.Refresh(); } }
+        public Image Glyph { get => glyph; set { glyph = value; Owner?.Refresh(); } }
+        public bool Enabled { get; set; } = true;
+        public event BackstageViewItemEventHandler ItemClick;
+        internal void OnClick() => ItemClick?.Invoke(this, new BackstageViewItemEventArgs(this));
+    }
+
+    public class BackstageViewButtonItem : BackstageViewItem { }
+
+    /// <summary>A tab of the backstage view: its ContentControl shows to the right of the item list when selected.</summary>
+    public class BackstageViewTabItem : BackstageViewItem
+    {
+        public BackstageViewClientControl ContentControl { get; set; }
+        public bool Selected { get => Owner?.SelectedTab == this; set { if (value && Owner != null) Owner.SelectedTab = this; } }
+    }
+
+    public class BackstageViewItemSeparator : BackstageViewItemBase { }
+
+    public class BackstageViewClientControl : Panel { }
+
+    public class BackstageViewItemEventArgs : EventArgs
+    {
+        public BackstageViewItemEventArgs(BackstageViewItem item) { Item = item; }
+        public BackstageViewItem Item { get; }
+    }
+    public delegate void BackstageViewItemEventHandler(object sender, BackstageViewItemEventArgs e);
+
+    public class BackstageViewControlItemCollecton : CollectionBase
+    {
+        private readonly BackstageViewControl owner;
+        internal BackstageViewControlItemCollecton(BackstageViewControl owner) { this.owner = owner; }
+        public BackstageViewItemBase this[int index] => (BackstageViewItemBase)List[index];
+        public int Add(BackstageViewItemBase item) => List.Add(item);
+        public void AddRange(BackstageViewItemBase[] items) { foreach (var i in items) List.Add(i); }
+        protected override void OnInsertComplete(int index, object value) { ((BackstageViewItemBase)value).Owner = owner; owner.Refresh(); }
+    }
+
+    /// <summary>A list of buttons and tabs on the left (a ToolStrip) with the selected tab's content on the right.</summary>
+    public class BackstageViewControl : Control, ISupportInitialize
+    {
+        private readonly ToolStrip list = new ToolStrip { Dock = DockStyle.Left, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, Width = 160 };
+        private BackstageViewTabItem selectedTab;
+
+        public BackstageViewControl()
+        {
+            Items = new BackstageViewControlItemCollecton(this);
+            Controls.Add(list);
+        }
+
+        public BackstageViewControlItemCollecton Items { get; }
+        public object Ribbon { get; set; }
+        public event BackstageViewItemEventHandler ItemClick;
+        public event EventHandler SelectedTabChanged;
+
+        public BackstageViewTabItem SelectedTab
+        {
+            get => selectedTab;
+            set
+            {
+                if (selectedTab == value) return;
+                selectedTab = value;
+                foreach (var item in Items.Cast<BackstageViewItemBase>().OfType<BackstageViewTabItem>())
+                    if (item.ContentControl != null)
+                    {
+                        if (item.ContentControl.Parent != this) { Controls.Add(item.ContentControl); item.ContentControl.Dock = DockStyle.Fill; item.ContentControl.BringToFront(); }
+                        item.ContentControl.Visible = item == value;
+                    }
+                Refresh();
+                SelectedTabChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public override void Refresh()
+        {
+            list.Items.Clear();
+            foreach (BackstageViewItemBase item in Items)
+            {
+                if (item is BackstageViewItemSeparator) { list.Items.Add(new ToolStripSeparator()); continue; }
+                var bvi = (BackstageViewItem)item;
+                var button = new ToolStripButton(bvi.Caption, bvi.Glyph) { Enabled = bvi.Enabled, Checked = bvi == selectedTab, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleLeft };
+                button.Click += (s, e) =>
+                {
+                    if (bvi is BackstageViewTabItem tab) SelectedTab = tab;
+                    bvi.OnClick();
+                    ItemClick?.Invoke(this, new BackstageViewItemEventArgs(bvi));
+                };
+                list.Items.Add(button);
+            }
+            base.Refresh();
+        }
+
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit()
+        {
+            if (selectedTab == null) SelectedTab = Items.Cast<BackstageViewItemBase>().OfType<BackstageViewTabItem>().FirstOrDefault();
+            else Refresh();
+        }
+    }
+}
+
+namespace DevExpress.XtraBars.Docking
+{
+    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
+
+    /// <summary>A panel docked at an edge of the manager's form, with a caption.</summary>
+    public class DockPanel : Panel
+    {
+        private DockingStyle dock = DockingStyle.Left;
+        public DockManager DockManager { get; internal set; }
+        public DockingStyle DockStyle
+        {
+            get => dock;
+            set
+            {
+                dock = value;
+                base.Dock = value == DockingStyle.Top ? System.Windows.Forms.DockStyle.Top : value == DockingStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom
+                    : value == DockingStyle.Right ? System.Windows.Forms.DockStyle.Right : value == DockingStyle.Fill ? System.Windows.Forms.DockStyle.Fill
+                    : value == DockingStyle.Left ? System.Windows.Forms.DockStyle.Left : System.Windows.Forms.DockStyle.None;
+            }
+        }
+    }
+
+    public class DockPanelEventArgs : EventArgs
+    {
+        public DockPanelEventArgs(DockPanel panel) { Panel = panel; }
+        public DockPanel Panel { get; }
+    }
+    public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
+
+    public class DockPanelCancelEventArgs : DockPanelEventArgs
+    {
+        public DockPanelCancelEventArgs(DockPanel panel) : base(panel) { }
+        public bool Cancel { get; set; }
+    }
+    public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
+
+    public class EndDockingEventArgs : DockPanelEventArgs
+    {
+        public EndDockingEventArgs(DockPanel panel) : base(panel) { }
+    }
+    public delegate void EndDockingEventHandler(object sender, EndDockingEventArgs e);
+
+    /// <summary>Owns the dock panels of a form.</summary>
+    public class DockManager : Component, ISupportInitialize
+    {
+        public DockManager() { }
+        public DockManager(IContainer container) { container?.Add(this); }
+        public ContainerControl Form { get; set; }
+        public DevExpress.XtraBars.BarAndDockingController Controller { get; set; }
+        public DevExpress.XtraBars.BarManager MenuManager { get; set; }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+    }
+}
+
+namespace DevExpress.XtraBars.Helpers.Docking { internal static class Namespace { } }
+namespace DevExpress.XtraBars.Localization { internal static class Namespace { } }
