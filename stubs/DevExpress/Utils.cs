@@ -56,6 +56,10 @@ namespace DevExpress.Utils
         public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = !value.IsEmpty; OnChanged(); } }
         public Color BorderColor { get => borderColor; set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
         public Image Image { get => image; set { image = value; Options.UseImage = value != null; OnChanged(); } }
+        public Color BackColor2 { get => backColor2; set { backColor2 = value; OnChanged(); } }
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
+        public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
+        private Color backColor2;
 
         protected void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 

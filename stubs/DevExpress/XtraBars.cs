@@ -463,12 +463,14 @@ namespace DevExpress.XtraBars
 
         public Bar()
         {
+            BarAppearance.Normal.Changed += (s, e) => { if (BarAppearance.Normal.Options.UseBackColor) Strip.BackColor = BarAppearance.Normal.BackColor; };
             LinksPersistInfo = new LinksInfo(ItemLinks);
             ItemLinks.Changed += (s, e) => Rebuild();
         }
         public Bar(BarManager manager, string name) : this() { BarName = name; manager?.Bars.Add(this); }
 
         public string BarName { get; set; }
+        public BarAppearance BarAppearance { get; } = new BarAppearance();
         public string Text { get => Strip.Text; set => Strip.Text = value; }
         public int DockCol { get; set; }
         public int DockRow { get; set; }
@@ -511,6 +513,14 @@ namespace DevExpress.XtraBars
         }
 
         public void Dispose() => Strip.Dispose();
+    }
+
+    public class BarAppearance
+    {
+        public AppearanceObject Normal { get; } = new AppearanceObject();
+        public AppearanceObject Hovered { get; } = new AppearanceObject();
+        public AppearanceObject Pressed { get; } = new AppearanceObject();
+        public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
     /// <summary>An area at an edge of the form that holds bars; it takes the height (or width) of its bars.</summary>

@@ -70,7 +70,16 @@ namespace DevExpress.XtraBars.Ribbon
         public BackstageViewControlItemCollecton Items { get; }
         public object Ribbon { get; set; }
         public event BackstageViewItemEventHandler ItemClick;
-        public event EventHandler SelectedTabChanged;
+        public event BackstageViewItemEventHandler SelectedTabChanged;
+
+        /// <summary>The index of the selected tab among the tabs.</summary>
+        public int SelectedTabIndex
+        {
+            get => Tabs.IndexOf(selectedTab);
+            set { if (value >= 0 && value < Tabs.Count) SelectedTab = Tabs[value]; }
+        }
+
+        private System.Collections.Generic.List<BackstageViewTabItem> Tabs => Items.Cast<BackstageViewItemBase>().OfType<BackstageViewTabItem>().ToList();
 
         public BackstageViewTabItem SelectedTab
         {
@@ -86,7 +95,7 @@ namespace DevExpress.XtraBars.Ribbon
                         item.ContentControl.Visible = item == value;
                     }
                 Refresh();
-                SelectedTabChanged?.Invoke(this, EventArgs.Empty);
+                SelectedTabChanged?.Invoke(this, new BackstageViewItemEventArgs(value));
             }
         }
 

@@ -112,6 +112,30 @@ namespace DevExpress.XtraEditors
         public event ChangingEventHandler EditValueChanging;
 
         public RepositoryItem Properties => properties ?? (properties = CreateProperties());
+
+        /// <summary>When set, Enter moves the focus to the next control, as Tab does.</summary>
+        public bool EnterMoveNextControl { get; set; }
+        public DevExpress.XtraBars.BarManager MenuManager { get; set; }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled && EnterMoveNextControl && e.KeyCode == Keys.Enter && !e.Control && !e.Alt)
+            {
+                e.Handled = e.SuppressKeyPress = true;
+                FindForm()?.SelectNextControl(this, !e.Shift, true, true, true);
+            }
+        }
+
+        /// <summary>Runs the control's validation (Validating/Validated) and tells whether it passed.</summary>
+        public bool DoValidate()
+        {
+            var e = new CancelEventArgs();
+            OnValidating(e);
+            if (e.Cancel) return false;
+            OnValidated(EventArgs.Empty);
+            return true;
+        }
         protected virtual RepositoryItem CreateProperties() => new RepositoryItem();
 
         public virtual object EditValue
@@ -372,7 +396,7 @@ namespace DevExpress.XtraEditors
                 combo.Items.AddRange(Properties.Items.Cast<object>().ToArray());
             };
             Properties.Changed += (s, e) => combo.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
-            combo.SelectedIndexChanged += (s, e) => { if (!showing) { EditValue = combo.SelectedItem; SelectedIndexChanged?.Invoke(this, EventArgs.Empty); } };
+            combo.SelectedIndexChanged += (s, e) => { if (!showing) { EditValue = combo.SelectedItem; SelectedIndexChanged?.Invoke(this, EventArgs.Empty); SelectedValueChanged?.Invoke(this, EventArgs.Empty); } };
             combo.TextChanged += (s, e) => { if (!showing && combo.DropDownStyle == ComboBoxStyle.DropDown && combo.SelectedIndex < 0) EditValue = combo.Text; };
         }
 
@@ -380,8 +404,13 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
 
         public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+        public event CancelEventHandler QueryPopUp;
 
         public int SelectedIndex { get => combo.SelectedIndex; set => combo.SelectedIndex = value; }
+        public void ShowPopup() { var e = new CancelEventArgs(); QueryPopUp?.Invoke(this, e); if (!e.Cancel) combo.DroppedDown = true; }
+        public void ClosePopup() => combo.DroppedDown = false;
+        public bool IsPopupOpen => combo.DroppedDown;
         public object SelectedItem { get => combo.SelectedItem; set => combo.SelectedItem = value; }
 
         protected override void ShowValue(object value)
@@ -432,7 +461,31 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public LineLocation LineLocation { get; set; }
+        public LineLocation LineLocation { get => lineLocation; set { lineLocation = value; Invalidate(); } }
+        private LineLocation lineLocation;
+        public bool LineVisible { get => lineVisible; set { lineVisible = value; Invalidate(); } }
+        private bool lineVisible;
+        public Color LineColor { get => lineColor; set { lineColor = value; Invalidate(); } }
+        private Color lineColor = SystemColors.ControlDark;
+        public bool AutoEllipsis { get => label.AutoEllipsis; set => label.AutoEllipsis = value; }
+        public ImageAlignToText ImageAlignToText { get; set; }
+        public BorderStyles BorderStyle
+        {
+            get => borderStyle;
+            set { borderStyle = value; label.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+        private BorderStyles borderStyle;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!lineVisible) return;
+            using (var pen = new Pen(lineColor))
+            {
+                int y = lineLocation == LineLocation.Top ? 0 : lineLocation == LineLocation.Bottom ? Height - 1 : Height / 2;
+                e.Graphics.DrawLine(pen, 0, y, Width, y);
+            }
+        }
         public bool AllowHtmlString { get; set; }
 
         public LabelAutoSizeMode AutoSizeMode

@@ -169,6 +169,15 @@ namespace DevExpress.XtraTab
         }
 
         protected DevExpress.XtraTab.ViewInfo.BaseTabControlViewInfo ViewInfo => CreateViewInfo();
+
+        /// <summary>Tells whether the point (client coordinates) is on a page's header.</summary>
+        public DevExpress.XtraTab.ViewInfo.XtraTabHitInfo CalcHitInfo(Point point)
+        {
+            for (int i = 0; i < base.TabPages.Count; i++)
+                if (GetTabRect(i).Contains(point))
+                    return new DevExpress.XtraTab.ViewInfo.XtraTabHitInfo(DevExpress.XtraTab.ViewInfo.XtraTabHitTest.PageHeader, (XtraTabPage)base.TabPages[i]);
+            return new DevExpress.XtraTab.ViewInfo.XtraTabHitInfo(DevExpress.XtraTab.ViewInfo.XtraTabHitTest.None, null);
+        }
         internal DevExpress.XtraTab.ViewInfo.BaseTabControlViewInfo CreateViewInfo() => new DevExpress.XtraTab.ViewInfo.BaseTabControlViewInfo(ClientRectangle, DisplayRectangle);
 
         public void BeginUpdate() => SuspendLayout();
