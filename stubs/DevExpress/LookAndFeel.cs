@@ -7,7 +7,7 @@ namespace DevExpress.LookAndFeel
     public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
 
     /// <summary>The paint style of a control. Windows Forms draws every control in its own style, so the values are kept.</summary>
-    public class UserLookAndFeel
+    public partial class UserLookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 
@@ -19,7 +19,7 @@ namespace DevExpress.LookAndFeel
         public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; UseDefaultLookAndFeel = false; }
     }
 
-    public class DefaultLookAndFeel : Component
+    public partial class DefaultLookAndFeel : Component
     {
         public DefaultLookAndFeel() { }
         public DefaultLookAndFeel(IContainer container) { container?.Add(this); }

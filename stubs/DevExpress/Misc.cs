@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraBars
 {
     /// <summary>A panel shown as a drop-down (ToolStripDropDown) under a bar item or at a point.</summary>
-    public class PopupControlContainer : Panel, ISupportInitialize
+    public partial class PopupControlContainer : Panel, ISupportInitialize
     {
         private readonly ToolStripDropDown dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
         private BorderStyles borderStyle;
@@ -57,7 +57,7 @@ namespace DevExpress.XtraBars.Alerter
     public enum AlertFormDisplaySpeed { Fast, Moderate, Slow }
 
     /// <summary>Shows short messages in a small window at the bottom right of the screen that closes by itself.</summary>
-    public class AlertControl : Component
+    public partial class AlertControl : Component
     {
         public AlertControl() { }
         public AlertControl(IContainer container) { container?.Add(this); }
@@ -92,14 +92,14 @@ namespace DevExpress.XtraBars.Alerter
 namespace DevExpress.Skins
 {
     /// <summary>The colours of a paint style. Controls here are drawn in the system's colours, so a colour translates to itself.</summary>
-    public class Skin
+    public partial class Skin
     {
         internal Skin(string name) { Name = name; }
         public string Name { get; }
         public Color TranslateColor(Color color) => color;
     }
 
-    public static class CommonSkins
+    public static partial class CommonSkins
     {
         public static Skin GetSkin(UserLookAndFeel lookAndFeel) => new Skin(lookAndFeel?.SkinName);
     }
@@ -108,7 +108,7 @@ namespace DevExpress.Skins
 namespace DevExpress.XtraWaitForm
 {
     /// <summary>A small borderless window with a caption and a description, shown while work goes on.</summary>
-    public class WaitForm : Form
+    public partial class WaitForm : Form
     {
         private readonly Label caption = new Label { Dock = DockStyle.Top, Height = 24, Font = new Font(Control.DefaultFont, FontStyle.Bold) };
         private readonly Label description = new Label { Dock = DockStyle.Fill };

@@ -15,7 +15,7 @@ namespace DevExpress.Utils
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
 
-    public class TextOptions
+    public partial class TextOptions
     {
         public Trimming Trimming { get; set; }
         public WordWrap WordWrap { get; set; }
@@ -23,7 +23,7 @@ namespace DevExpress.Utils
         public VertAlignment VAlignment { get; set; }
     }
 
-    public class AppearanceOptions
+    public partial class AppearanceOptions
     {
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
@@ -34,13 +34,14 @@ namespace DevExpress.Utils
     }
 
     /// <summary>Colours, font and text layout of a part of a control; a change raises Changed so the owner repaints.</summary>
-    public class AppearanceObject
+    public partial class AppearanceObject
     {
         private Font font;
         private Color foreColor, backColor, borderColor;
         private Image image;
 
-        public static Font DefaultFont => Control.DefaultFont;
+        private static Font defaultFont;
+        public static Font DefaultFont { get => defaultFont ?? Control.DefaultFont; set => defaultFont = value; }
 
         public event EventHandler Changed;
 
@@ -83,10 +84,10 @@ namespace DevExpress.Utils
         }
     }
 
-    public class SerializableAppearanceObject : AppearanceObject { }
+    public partial class SerializableAppearanceObject : AppearanceObject { }
 
     /// <summary>The pictures of an ImageCollection, each with a key name.</summary>
-    public class Images : IEnumerable
+    public partial class Images : IEnumerable
     {
         private readonly List<Image> images = new List<Image>();
         private readonly List<string> keys = new List<string>();
@@ -110,7 +111,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>Holds pictures with key names; ImageList gives them to Windows Forms controls.</summary>
-    public class ImageCollection : Component, ISupportInitialize
+    public partial class ImageCollection : Component, ISupportInitialize
     {
         private readonly ImageList list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
 
@@ -149,7 +150,7 @@ namespace DevExpress.Utils
 
     /// <summary>The serialized pictures of an ImageCollection.</summary>
     [Serializable]
-    public class ImageCollectionStreamer
+    public partial class ImageCollectionStreamer
     {
         private readonly List<Image> images = new List<Image>();
         private readonly List<string> keys = new List<string>();
@@ -164,20 +165,20 @@ namespace DevExpress.Utils
         }
     }
 
-    public class ToolTipControlInfo
+    public partial class ToolTipControlInfo
     {
         public ToolTipControlInfo(object @object, string text) { Object = @object; Text = text; }
         public object Object { get; set; }
         public string Text { get; set; }
     }
 
-    public class ToolTipControllerEventArgsBase : EventArgs
+    public partial class ToolTipControllerEventArgsBase : EventArgs
     {
         public ToolTipControllerEventArgsBase(Control selectedControl) { SelectedControl = selectedControl; }
         public Control SelectedControl { get; }
     }
 
-    public class ToolTipControllerGetActiveObjectInfoEventArgs : ToolTipControllerEventArgsBase
+    public partial class ToolTipControllerGetActiveObjectInfoEventArgs : ToolTipControllerEventArgsBase
     {
         public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position) : base(control) { ControlMousePosition = position; }
         public Point ControlMousePosition { get; }
@@ -187,7 +188,7 @@ namespace DevExpress.Utils
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
     /// <summary>Shows tool tips over the controls given to it, asking GetActiveObjectInfo for the text at the mouse.</summary>
-    public class ToolTipController : Component
+    public partial class ToolTipController : Component
     {
         private readonly ToolTip tip = new ToolTip();
         private readonly Dictionary<Control, Control> owners = new Dictionary<Control, Control>();
@@ -248,7 +249,7 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils.Drawing
 {
     /// <summary>The Graphics a custom draw handler paints on.</summary>
-    public class GraphicsCache
+    public partial class GraphicsCache
     {
         public GraphicsCache(Graphics graphics) { Graphics = graphics; }
         public Graphics Graphics { get; }

@@ -22,7 +22,7 @@ namespace DevExpress.XtraBars
     public enum BarItemEventFireMode { Default, Immediate, Postponed }
     public enum BarMenuMerge { Add, MergeItems, Remove, Replace }
 
-    public class ItemClickEventArgs : EventArgs
+    public partial class ItemClickEventArgs : EventArgs
     {
         public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
         public BarItem Item { get; }
@@ -30,7 +30,7 @@ namespace DevExpress.XtraBars
     }
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class QueryShowPopupMenuEventArgs : CancelEventArgs
+    public partial class QueryShowPopupMenuEventArgs : CancelEventArgs
     {
         public QueryShowPopupMenuEventArgs(PopupMenu menu, Control control, Point position) { Menu = menu; Control = control; Position = position; }
         public PopupMenu Menu { get; }
@@ -40,7 +40,7 @@ namespace DevExpress.XtraBars
     public delegate void QueryShowPopupMenuEventHandler(object sender, QueryShowPopupMenuEventArgs e);
 
     /// <summary>A key combination that runs a bar item.</summary>
-    public class BarShortcut
+    public partial class BarShortcut
     {
         public static readonly BarShortcut Empty = new BarShortcut(Keys.None);
         public BarShortcut(Keys key) { Key = key; }
@@ -50,12 +50,12 @@ namespace DevExpress.XtraBars
         public override string ToString() => IsExist ? TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString(Key) : "";
     }
 
-    public class BarManagerProperties
+    public partial class BarManagerProperties
     {
         public bool AllowLinkLighting { get; set; } = true;
     }
 
-    public class BarOptions
+    public partial class BarOptions
     {
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowRename { get; set; }
@@ -69,7 +69,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Shared paint settings of bar managers.</summary>
-    public class BarAndDockingController : Component, ISupportInitialize
+    public partial class BarAndDockingController : Component, ISupportInitialize
     {
         public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) { container?.Add(this); }
@@ -83,7 +83,7 @@ namespace DevExpress.XtraBars
     /// A link of an item in a bar or a menu. Each link shows as a ToolStripItem; the item's changes of
     /// caption, picture, state and visibility are written into every one of its links' ToolStripItems.
     /// </summary>
-    public class BarItemLink
+    public partial class BarItemLink
     {
         private string caption;
         internal readonly List<ToolStripItem> Shown = new List<ToolStripItem>();
@@ -108,19 +108,19 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItemLink : BarItemLink
+    public partial class BarButtonItemLink : BarItemLink
     {
         internal BarButtonItemLink(BarItem item, bool beginGroup) : base(item, beginGroup) { }
     }
 
-    public class BarEditItemLink : BarItemLink
+    public partial class BarEditItemLink : BarItemLink
     {
         internal BarEditItemLink(BarItem item, bool beginGroup) : base(item, beginGroup) { }
         public Control ActiveEditor => Shown.OfType<ToolStripControlHost>().Select(h => h.Control).FirstOrDefault();
     }
 
     /// <summary>The links of a bar, a sub-menu or a popup menu, in order.</summary>
-    public class BarItemLinkCollection : IEnumerable
+    public partial class BarItemLinkCollection : IEnumerable
     {
         private readonly List<BarItemLink> list = new List<BarItemLink>();
         internal event EventHandler Changed;
@@ -143,7 +143,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A designer-time description of a link: the item and whether a group begins before it.</summary>
-    public class LinkPersistInfo
+    public partial class LinkPersistInfo
     {
         public LinkPersistInfo(BarItem item) : this(item, false) { }
         public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
@@ -152,7 +152,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>LinkPersistInfo entries; each one added becomes a link of the owner.</summary>
-    public class LinksInfo : CollectionBase
+    public partial class LinksInfo : CollectionBase
     {
         private readonly BarItemLinkCollection target;
         internal LinksInfo(BarItemLinkCollection target) { this.target = target; }
@@ -167,7 +167,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A command of a bar or a menu; clicking one of its links raises ItemClick here and on the manager.</summary>
-    public class BarItem : Component
+    public partial class BarItem : Component
     {
         private string caption, hint;
         private Image glyph, largeGlyph;
@@ -263,7 +263,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarButtonItem : BarItem
+    public partial class BarButtonItem : BarItem
     {
         private bool down;
         public BarButtonItem() { }
@@ -316,7 +316,7 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public class BarLargeButtonItem : BarButtonItem
+    public partial class BarLargeButtonItem : BarButtonItem
     {
         public BarLargeButtonItem() { }
         public BarLargeButtonItem(BarManager manager, string caption) : base(manager, caption) { }
@@ -325,7 +325,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A sub-menu; its links open in a drop-down.</summary>
-    public class BarSubItem : BarItem
+    public partial class BarSubItem : BarItem
     {
         public BarSubItem()
         {
@@ -353,7 +353,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A text shown on a bar.</summary>
-    public class BarStaticItem : BarItem
+    public partial class BarStaticItem : BarItem
     {
         public BarStaticItem() { }
         public bool AutoSize { get; set; }
@@ -368,7 +368,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>An editor on a bar: the repository item's editor hosted in a ToolStripControlHost; EditValue is shared.</summary>
-    public class BarEditItem : BarItem
+    public partial class BarEditItem : BarItem
     {
         private object editValue;
         public RepositoryItem Edit { get; set; }
@@ -453,7 +453,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A tool bar or menu bar: a ToolStrip that shows its links, placed in the manager's dock control of its DockStyle.</summary>
-    public class Bar : IDisposable
+    public partial class Bar : IDisposable
     {
         private BarManager manager;
         private BarDockStyle dockStyle = BarDockStyle.Top;
@@ -515,7 +515,7 @@ namespace DevExpress.XtraBars
         public void Dispose() => Strip.Dispose();
     }
 
-    public class BarAppearance
+    public partial class BarAppearance
     {
         public AppearanceObject Normal { get; } = new AppearanceObject();
         public AppearanceObject Hovered { get; } = new AppearanceObject();
@@ -524,7 +524,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>An area at an edge of the form that holds bars; it takes the height (or width) of its bars.</summary>
-    public class BarDockControl : Panel
+    public partial class BarDockControl : Panel
     {
         public BarDockControl() { AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink; }
         public BarManager Manager { get; set; }
@@ -532,13 +532,13 @@ namespace DevExpress.XtraBars
         protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); e.Control.Dock = Dock == DockStyle.Left || Dock == DockStyle.Right ? DockStyle.Left : DockStyle.Top; }
     }
 
-    public class StandaloneBarDockControl : BarDockControl
+    public partial class StandaloneBarDockControl : BarDockControl
     {
         public StandaloneBarDockControl() { AutoSize = false; }
         public bool IsVertical { get; set; }
     }
 
-    public class BarDockControls : CollectionBase
+    public partial class BarDockControls : CollectionBase
     {
         private readonly BarManager manager;
         internal BarDockControls(BarManager manager) { this.manager = manager; }
@@ -547,7 +547,7 @@ namespace DevExpress.XtraBars
         protected override void OnInsertComplete(int index, object value) { ((BarDockControl)value).Manager = manager; manager.Arrange(); }
     }
 
-    public class Bars : CollectionBase
+    public partial class Bars : CollectionBase
     {
         private readonly BarManager manager;
         internal Bars(BarManager manager) { this.manager = manager; }
@@ -558,7 +558,7 @@ namespace DevExpress.XtraBars
         protected override void OnInsertComplete(int index, object value) => ((Bar)value).Manager = manager;
     }
 
-    public class BarItems : CollectionBase
+    public partial class BarItems : CollectionBase
     {
         private readonly BarManager manager;
         internal BarItems(BarManager manager) { this.manager = manager; }
@@ -571,11 +571,11 @@ namespace DevExpress.XtraBars
         protected override void OnInsertComplete(int index, object value) => ((BarItem)value).Manager = manager;
     }
 
-    public class PersistentRepository : Component
+    public partial class PersistentRepository : Component
     {
         public RepositoryItemCollection Items { get; } = new RepositoryItemCollection();
     }
-    public class RepositoryItemCollection : CollectionBase
+    public partial class RepositoryItemCollection : CollectionBase
     {
         public int Add(RepositoryItem item) => List.Add(item);
         public void AddRange(RepositoryItem[] items) { foreach (var i in items) List.Add(i); }
@@ -585,7 +585,7 @@ namespace DevExpress.XtraBars
     /// Owns the bars, items and dock controls of a form. Bars are placed as ToolStrips in the dock controls,
     /// item shortcuts work while the form has focus, and SetPopupContextMenu gives controls a PopupMenu.
     /// </summary>
-    public class BarManager : Component, ISupportInitialize
+    public partial class BarManager : Component, ISupportInitialize
     {
         private Control form;
         private Bar mainMenu;
@@ -691,7 +691,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A context menu of bar items, shown as a ContextMenuStrip.</summary>
-    public class PopupMenu : Component, ISupportInitialize
+    public partial class PopupMenu : Component, ISupportInitialize
     {
         private ContextMenuStrip strip;
 

@@ -8,13 +8,13 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public class BackstageViewItemBase : Component
+    public partial class BackstageViewItemBase : Component
     {
         internal BackstageViewControl Owner;
         public string Name { get; set; }
     }
 
-    public class BackstageViewItem : BackstageViewItemBase
+    public partial class BackstageViewItem : BackstageViewItemBase
     {
         private string caption;
         private Image glyph;
@@ -25,27 +25,27 @@ namespace DevExpress.XtraBars.Ribbon
         internal void OnClick() => ItemClick?.Invoke(this, new BackstageViewItemEventArgs(this));
     }
 
-    public class BackstageViewButtonItem : BackstageViewItem { }
+    public partial class BackstageViewButtonItem : BackstageViewItem { }
 
     /// <summary>A tab of the backstage view: its ContentControl shows to the right of the item list when selected.</summary>
-    public class BackstageViewTabItem : BackstageViewItem
+    public partial class BackstageViewTabItem : BackstageViewItem
     {
         public BackstageViewClientControl ContentControl { get; set; }
         public bool Selected { get => Owner?.SelectedTab == this; set { if (value && Owner != null) Owner.SelectedTab = this; } }
     }
 
-    public class BackstageViewItemSeparator : BackstageViewItemBase { }
+    public partial class BackstageViewItemSeparator : BackstageViewItemBase { }
 
-    public class BackstageViewClientControl : Panel { }
+    public partial class BackstageViewClientControl : Panel { }
 
-    public class BackstageViewItemEventArgs : EventArgs
+    public partial class BackstageViewItemEventArgs : EventArgs
     {
         public BackstageViewItemEventArgs(BackstageViewItem item) { Item = item; }
         public BackstageViewItem Item { get; }
     }
     public delegate void BackstageViewItemEventHandler(object sender, BackstageViewItemEventArgs e);
 
-    public class BackstageViewControlItemCollecton : CollectionBase
+    public partial class BackstageViewControlItemCollecton : CollectionBase
     {
         private readonly BackstageViewControl owner;
         internal BackstageViewControlItemCollecton(BackstageViewControl owner) { this.owner = owner; }
@@ -56,7 +56,7 @@ namespace DevExpress.XtraBars.Ribbon
     }
 
     /// <summary>A list of buttons and tabs on the left (a ToolStrip) with the selected tab's content on the right.</summary>
-    public class BackstageViewControl : Control, ISupportInitialize
+    public partial class BackstageViewControl : Control, ISupportInitialize
     {
         private readonly ToolStrip list = new ToolStrip { Dock = DockStyle.Left, LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow, GripStyle = ToolStripGripStyle.Hidden, AutoSize = false, Width = 160 };
         private BackstageViewTabItem selectedTab;
@@ -132,7 +132,7 @@ namespace DevExpress.XtraBars.Docking
     public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
 
     /// <summary>A panel docked at an edge of the manager's form, with a caption.</summary>
-    public class DockPanel : Panel
+    public partial class DockPanel : Panel
     {
         private DockingStyle dock = DockingStyle.Left;
         public DockManager DockManager { get; internal set; }
@@ -149,28 +149,28 @@ namespace DevExpress.XtraBars.Docking
         }
     }
 
-    public class DockPanelEventArgs : EventArgs
+    public partial class DockPanelEventArgs : EventArgs
     {
         public DockPanelEventArgs(DockPanel panel) { Panel = panel; }
         public DockPanel Panel { get; }
     }
     public delegate void DockPanelEventHandler(object sender, DockPanelEventArgs e);
 
-    public class DockPanelCancelEventArgs : DockPanelEventArgs
+    public partial class DockPanelCancelEventArgs : DockPanelEventArgs
     {
         public DockPanelCancelEventArgs(DockPanel panel) : base(panel) { }
         public bool Cancel { get; set; }
     }
     public delegate void DockPanelCancelEventHandler(object sender, DockPanelCancelEventArgs e);
 
-    public class EndDockingEventArgs : DockPanelEventArgs
+    public partial class EndDockingEventArgs : DockPanelEventArgs
     {
         public EndDockingEventArgs(DockPanel panel) : base(panel) { }
     }
     public delegate void EndDockingEventHandler(object sender, EndDockingEventArgs e);
 
     /// <summary>Owns the dock panels of a form.</summary>
-    public class DockManager : Component, ISupportInitialize
+    public partial class DockManager : Component, ISupportInitialize
     {
         public DockManager() { }
         public DockManager(IContainer container) { container?.Add(this); }

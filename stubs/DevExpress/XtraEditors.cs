@@ -13,13 +13,13 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class XtraForm : Form
+    public partial class XtraForm : Form
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class XtraUserControl : UserControl
+    public partial class XtraUserControl : UserControl
     {
         public XtraUserControl()
         {
@@ -29,9 +29,9 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class XtraPanel : Panel { }
+    public partial class XtraPanel : Panel { }
 
-    public class XtraScrollableControl : ScrollableControl
+    public partial class XtraScrollableControl : ScrollableControl
     {
         public XtraScrollableControl()
         {
@@ -47,7 +47,7 @@ namespace DevExpress.XtraEditors
     /// Base of the editors and buttons. A BaseControl hosts the Windows Forms control that does its work
     /// (a TextBox, a Button, a Label...) docked over its whole area, and passes that control's input events on as its own.
     /// </summary>
-    public class BaseControl : Control, ISupportInitialize
+    public partial class BaseControl : Control, ISupportInitialize
     {
         private static readonly ToolTip Tips = new ToolTip();
         private string toolTip;
@@ -103,7 +103,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>An editor: holds an EditValue and raises EditValueChanged when it changes.</summary>
-    public class BaseEdit : BaseControl
+    public partial class BaseEdit : BaseControl
     {
         private object editValue;
         private RepositoryItem properties;
@@ -164,7 +164,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A one-line text editor built on a TextBox: the TextBox's text is the EditValue.</summary>
-    public class TextEdit : BaseEdit
+    public partial class TextEdit : BaseEdit
     {
         private bool showing;
         protected readonly TextBox Box;
@@ -218,7 +218,7 @@ namespace DevExpress.XtraEditors
         public void DeselectAll() => Box.DeselectAll();
     }
 
-    public class MemoEdit : TextEdit
+    public partial class MemoEdit : TextEdit
     {
         public MemoEdit() : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true }) { Size = new Size(100, 96); }
         protected override RepositoryItem CreateProperties() => new RepositoryItemMemoEdit();
@@ -226,7 +226,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A text editor with buttons beside the text (ToolStrip buttons); pressing one raises ButtonClick and ButtonPressed.</summary>
-    public class ButtonEdit : TextEdit
+    public partial class ButtonEdit : TextEdit
     {
         private readonly ToolStrip buttonStrip = new ToolStrip { Dock = DockStyle.Right, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true, Padding = Padding.Empty, RenderMode = ToolStripRenderMode.System, CanOverflow = false };
 
@@ -289,7 +289,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A button edit with a drop-down: ShowPopup opens the popup under the editor, ClosePopup closes it.</summary>
-    public class PopupBaseEdit : ButtonEdit
+    public partial class PopupBaseEdit : ButtonEdit
     {
         protected readonly ToolStripDropDown DropDown = new ToolStripDropDown { AutoClose = true, Padding = Padding.Empty };
 
@@ -343,7 +343,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Shows a PopupContainerControl as its drop-down. On close, QueryResultValue gives the new EditValue and QueryDisplayText its text.</summary>
-    public class PopupContainerEdit : PopupBaseEdit
+    public partial class PopupContainerEdit : PopupBaseEdit
     {
         public PopupContainerEdit()
         {
@@ -374,14 +374,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class PopupContainerControl : PanelControl
+    public partial class PopupContainerControl : PanelControl
     {
         public PopupContainerEdit OwnerEdit { get; internal set; }
         public bool AlwaysScrollActiveControlIntoView { get; set; } = true;
     }
 
     /// <summary>A drop-down list editor built on a ComboBox; Properties.Items are its items.</summary>
-    public class ComboBoxEdit : BaseEdit
+    public partial class ComboBoxEdit : BaseEdit
     {
         private readonly ComboBox combo = new ComboBox();
         private bool showing;
@@ -429,7 +429,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A check box editor: EditValue is the Checked state.</summary>
-    public class CheckEdit : BaseEdit
+    public partial class CheckEdit : BaseEdit
     {
         private readonly CheckBox box = new CheckBox();
         public CheckEdit()
@@ -448,7 +448,7 @@ namespace DevExpress.XtraEditors
     public enum LineLocation { Default, Top, Bottom, Left, Right, Center }
 
     /// <summary>A text label built on a Label.</summary>
-    public class LabelControl : BaseControl
+    public partial class LabelControl : BaseControl
     {
         private readonly Label label = new Label { AutoSize = false, UseMnemonic = false, BackColor = Color.Transparent };
         private LabelAutoSizeMode autoSizeMode;
@@ -528,7 +528,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A push button built on a Button; it can be a form's AcceptButton or CancelButton.</summary>
-    public class SimpleButton : BaseControl, IButtonControl
+    public partial class SimpleButton : BaseControl, IButtonControl
     {
         protected readonly Button Button = new Button { UseVisualStyleBackColor = true };
 
@@ -558,7 +558,7 @@ namespace DevExpress.XtraEditors
         public void PerformClick() => Button.PerformClick();
     }
 
-    public class DropDownButton : SimpleButton
+    public partial class DropDownButton : SimpleButton
     {
         public DropDownButton()
         {
@@ -577,7 +577,7 @@ namespace DevExpress.XtraEditors
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
 
     /// <summary>A panel with a border.</summary>
-    public class PanelControl : Panel, ISupportInitialize
+    public partial class PanelControl : Panel, ISupportInitialize
     {
         private BorderStyles borderStyle;
         private Image contentImage;
@@ -623,7 +623,7 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.EndInit() { }
     }
 
-    public class GroupControl : PanelControl
+    public partial class GroupControl : PanelControl
     {
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -638,7 +638,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Message boxes in the suite's style: Windows Forms' MessageBox.</summary>
-    public static class XtraMessageBox
+    public static partial class XtraMessageBox
     {
         public static DialogResult Show(string text) => MessageBox.Show(text);
         public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
@@ -659,7 +659,7 @@ namespace DevExpress.XtraEditors.Controls
     public enum ShowDropDown { SingleClick, DoubleClick, Never }
     public enum PopupCloseMode { Normal, Cancel, Immediate, ButtonClick, CloseUpKey }
 
-    public class EditorButton
+    public partial class EditorButton
     {
         public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
@@ -675,7 +675,7 @@ namespace DevExpress.XtraEditors.Controls
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
-    public class EditorButtonCollection : CollectionBase
+    public partial class EditorButtonCollection : CollectionBase
     {
         public event EventHandler Changed;
         public EditorButton this[int index] => (EditorButton)List[index];
@@ -686,7 +686,7 @@ namespace DevExpress.XtraEditors.Controls
         protected override void OnClearComplete() => Changed?.Invoke(this, EventArgs.Empty);
     }
 
-    public class BaseContainerValidateEditorEventArgs : EventArgs
+    public partial class BaseContainerValidateEditorEventArgs : EventArgs
     {
         public BaseContainerValidateEditorEventArgs(object value) { Value = value; }
         public object Value { get; set; }
@@ -695,21 +695,21 @@ namespace DevExpress.XtraEditors.Controls
     }
     public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
 
-    public class ButtonPressedEventArgs : EventArgs
+    public partial class ButtonPressedEventArgs : EventArgs
     {
         public ButtonPressedEventArgs(EditorButton button) { Button = button; }
         public EditorButton Button { get; }
     }
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
 
-    public class QueryResultValueEventArgs : EventArgs
+    public partial class QueryResultValueEventArgs : EventArgs
     {
         public QueryResultValueEventArgs(object value) { Value = value; }
         public object Value { get; set; }
     }
     public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
 
-    public class ChangingEventArgs : CancelEventArgs
+    public partial class ChangingEventArgs : CancelEventArgs
     {
         public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
         public object OldValue { get; }
@@ -717,7 +717,7 @@ namespace DevExpress.XtraEditors.Controls
     }
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
-    public class ClosedEventArgs : EventArgs
+    public partial class ClosedEventArgs : EventArgs
     {
         public ClosedEventArgs(PopupCloseMode mode) { CloseMode = mode; }
         public PopupCloseMode CloseMode { get; }
@@ -725,7 +725,7 @@ namespace DevExpress.XtraEditors.Controls
     public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
 
     /// <summary>The items of a combo box's drop-down list.</summary>
-    public class ComboBoxItemCollection : CollectionBase
+    public partial class ComboBoxItemCollection : CollectionBase
     {
         public event EventHandler Changed;
         public object this[int index] => List[index];
@@ -743,7 +743,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>The settings of an editor. A repository item also stands alone, as the editor of a bar item or a column.</summary>
-    public class RepositoryItem : Component
+    public partial class RepositoryItem : Component
     {
         private bool readOnly;
         public RepositoryItem()
@@ -767,7 +767,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ReadOnly { get => readOnly; set { readOnly = value; OnChanged(); } }
     }
 
-    public class RepositoryItemTextEdit : RepositoryItem
+    public partial class RepositoryItemTextEdit : RepositoryItem
     {
         private char passwordChar;
         private BorderStyles borderStyle;
@@ -778,13 +778,13 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.XtraEditors.Mask.MaskProperties Mask { get; } = new DevExpress.XtraEditors.Mask.MaskProperties();
     }
 
-    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    public partial class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
         public ScrollBars ScrollBars { get; set; } = ScrollBars.Vertical;
         public bool WordWrap { get; set; } = true;
     }
 
-    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         private TextEditStyles textEditStyle;
         public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
@@ -796,7 +796,7 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseButtonPressed(object editor, ButtonPressedEventArgs e) => ButtonPressed?.Invoke(editor, e);
     }
 
-    public class RepositoryItemPopupBase : RepositoryItemButtonEdit
+    public partial class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
         public bool CloseOnLostFocus { get; set; } = true;
         public bool CloseOnOuterMouseClick { get; set; } = true;
@@ -804,7 +804,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowPopupCloseButton { get; set; } = true;
     }
 
-    public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
+    public partial class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         public PopupContainerControl PopupControl { get; set; }
         public bool UsePopupControlMinSize { get; set; }
@@ -814,7 +814,7 @@ namespace DevExpress.XtraEditors.Repository
         internal void RaiseQueryResultValue(object editor, QueryResultValueEventArgs e) => QueryResultValue?.Invoke(editor, e);
     }
 
-    public class RepositoryItemComboBox : RepositoryItemPopupBase
+    public partial class RepositoryItemComboBox : RepositoryItemPopupBase
     {
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
     }
@@ -823,7 +823,7 @@ namespace DevExpress.XtraEditors.Repository
 namespace DevExpress.XtraEditors.Mask
 {
     public enum MaskType { None, Simple, Regular, RegEx, Numeric, DateTime }
-    public class MaskProperties
+    public partial class MaskProperties
     {
         public MaskType MaskType { get; set; }
         public string EditMask { get; set; }
@@ -833,7 +833,7 @@ namespace DevExpress.XtraEditors.Mask
 namespace DevExpress.XtraEditors.Container
 {
     /// <summary>A control that holds in-place editors; its ToolTipController shows their tips.</summary>
-    public class EditorContainer : Control
+    public partial class EditorContainer : Control
     {
         private DevExpress.Utils.ToolTipController toolTipController;
         public DevExpress.Utils.ToolTipController ToolTipController
@@ -849,7 +849,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2, User3, User4, User5, User6, User7, User8, User9 }
 
     /// <summary>Marks controls that hold a wrong value: Windows Forms' ErrorProvider.</summary>
-    public class DXErrorProvider : Component, ISupportInitialize
+    public partial class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
 

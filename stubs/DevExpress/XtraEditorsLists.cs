@@ -14,7 +14,7 @@ namespace DevExpress.XtraEditors
     public enum HotTrackSelectMode { SelectItemOnHotTrack, SelectItemOnHotTrackEx, SelectItemOnClick }
 
     /// <summary>A list of items built on a ListBox: Items, or DataSource with DisplayMember.</summary>
-    public class BaseListBoxControl : BaseControl
+    public partial class BaseListBoxControl : BaseControl
     {
         protected readonly ListBox List;
 
@@ -65,7 +65,7 @@ namespace DevExpress.XtraEditors
         public void EndUpdate() => List.EndUpdate();
     }
 
-    public class ListBoxItemCollection : IEnumerable
+    public partial class ListBoxItemCollection : IEnumerable
     {
         private readonly ListBox list;
         internal ListBoxItemCollection(ListBox list) { this.list = list; }
@@ -84,10 +84,10 @@ namespace DevExpress.XtraEditors
         public IEnumerator GetEnumerator() => list.Items.GetEnumerator();
     }
 
-    public class ListBoxControl : BaseListBoxControl { }
+    public partial class ListBoxControl : BaseListBoxControl { }
 
     /// <summary>A list whose items show a picture from ImageList (index read from ImageIndexMember) before their text.</summary>
-    public class BaseImageListBoxControl : BaseListBoxControl
+    public partial class BaseImageListBoxControl : BaseListBoxControl
     {
         public BaseImageListBoxControl() : base(new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, DrawMode = DrawMode.OwnerDrawFixed })
         {
@@ -120,17 +120,17 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ImageListBoxControl : BaseImageListBoxControl { }
+    public partial class ImageListBoxControl : BaseImageListBoxControl { }
 
     /// <summary>A combo box whose items carry a value and a picture; EditValue is the chosen item's value.</summary>
-    public class ImageComboBoxEdit : ComboBoxEdit
+    public partial class ImageComboBoxEdit : ComboBoxEdit
     {
         protected override RepositoryItem CreateProperties() => new RepositoryItemImageComboBox();
         public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
     }
 
     /// <summary>Picks a font family by name from the installed fonts.</summary>
-    public class FontEdit : ComboBoxEdit
+    public partial class FontEdit : ComboBoxEdit
     {
         public FontEdit()
         {
@@ -139,7 +139,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A track bar (TrackBar) whose position is the EditValue.</summary>
-    public class ZoomTrackBarControl : BaseEdit
+    public partial class ZoomTrackBarControl : BaseEdit
     {
         private readonly TrackBar bar = new TrackBar { TickStyle = TickStyle.None, AutoSize = false };
         private bool showing;
@@ -165,7 +165,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A progress bar (ProgressBar).</summary>
-    public class ProgressBarControl : BaseEdit
+    public partial class ProgressBarControl : BaseEdit
     {
         private readonly ProgressBar bar = new ProgressBar();
         public ProgressBarControl() { Host(bar); Properties.Changed += (s, e) => { bar.Minimum = Properties.Minimum; bar.Maximum = Properties.Maximum; }; }
@@ -177,7 +177,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A scroll bar; VScrollBar is the vertical one (Windows Forms' VScrollBar).</summary>
-    public class ScrollBarBase : BaseControl
+    public partial class ScrollBarBase : BaseControl
     {
         protected readonly System.Windows.Forms.ScrollBar Bar;
         protected ScrollBarBase(System.Windows.Forms.ScrollBar bar)
@@ -197,12 +197,12 @@ namespace DevExpress.XtraEditors
         public int LargeChange { get => Bar.LargeChange; set => Bar.LargeChange = value; }
     }
 
-    public class VScrollBar : ScrollBarBase
+    public partial class VScrollBar : ScrollBarBase
     {
         public VScrollBar() : base(new System.Windows.Forms.VScrollBar()) { Width = SystemInformation.VerticalScrollBarWidth; }
     }
 
-    public class ColorDialogOptions
+    public partial class ColorDialogOptions
     {
         public bool AllowTransparency { get; set; }
         public bool ShowTabs { get; set; } = true;
@@ -211,7 +211,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public class ImageComboBoxItem
+    public partial class ImageComboBoxItem
     {
         public ImageComboBoxItem() { }
         public ImageComboBoxItem(string description, object value, int imageIndex) { Description = description; Value = value; ImageIndex = imageIndex; }
@@ -226,12 +226,12 @@ namespace DevExpress.XtraEditors.Repository
 {
     public enum ScrollThumbStyle { Rectangle, ArrowDownRight }
 
-    public class RepositoryItemImageComboBox : RepositoryItemComboBox
+    public partial class RepositoryItemImageComboBox : RepositoryItemComboBox
     {
         public object SmallImages { get; set; }
     }
 
-    public class RepositoryItemZoomTrackBar : RepositoryItem
+    public partial class RepositoryItemZoomTrackBar : RepositoryItem
     {
         private int minimum, maximum = 10, largeChange = 5, smallChange = 1;
         public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
@@ -241,7 +241,7 @@ namespace DevExpress.XtraEditors.Repository
         public ScrollThumbStyle ScrollThumbStyle { get; set; }
     }
 
-    public class RepositoryItemProgressBar : RepositoryItem
+    public partial class RepositoryItemProgressBar : RepositoryItem
     {
         private int minimum, maximum = 100;
         public int Minimum { get => minimum; set { minimum = value; OnChanged(); } }
@@ -249,7 +249,7 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>A colour picker used as a bar editor; the colour is the EditValue, chosen in a ColorDialog.</summary>
-    public class RepositoryItemColorPickEdit : RepositoryItemButtonEdit
+    public partial class RepositoryItemColorPickEdit : RepositoryItemButtonEdit
     {
         public bool ShowWebColors { get; set; } = true;
         public bool ShowColorDialog { get; set; } = true;

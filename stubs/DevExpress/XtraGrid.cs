@@ -22,7 +22,7 @@ namespace DevExpress.XtraGrid
     /// Shows a list of records through a DataGridView that fills the control. The MainView (a GridView)
     /// gives the columns (FieldName, Caption, order) and the behaviour; row handles are the rows' indexes.
     /// </summary>
-    public class GridControl : Control, ISupportInitialize
+    public partial class GridControl : Control, ISupportInitialize
     {
         internal readonly DataGridView Grid = new DataGridView
         {
@@ -62,13 +62,13 @@ namespace DevExpress.XtraGrid
         void ISupportInitialize.EndInit() { Rebind(); }
     }
 
-    public class RepositoryItemCollection : CollectionBase
+    public partial class RepositoryItemCollection : CollectionBase
     {
         public int Add(RepositoryItem item) => List.Add(item);
         public void AddRange(RepositoryItem[] items) { foreach (var i in items) List.Add(i); }
     }
 
-    public class ViewRepositoryCollection : CollectionBase
+    public partial class ViewRepositoryCollection : CollectionBase
     {
         public int Add(BaseView view) => List.Add(view);
         public void AddRange(BaseView[] views) { foreach (var v in views) List.Add(v); }
@@ -77,7 +77,7 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
-    public class OptionsColumn
+    public partial class OptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
@@ -86,7 +86,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool ReadOnly { get; set; }
     }
 
-    public class GridColumn
+    public partial class GridColumn
     {
         private bool visible;
         private int visibleIndex = -1;
@@ -113,7 +113,7 @@ namespace DevExpress.XtraGrid.Columns
         }
     }
 
-    public class GridColumnCollection : CollectionBase
+    public partial class GridColumnCollection : CollectionBase
     {
         private readonly GridView view;
         internal GridColumnCollection(GridView view) { this.view = view; }
@@ -131,7 +131,7 @@ namespace DevExpress.XtraGrid.Views.Base
     public enum ScrollVisibility { Never, Always, Auto }
 
     /// <summary>A view of a GridControl: its columns, options and row events.</summary>
-    public class BaseView : Component
+    public partial class BaseView : Component
     {
         private GridControl grid;
         public string Name { get; set; }
@@ -154,7 +154,7 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RaiseClick(EventArgs e) => Click?.Invoke(this, e);
     }
 
-    public class CustomDrawEventArgs : EventArgs
+    public partial class CustomDrawEventArgs : EventArgs
     {
         public CustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, AppearanceObject appearance) { Cache = cache; Bounds = bounds; Appearance = appearance; }
         public GraphicsCache Cache { get; }
@@ -164,7 +164,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool Handled { get; set; }
     }
 
-    public class RowCellCustomDrawEventArgs : CustomDrawEventArgs
+    public partial class RowCellCustomDrawEventArgs : CustomDrawEventArgs
     {
         public RowCellCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, object cellValue, string displayText, Rectangle bounds, AppearanceObject appearance)
             : base(cache, bounds, appearance) { RowHandle = rowHandle; Column = column; CellValue = cellValue; DisplayText = displayText; }
@@ -175,7 +175,7 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
-    public class FocusedRowChangedEventArgs : EventArgs
+    public partial class FocusedRowChangedEventArgs : EventArgs
     {
         public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle) { PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle; }
         public int PrevFocusedRowHandle { get; }
@@ -189,7 +189,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
     public enum GridMenuType { User, Summary, Column, Group, Row }
 
-    public class GridOptionsBehavior
+    public partial class GridOptionsBehavior
     {
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
@@ -197,24 +197,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
     }
-    public class GridOptionsCustomization
+    public partial class GridOptionsCustomization
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
         public bool AllowColumnMoving { get; set; } = true;
     }
-    public class GridOptionsNavigation
+    public partial class GridOptionsNavigation
     {
         public bool AutoFocusNewRow { get; set; }
         public bool UseTabKey { get; set; } = true;
     }
-    public class GridOptionsSelection
+    public partial class GridOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool MultiSelect { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
     }
-    public class GridOptionsView
+    public partial class GridOptionsView
     {
         public bool RowAutoHeight { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
@@ -229,7 +229,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
-    public class GridViewAppearances
+    public partial class GridViewAppearances
     {
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject Row { get; } = new AppearanceObject();
@@ -238,7 +238,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject Empty { get; } = new AppearanceObject();
     }
 
-    public class PopupMenuShowingEventArgs : EventArgs
+    public partial class PopupMenuShowingEventArgs : EventArgs
     {
         public PopupMenuShowingEventArgs(GridMenuType menuType, GridHitInfo hitInfo, Point point) { MenuType = menuType; HitInfo = hitInfo; Point = point; }
         public GridMenuType MenuType { get; }
@@ -249,7 +249,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
     /// <summary>Rows of records with columns, on the GridControl's DataGridView.</summary>
-    public class GridView : BaseView
+    public partial class GridView : BaseView
     {
         public const int InvalidRowHandle = int.MinValue + 1;
         private IList rows = new object[0];
@@ -432,7 +432,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public class GridHitInfo
+    public partial class GridHitInfo
     {
         public GridHitInfo(int rowHandle, GridColumn column, bool inRow) { RowHandle = rowHandle; Column = column; InRow = inRow; }
         public int RowHandle { get; }
@@ -444,19 +444,19 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
-    public class BandedGridColumn : GridColumn
+    public partial class BandedGridColumn : GridColumn
     {
         public int RowIndex { get; set; }
         public int ColIndex { get; set; }
     }
 
-    public class GridBandColumnCollection : CollectionBase
+    public partial class GridBandColumnCollection : CollectionBase
     {
         public BandedGridColumn this[int index] => (BandedGridColumn)List[index];
         public int Add(BandedGridColumn column) => List.Add(column);
     }
 
-    public class GridBand
+    public partial class GridBand
     {
         public string Name { get; set; }
         public string Caption { get; set; }
@@ -465,7 +465,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandColumnCollection Columns { get; } = new GridBandColumnCollection();
     }
 
-    public class GridBandCollection : CollectionBase
+    public partial class GridBandCollection : CollectionBase
     {
         public GridBand this[int index] => (GridBand)List[index];
         public int Add(GridBand band) => List.Add(band);
@@ -473,7 +473,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     }
 
     /// <summary>A grid view whose columns are grouped into bands; the columns show as in a GridView.</summary>
-    public class BandedGridView : GridView
+    public partial class BandedGridView : GridView
     {
         public GridBandCollection Bands { get; } = new GridBandCollection();
         public new DevExpress.XtraGrid.Views.BandedGrid.ViewInfo.BandedGridHitInfo CalcHitInfo(Point point)
@@ -483,9 +483,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         }
     }
 
-    public class AdvBandedGridOptionsSelection : DevExpress.XtraGrid.Views.Grid.GridOptionsSelection { }
+    public partial class AdvBandedGridOptionsSelection : DevExpress.XtraGrid.Views.Grid.GridOptionsSelection { }
 
-    public class AdvBandedGridView : BandedGridView
+    public partial class AdvBandedGridView : BandedGridView
     {
         public new AdvBandedGridOptionsSelection OptionsSelection => (AdvBandedGridOptionsSelection)base.OptionsSelection;
         protected override DevExpress.XtraGrid.Views.Grid.GridOptionsSelection CreateOptionsSelection() => new AdvBandedGridOptionsSelection();
@@ -494,7 +494,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
-    public class BandedGridHitInfo : GridHitInfo
+    public partial class BandedGridHitInfo : GridHitInfo
     {
         public BandedGridHitInfo(int rowHandle, GridColumn column, bool inRow) : base(rowHandle, column, inRow) { }
     }

@@ -18,7 +18,7 @@ namespace DevExpress.XtraTab
     public enum TabButtonShowMode { Default, Always, WhenNeeded, Never }
     public enum ClosePageButtonShowMode { Default, InActiveTabPageHeader, InAllTabPageHeaders, InActiveTabPageAndTabControlHeader, InTabControlHeader }
 
-    public class TabPageChangedEventArgs : EventArgs
+    public partial class TabPageChangedEventArgs : EventArgs
     {
         public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
         public XtraTabPage PrevPage { get; }
@@ -26,14 +26,14 @@ namespace DevExpress.XtraTab
     }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
-    public class TabPageChangingEventArgs : TabPageChangedEventArgs
+    public partial class TabPageChangingEventArgs : TabPageChangedEventArgs
     {
         public TabPageChangingEventArgs(XtraTabPage prevPage, XtraTabPage page) : base(prevPage, page) { }
         public bool Cancel { get; set; }
     }
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 
-    public class PageAppearance
+    public partial class PageAppearance
     {
         public AppearanceObject Header { get; } = new AppearanceObject();
         public AppearanceObject HeaderActive { get; } = new AppearanceObject();
@@ -41,7 +41,7 @@ namespace DevExpress.XtraTab
     }
 
     /// <summary>A page of an XtraTabControl: a TabPage.</summary>
-    public class XtraTabPage : TabPage
+    public partial class XtraTabPage : TabPage
     {
         public XtraTabPage() { UseVisualStyleBackColor = true; }
         public Image Image { get => image; set { image = value; (Parent as XtraTabControl)?.UpdateImages(); } }
@@ -70,7 +70,7 @@ namespace DevExpress.XtraTab
     }
 
     /// <summary>The pages of an XtraTabControl, in order, hidden pages included.</summary>
-    public class XtraTabPageCollection : IEnumerable<XtraTabPage>
+    public partial class XtraTabPageCollection : IEnumerable<XtraTabPage>
     {
         private readonly XtraTabControl owner;
         internal readonly List<XtraTabPage> All = new List<XtraTabPage>();
@@ -104,7 +104,7 @@ namespace DevExpress.XtraTab
     }
 
     /// <summary>Tabbed pages on a Windows Forms TabControl; raises SelectedPageChanging/SelectedPageChanged with the pages.</summary>
-    public class XtraTabControl : TabControl, ISupportInitialize
+    public partial class XtraTabControl : TabControl, ISupportInitialize
     {
         private XtraTabPage lastSelected;
         private TabHeaderLocation headerLocation;
@@ -237,7 +237,7 @@ namespace DevExpress.XtraTab
 namespace DevExpress.XtraTab.ViewInfo
 {
     /// <summary>Where a tab control's parts lie: the whole control and the page area.</summary>
-    public class BaseTabControlViewInfo
+    public partial class BaseTabControlViewInfo
     {
         public BaseTabControlViewInfo(Rectangle bounds, Rectangle pageClientBounds) { Bounds = bounds; PageClientBounds = pageClientBounds; }
         public Rectangle Bounds { get; }
@@ -245,7 +245,7 @@ namespace DevExpress.XtraTab.ViewInfo
     }
 
     /// <summary>Where a page's header lies.</summary>
-    public class BaseTabPageViewInfo
+    public partial class BaseTabPageViewInfo
     {
         public BaseTabPageViewInfo(Rectangle bounds) { Bounds = bounds; }
         public Rectangle Bounds { get; }
@@ -253,7 +253,7 @@ namespace DevExpress.XtraTab.ViewInfo
 
     public enum XtraTabHitTest { None, PageHeader, PageHeaderButtons, PageClient }
 
-    public class XtraTabHitInfo
+    public partial class XtraTabHitInfo
     {
         public XtraTabHitInfo(XtraTabHitTest hitTest, XtraTabPage page) { HitTest = hitTest; Page = page; }
         public XtraTabHitTest HitTest { get; }

@@ -17,7 +17,7 @@ namespace DevExpress.XtraTreeList
     public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum HitInfoType { None, Cell, Column, Button, StateImage, SelectImage, Empty }
 
-    public class TreeListOptionsView
+    public partial class TreeListOptionsView
     {
         public bool ShowColumns { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
@@ -33,7 +33,7 @@ namespace DevExpress.XtraTreeList
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
-    public class TreeListOptionsBehavior
+    public partial class TreeListOptionsBehavior
     {
         public bool Editable { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; }
@@ -44,7 +44,7 @@ namespace DevExpress.XtraTreeList
         public bool DragNodes { get; set; }
     }
 
-    public class TreeListOptionsSelection
+    public partial class TreeListOptionsSelection
     {
         public bool InvertSelection { get; set; }
         public bool MultiSelect { get; set; }
@@ -53,10 +53,10 @@ namespace DevExpress.XtraTreeList
         public bool UseIndicatorForSelection { get; set; }
     }
 
-    public class TreeListOptionsPrint { public bool UsePrintStyles { get; set; } }
-    public class OptionsLayoutTreeList { public bool AddNewColumns { get; set; } = true; public bool StoreAppearance { get; set; } }
+    public partial class TreeListOptionsPrint { public bool UsePrintStyles { get; set; } }
+    public partial class OptionsLayoutTreeList { public bool AddNewColumns { get; set; } = true; public bool StoreAppearance { get; set; } }
 
-    public class TreeListAppearanceCollection
+    public partial class TreeListAppearanceCollection
     {
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject Row { get; } = new AppearanceObject();
@@ -67,7 +67,7 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
     }
 
-    public class TreeListHitInfo
+    public partial class TreeListHitInfo
     {
         public TreeListHitInfo(TreeListNode node, TreeListColumn column, HitInfoType hitInfoType) { Node = node; Column = column; HitInfoType = hitInfoType; }
         public TreeListNode Node { get; }
@@ -75,21 +75,21 @@ namespace DevExpress.XtraTreeList
         public HitInfoType HitInfoType { get; }
     }
 
-    public class NodeEventArgs : EventArgs
+    public partial class NodeEventArgs : EventArgs
     {
         public NodeEventArgs(TreeListNode node) { Node = node; }
         public TreeListNode Node { get; }
     }
     public delegate void NodeEventHandler(object sender, NodeEventArgs e);
 
-    public class FocusedNodeChangedEventArgs : NodeEventArgs
+    public partial class FocusedNodeChangedEventArgs : NodeEventArgs
     {
         public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
         public TreeListNode OldNode { get; }
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
-    public class GetStateImageEventArgs : NodeEventArgs
+    public partial class GetStateImageEventArgs : NodeEventArgs
     {
         public GetStateImageEventArgs(TreeListNode node, int index) : base(node) { NodeImageIndex = index; }
         public int NodeImageIndex { get; set; }
@@ -97,20 +97,20 @@ namespace DevExpress.XtraTreeList
     public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
 
     /// <summary>What a virtual data source answers when the tree asks for the children of a node.</summary>
-    public class VirtualTreeGetChildNodesInfo
+    public partial class VirtualTreeGetChildNodesInfo
     {
         public VirtualTreeGetChildNodesInfo(object node) { Node = node; }
         public object Node { get; }
         public IList Children { get; set; }
     }
-    public class VirtualTreeGetCellValueInfo
+    public partial class VirtualTreeGetCellValueInfo
     {
         public VirtualTreeGetCellValueInfo(object node, TreeListColumn column) { Node = node; Column = column; }
         public object Node { get; }
         public TreeListColumn Column { get; }
         public object CellData { get; set; }
     }
-    public class VirtualTreeSetCellValueInfo
+    public partial class VirtualTreeSetCellValueInfo
     {
         public VirtualTreeSetCellValueInfo(object node, TreeListColumn column, object oldValue, object newValue) { Node = node; Column = column; OldCellData = oldValue; NewCellData = newValue; }
         public object Node { get; }
@@ -125,7 +125,7 @@ namespace DevExpress.XtraTreeList
     /// line shows the values of the visible columns. Nodes come from the program (AppendNode), from a bound
     /// list (DataSource with KeyFieldName/ParentFieldName) or from an IVirtualTreeListData root.
     /// </summary>
-    public class TreeList : Control, ISupportInitialize
+    public partial class TreeList : Control, ISupportInitialize
     {
         public interface IVirtualTreeListData
         {
@@ -413,7 +413,7 @@ namespace DevExpress.XtraTreeList
 namespace DevExpress.XtraTreeList.Nodes
 {
     /// <summary>A node of a TreeList: its record (or own values) and its TreeView line.</summary>
-    public class TreeListNode
+    public partial class TreeListNode
     {
         internal readonly TreeNode ViewNode;
         internal readonly Dictionary<TreeListColumn, object> Values = new Dictionary<TreeListColumn, object>();
@@ -466,7 +466,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
     }
 
-    public class TreeListNodes : IEnumerable
+    public partial class TreeListNodes : IEnumerable
     {
         private readonly List<TreeListNode> list = new List<TreeListNode>();
         private readonly TreeList treeList;
@@ -510,7 +510,7 @@ namespace DevExpress.XtraTreeList.Nodes
 
 namespace DevExpress.XtraTreeList.Columns
 {
-    public class TreeListOptionsColumn
+    public partial class TreeListOptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
@@ -522,13 +522,13 @@ namespace DevExpress.XtraTreeList.Columns
         public bool ShowInCustomizationForm { get; set; } = true;
     }
 
-    public class TreeListOptionsColumnFilter
+    public partial class TreeListOptionsColumnFilter
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;
     }
 
-    public class TreeListColumn
+    public partial class TreeListColumn
     {
         private bool visible = true;
         private int visibleIndex = -1;
@@ -559,7 +559,7 @@ namespace DevExpress.XtraTreeList.Columns
         }
     }
 
-    public class TreeListColumnCollection : IEnumerable
+    public partial class TreeListColumnCollection : IEnumerable
     {
         private readonly List<TreeListColumn> list = new List<TreeListColumn>();
         private readonly TreeList owner;
@@ -600,7 +600,7 @@ namespace DevExpress.XtraTreeList.Localization { internal static class Namespace
 namespace DevExpress.XtraTreeList.ViewInfo
 {
     /// <summary>Names a cell for a tool tip; two infos for the same cell are equal, so the tip stays while the mouse is in it.</summary>
-    public class TreeListCellToolTipInfo
+    public partial class TreeListCellToolTipInfo
     {
         public TreeListCellToolTipInfo(TreeListNode node, TreeListColumn column, object data) { Node = node; Column = column; Data = data; }
         public TreeListNode Node { get; }

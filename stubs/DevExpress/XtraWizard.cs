@@ -11,7 +11,7 @@ namespace DevExpress.XtraWizard
     public enum WizardStyle { Wizard97, WizardAero }
 
     /// <summary>A page of a wizard: a panel with a title (Text) shown in the wizard's header.</summary>
-    public class BaseWizardPage : Panel
+    public partial class BaseWizardPage : Panel
     {
         public bool AllowNext { get; set; } = true;
         public bool AllowBack { get; set; } = true;
@@ -20,28 +20,28 @@ namespace DevExpress.XtraWizard
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); (Parent as WizardControl)?.UpdateView(); }
     }
 
-    public class WizardPage : BaseWizardPage
+    public partial class WizardPage : BaseWizardPage
     {
         private string descriptionText;
         public string DescriptionText { get => descriptionText ?? ""; set { descriptionText = value; (Parent as WizardControl)?.UpdateView(); } }
     }
 
-    public class BaseWelcomeWizardPage : BaseWizardPage
+    public partial class BaseWelcomeWizardPage : BaseWizardPage
     {
         private string introductionText, proceedText;
         public string IntroductionText { get => introductionText ?? ""; set { introductionText = value; (Parent as WizardControl)?.UpdateView(); } }
         public string ProceedText { get => proceedText ?? ""; set { proceedText = value; (Parent as WizardControl)?.UpdateView(); } }
     }
 
-    public class WelcomeWizardPage : BaseWelcomeWizardPage { }
+    public partial class WelcomeWizardPage : BaseWelcomeWizardPage { }
 
-    public class CompletionWizardPage : BaseWelcomeWizardPage
+    public partial class CompletionWizardPage : BaseWelcomeWizardPage
     {
         private string finishText;
         public string FinishText { get => finishText ?? ""; set { finishText = value; (Parent as WizardControl)?.UpdateView(); } }
     }
 
-    public class WizardPageCollection : CollectionBase
+    public partial class WizardPageCollection : CollectionBase
     {
         private readonly WizardControl owner;
         internal WizardPageCollection(WizardControl owner) { this.owner = owner; }
@@ -59,7 +59,7 @@ namespace DevExpress.XtraWizard
 
     public enum WizardButton { Back, Next, Finish, Cancel, Help }
 
-    public class WizardCommandButtonInfo
+    public partial class WizardCommandButtonInfo
     {
         internal readonly Button Button;
         internal WizardCommandButtonInfo(Button button) { Button = button; }
@@ -68,7 +68,7 @@ namespace DevExpress.XtraWizard
         public string Text { get => Button.Text; set => Button.Text = value; }
     }
 
-    public class CustomizeCommandButtonsEventArgs : EventArgs
+    public partial class CustomizeCommandButtonsEventArgs : EventArgs
     {
         internal CustomizeCommandButtonsEventArgs(WizardControl wizard, BaseWizardPage page)
         {
@@ -88,7 +88,7 @@ namespace DevExpress.XtraWizard
     }
     public delegate void WizardCustomizeCommandButtonsEventHandler(object sender, CustomizeCommandButtonsEventArgs e);
 
-    public class WizardPageChangedEventArgs : EventArgs
+    public partial class WizardPageChangedEventArgs : EventArgs
     {
         public WizardPageChangedEventArgs(BaseWizardPage prevPage, BaseWizardPage page) { PrevPage = prevPage; Page = page; }
         public BaseWizardPage PrevPage { get; }
@@ -100,7 +100,7 @@ namespace DevExpress.XtraWizard
     /// Shows one page at a time, with its title above and Back/Next/Finish/Cancel/Help buttons below.
     /// Next on the last page is Finish; FinishClick and CancelClick are raised when they are pressed.
     /// </summary>
-    public class WizardControl : Control
+    public partial class WizardControl : Control
     {
         private readonly Label header = new Label { Dock = DockStyle.Top, Height = 56, Padding = new Padding(12, 8, 12, 4), Font = new Font(Control.DefaultFont.FontFamily, 12f), BackColor = SystemColors.Window };
         private readonly FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(6) };

@@ -35,7 +35,7 @@ namespace WebLinkCollection
             // The page starts with no collection and is attached only after the header dialog
             // returns OK, so a cancelled dialog leaves nothing behind.
             var page = new PageItem((LinkCollection)null);
-            page.Text = LocalizationHelper.L("NewGroup.Text");
+            page.Text = LocalizationHelper.Localize("NewGroup.Text");
 
             if (new PageHeaderForm(page, this).ShowDialog(this) != DialogResult.OK)
                 return;
@@ -60,7 +60,7 @@ namespace WebLinkCollection
 				return;
 
 			var page = new PageItem((LinkCollection)null);
-			page.Text = LocalizationHelper.L("NewGroup.Text");
+			page.Text = LocalizationHelper.Localize("NewGroup.Text");
 
 			var pageForm = new PageHeaderForm(page, this);
 			if (pageForm.ShowDialog(this) != DialogResult.OK)
@@ -84,8 +84,8 @@ namespace WebLinkCollection
 			if (page == null)
 				return;
 
-			DialogResult d = MessageBox.Show(this, LocalizationHelper.L("Asks1.Text"),
-				TextHelper.Fmt(LocalizationHelper.L("AskCaption.Text"), page.Text),
+			DialogResult d = MessageBox.Show(this, LocalizationHelper.Localize("Asks1.Text"),
+				TextHelper.Fmt(LocalizationHelper.Localize("AskCaption.Text"), page.Text),
 				MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 
 			if (d != DialogResult.Yes) return;

@@ -4,8 +4,8 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Localization;
-using ShellShortcuts.Framework;
-using ShellShortcuts.Organizer;
+using CALVETO.Framework;
+using CALVETO.Organizer;
 
 namespace WebLinkCollection
 {
@@ -30,7 +30,7 @@ namespace WebLinkCollection
         {
             try
             {
-                this.ShellPath = new ShellPathInfo(file_path, new string[0]);
+                this.File = new ShellPathInfo(file_path, new string[0]);
                 base.PropertyChanged += new PropertyChangedEventHandler(this.object_PropertyChanged);
             }
             finally
@@ -51,7 +51,7 @@ namespace WebLinkCollection
                 string path = info.GetString("Path");
                 // Only the full path is stored, so the same string is passed for each path form
                 // the ShellPathInfo constructor takes.
-                this.ShellPath = new ShellPathInfo(path, path, path, (string)null);
+                this.File = new ShellPathInfo(path, path, path, (string)null);
                 this.Title = info.GetString("Title");
                 this.Note = info.GetString("Note");
                 this.CollectionContentStateID = info.GetInt64("CollectionContentStateID");
@@ -133,6 +133,72 @@ namespace WebLinkCollection
                     this.favorite = value;
                     base.OnPropertyChanged("Favorite", true);
                 }
+            }
+        }
+
+        /// <summary>
+        /// The collection's title; until one is set it is the file's name.
+        /// </summary>
+        public string Title
+        {
+            get
+            {
+                return this.title ?? base.Name;
+            }
+
+            set
+            {
+                if (value != this.title)
+                {
+                    this.title = value;
+                    base.OnPropertyChanged("Title", true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The collection of this file. With load, a collection not yet in memory is read from the
+        /// file (a new empty one when there is no file yet); without it, only the loaded one is
+        /// returned. A file that exists but cannot be read gives an empty read-only collection, so
+        /// nothing overwrites it.
+        /// </summary>
+        internal LinkCollection GetLinkCollection(bool load = true)
+        {
+            LinkCollection collection = this.linkCollection;
+            if (collection != null || !load)
+            {
+                return collection;
+            }
+            lock (this.Sync)
+            {
+                if (this.linkCollection != null)
+                {
+                    return this.linkCollection;
+                }
+                ShellPathInfo path = this.File;
+                bool exists = System.IO.File.Exists(path.Path);
+                if (exists)
+                {
+                    try
+                    {
+                        collection = BaseDataList<PageItem>.ReadFromFile<LinkCollection>(path.Path, 1731716983);
+                        if (collection != null)
+                        {
+                            collection.SetShellPath(path);
+                            collection.RestoreAfterDeserialize();
+                        }
+                    }
+                    catch
+                    {
+                        collection = null;
+                    }
+                }
+                if (collection == null)
+                {
+                    collection = new LinkCollection(path, exists || base.ReadOnly);
+                }
+                this.Collection = collection;
+                return collection;
             }
         }
 
@@ -425,7 +491,7 @@ namespace WebLinkCollection
         {
             if (e.PropertyName == "ShellPath")
             {
-                this.ShellPath = sender.GetShellPath();
+                this.File = sender.GetShellPath();
             }
             else if (e.PropertyName == "AccessKey")
             {
@@ -453,7 +519,7 @@ namespace WebLinkCollection
             this.UpdatingMode++;
             try
             {
-                this.ShellPath.SetPath(new ShellPathInfo(parent_directory, new string[] { this.ShellPath.Name }).FullPath);
+                this.File = new ShellPathInfo(parent_directory, new string[] { this.File.FileName });
                 base.PropertyChanged += new PropertyChangedEventHandler(this.object_PropertyChanged);
             }
             finally
@@ -484,7 +550,7 @@ namespace WebLinkCollection
         /// </summary>
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            info.AddValue("Path", this.ShellPath.FullPath);
+            info.AddValue("Path", this.File.Path);
             info.AddValue("Title", this.Title);
             info.AddValue("Note", this.Note);
             info.AddValue("CollectionContentStateID", this.CollectionContentStateID);
@@ -502,6 +568,8 @@ namespace WebLinkCollection
         private bool favorite;
 
         private string note;
+
+        private string title;
 
         /// <summary>
         /// -1 is the value a counter keeps until it is first set or loaded.

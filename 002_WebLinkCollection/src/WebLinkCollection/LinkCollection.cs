@@ -130,6 +130,10 @@ namespace WebLinkCollection
         {
             return Index;
         }
+        internal void SetIndexItem(IndexItem value)
+        {
+            Index = value;
+        }
 
         #endregion
 
@@ -159,7 +163,7 @@ namespace WebLinkCollection
                 return;
             if (!Modified)
                 return;
-            if (ErrorState.GetFailInfo(807) != null)
+            if (ErrorState.ContainsById(807))
                 return;
             if (Triggered != 0)
                 return;

@@ -22,7 +22,7 @@ namespace WebLinkCollection
 	{
 	[Serializable]
 	[XmlRoot("LinkInfoList")]
-	public class LinkInfoList : Framework.BaseDataList<LinkInfo>, ISerializable
+	public partial class LinkInfoList : Framework.BaseDataList<LinkInfo>, ISerializable
 		{
 		public const Int32 EventID_LoadFail							= 17979270; 
 		public const Int32 EventID_SaveFail							= 912540438; 

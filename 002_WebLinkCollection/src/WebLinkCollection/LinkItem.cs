@@ -106,7 +106,7 @@ namespace WebLinkCollection {
             Fragments.Modified = false;
             Fragments.Update(text_);
             if(Fragments.Modified) {
-                SetLiveUpdateProperties("SharedSubsts", false);
+                OnPropertyChanged("SharedSubsts", false);
             }
             List<string> localSubstKeys = new List<string>();
             List<string> sharedSubstKeys = new List<string>();
@@ -170,8 +170,8 @@ namespace WebLinkCollection {
             // single change raises only a plain property change.
             if(localSubstsChanged && sharedSubstsChanged) {
                 CheckHistory();
-                SetLiveUpdateProperties("LocalSubsts", true);
-                SetLiveUpdateProperties("SharedSubsts", true);
+                OnPropertyChanged("LocalSubsts", true);
+                OnPropertyChanged("SharedSubsts", true);
             } else if(localSubstsChanged) {
                 CheckHistory();
                 OnPropertyChanged("LocalSubsts", true);
@@ -186,7 +186,7 @@ namespace WebLinkCollection {
         public void RemoveLocalSubsts(string key) {
             if(LocalSubsts.ContainsKey(key)) {
                 LocalSubsts.Remove(key);
-                SetLiveUpdateProperties("LocalSubsts", true);
+                OnPropertyChanged("LocalSubsts", true);
                 CheckHistory();
             }
         }
@@ -200,7 +200,7 @@ namespace WebLinkCollection {
             if(LocalSubsts.TryGetValue(key, out prevCodepage) && prevCodepage == codepage)
                 return;
             LocalSubsts[key] = codepage;
-            SetLiveUpdateProperties("LocalSubsts", true);
+            OnPropertyChanged("LocalSubsts", true);
             CheckHistory();
         }
 
@@ -209,7 +209,7 @@ namespace WebLinkCollection {
         public void RemoveSharedSubsts(string key) {
             if(SharedSubsts.ContainsKey(key)) {
                 SharedSubsts.Remove(key);
-                SetLiveUpdateProperties("SharedSubsts", true);
+                OnPropertyChanged("SharedSubsts", true);
                 if(PageItem != null) {
                     PageItem.RebuildSharedSubsts();
                 }
@@ -225,7 +225,7 @@ namespace WebLinkCollection {
             int prevCodepage = 0;
             if(!SharedSubsts.TryGetValue(key, out prevCodepage) || prevCodepage != codepage) {
                 SharedSubsts[key] = codepage;
-                SetLiveUpdateProperties("SharedSubsts", true);
+                OnPropertyChanged("SharedSubsts", true);
                 if(PageItem != null) {
                     PageItem.RebuildSharedSubsts();
                 }
@@ -344,7 +344,7 @@ namespace WebLinkCollection {
             set {
                 if(value != dock_) {
                     dock_ = value;
-                    SetLiveUpdateProperties("Dock", true);
+                    OnPropertyChanged("Dock", true);
                 }
             }
         }
@@ -380,7 +380,7 @@ namespace WebLinkCollection {
             set {
                 if(value != preferred_) {
                     preferred_ = value;
-                    SetLiveUpdateProperties("PreferredBrowser", true);
+                    OnPropertyChanged("PreferredBrowser", true);
                 }
             }
         }
@@ -391,6 +391,18 @@ namespace WebLinkCollection {
         public PageItem PageItem {
             get {
                 return pageItem;
+            }
+            // Moves the link: it leaves the old page's list and joins the new one's, so null
+            // detaches it and a page attaches it (the page's view then builds its box).
+            set {
+                if(value == pageItem)
+                    return;
+                PageItem old = pageItem;
+                pageItem = value;
+                if(old != null && old.Contains(this))
+                    old.Remove(this);
+                if(pageItem != null && !pageItem.Contains(this))
+                    pageItem.Add(this);
             }
         }
 

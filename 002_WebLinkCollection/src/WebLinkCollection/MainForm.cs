@@ -81,7 +81,7 @@ namespace WebLinkCollection
     {
       this.SuspendLayout();
       InitializeComponent();
-      this.Localize(101);
+      LocalizationHelper.TranslateForm(this, 101);
       if (components == null)
       {
         components = new System.ComponentModel.Container();
@@ -96,7 +96,7 @@ namespace WebLinkCollection
       this.startMenuButton.SuperTip = startMenu.ButtonSuperTip;
       Plugins.CreatePredefined();
       BuildTabPages();
-      ActivePlugin = Plugins.Collections;
+      ActivePlugin = Plugins.collections;
       orgLocationControl.Controller = controller;
       // Restores the saved location state under the same key that SaveLocationState writes.
       orgLocationControl.LoadState(controller.Vault, 678635976);
@@ -274,7 +274,7 @@ namespace WebLinkCollection
       this.startMenuButton.Border = DevExpress.XtraEditors.Controls.BorderStyles.Default;
       this.startMenuButton.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
       this.startMenuButton.Caption = "Menu";
-      this.startMenuButton.Glyph = CALVETO.dialog_resources.apps_button;
+      this.startMenuButton.Glyph = WebLinkCollection.dialog_resources.apps_button;
       this.startMenuButton.Id = 42;
       this.startMenuButton.Name = "bStartMenu";
 
@@ -463,26 +463,26 @@ namespace WebLinkCollection
     /// </summary>
     public void RaiseMessage(MessageInfo info)
     {
-      this.ToOneComponent(this, info, 0);
+      this.ReceiveMessage<MainForm>(this, info, 0);
 
       if (info.Id == -1)
       {
         if (Plugins != null)
         {
-          this.ToOneComponent(Plugins, info, 0);
+          this.ReceiveMessage<PluginsController>(Plugins, info, 0);
         }
 
         if (controller != null)
         {
-          this.ToOneComponent(controller, info, 0);
+          this.ReceiveMessage<Controller>(controller, info, 0);
         }
 
         if (controller != null && controller.Settings != null)
         {
-          this.ToOneComponent(controller.Settings, info, 0);
+          this.ReceiveMessage<object>(controller.Settings, info, 0);
         }
 
-        this.ToOneComponent(this.BarAndDockingController, info, 0);
+        this.ReceiveMessage<BarAndDockingController>(this.BarAndDockingController, info, 0);
       }
       else
       if (info.Id == 144843)
@@ -605,10 +605,10 @@ namespace WebLinkCollection
         if (value != activePlugin)
         {
           activePlugin = value ?? Plugins.FirstOrDefault();
-          PluginTabControl = activePlugin == null ? null : activePlugin.TabControl;
-          StatusControl = activePlugin == null ? null : activePlugin.StatusControl;
-          SecondaryPluginForm = activePlugin == null ? null : activePlugin.Form;
-          pluginTabPages.SelectedTabPage = (XtraTabPage)(activePlugin.TabControl != null ? activePlugin.TabControl.Parent : Plugins.Home.TabControl.Parent);
+          PluginTabControl = activePlugin == null ? null : activePlugin.GetTabControl();
+          StatusControl = activePlugin == null ? null : activePlugin.GetStatusControl();
+          SecondaryPluginForm = activePlugin == null ? null : activePlugin.GetPluginForm();
+          pluginTabPages.SelectedTabPage = (XtraTabPage)(activePlugin.GetTabControl() != null ? activePlugin.GetTabControl().Parent : Plugins.collections.GetTabControl().Parent);
         }
       }
     }
@@ -679,7 +679,7 @@ namespace WebLinkCollection
       lastAlertText = text;
       lastAlertTime = DateTime.Now;
       alertControl.Show(this,
-        caption != null ? caption : LocalizationHelper.L("Message", 0, 0),
+        caption != null ? caption : LocalizationHelper.Localize("Message", 0, 0),
         text);
       OnAlertShown();
     }
@@ -714,7 +714,7 @@ namespace WebLinkCollection
       orgLocationControl.SelectedPanel = 0;
       orgLocationControl.SelectedLocation = index;
 
-      PluginCollectionsTab tab = Plugins.Collections.Tab;
+      PluginCollectionsTab tab = Plugins.collections.Tab;
       tab.Selection = index.Where(o => to_select_files.Any(i => o.Path == i)).ToArray();
     }
 
@@ -766,14 +766,14 @@ namespace WebLinkCollection
       }
 
       // Assumes pluginTabControl is set, since it is dereferenced here without a null check.
-      if (pluginTabControl.StatusBar != null)
+      if (pluginTabControl.PrimaryBar != null)
       {
-        this.statusBar.Merge(pluginTabControl.StatusBar);
+        this.statusBar.Merge(pluginTabControl.PrimaryBar);
       }
 
-      if (pluginTabControl.MainMenu != null)
+      if (pluginTabControl.SecondaryBar != null)
       {
-        this.mainMenu.Merge(pluginTabControl.MainMenu);
+        this.mainMenu.Merge(pluginTabControl.SecondaryBar);
       }
 
       foreach (var bip in prev_bip)
@@ -799,18 +799,18 @@ namespace WebLinkCollection
     {
       this.pluginTabPages.SuspendLayout();
       int index = 0;
-      foreach (var p in Plugins.Where(o => o.TabControl != null))
+      foreach (var p in Plugins.Where(o => o.GetTabControl() != null))
       {
         if (index >= this.pluginTabPages.TabPages.Count)
         {
           this.pluginTabPages.TabPages.Add();
         }
         XtraTabPage page = this.pluginTabPages.TabPages[index];
-        if (p.TabControl.Parent != page)
+        if (p.GetTabControl().Parent != page)
         {
-          p.TabControl.Parent = page;
-          p.TabControl.Dock = DockStyle.Fill;
-          p.TabControl.ValidateForm(true);
+          p.GetTabControl().Parent = page;
+          p.GetTabControl().Dock = DockStyle.Fill;
+          p.GetTabControl().ValidateForm(true);
         }
         index++;
       }
@@ -831,7 +831,7 @@ namespace WebLinkCollection
     /// </summary>
     public void IndexRetraslateCollectionErrorInfo(IndexItem indexitem, int command)
     {
-      var panel = Plugins.Collections.StatusPanel;
+      var panel = Plugins.collections.StatusPanel;
       if (StatusControl == panel)
       {
         var collection = panel.SelectedObject;
@@ -1000,7 +1000,7 @@ namespace WebLinkCollection
 
     void aboutButton_ItemClick(object sender, ItemClickEventArgs e)
     {
-      new AboutBox(this, controller).ShowDialog(this);
+      new Localization.AboutForm(this, controller).ShowDialog(this);
     }
 
     void helpButton_ItemClick(object sender, ItemClickEventArgs e)
@@ -1010,7 +1010,7 @@ namespace WebLinkCollection
 
     void settingsButton_ItemClick(object sender, ItemClickEventArgs e)
     {
-      new SettingsForm(controller, "general").ShowDialog(this);
+      new Localization.OptionsForm(controller, "general").ShowDialog(this);
     }
 
     void exitButton_ItemClick(object sender, ItemClickEventArgs e)
@@ -1020,7 +1020,7 @@ namespace WebLinkCollection
 
     void pluginTabPages_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
     {
-      this.ActivePlugin = Plugins.FirstOrDefault(p => p.TabControl != null && p.TabControl.Parent == e.Page);
+      this.ActivePlugin = Plugins.FirstOrDefault(p => p.GetTabControl() != null && p.GetTabControl().Parent == e.Page);
     }
 
     void scriptButton_ItemClick(object sender, ItemClickEventArgs e)

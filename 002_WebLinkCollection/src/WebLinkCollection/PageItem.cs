@@ -181,6 +181,19 @@ namespace WebLinkCollection
             {
                 return fCollection;
             }
+            // Moves the page: it leaves the old collection's list and joins the new one's, so
+            // null detaches (deletes) it.
+            set
+            {
+                if (value == fCollection)
+                    return;
+                LinkCollection old = fCollection;
+                fCollection = value;
+                if (old != null && old.Contains(this))
+                    old.Remove(this);
+                if (fCollection != null && !fCollection.Contains(this))
+                    fCollection.Add(this);
+            }
         }
 
         public PageItem(LinkCollection collection)

@@ -56,11 +56,11 @@ namespace WebLinkCollection
 
         public PluginCollectionsTab(Plugin plugin) : base(plugin)
         {
-            this.controller = Plugin.PluginsController.Collections.GetController();
+            this.controller = Plugin.GetController();
             InitializeComponent();
-            LocalizationHelper.Localize(this, 102);
+            LocalizationHelper.TranslateForm(this, 102);
             ScrollHelper.Subscribe(this.grid, null, false, IntPtr.Zero);
-            this.Text = LocalizationHelper.L("Collections", 102, 0);
+            this.Text = LocalizationHelper.Localize("Collections", 102, 0);
             grid.Select();
             PrimaryBar = mainBar;
             SecondaryBar = ToolBar;
@@ -256,12 +256,12 @@ namespace WebLinkCollection
         /// </summary>
         public void Controller_ListChanged(ListChangedEventArgs e)
         {
-            Index parent = Plugin.Host.CurrentIndex;
+            Index parent = Plugin.Host.MainFormSelectedIndex;
             if(parent!=null && (object)parent.Owner==(object)Plugin.Host)
                 return;
 
             OrgIndex sibling = parent!=null ? Plugin.Host.FirstOrDefault(i=>i.ID==parent.ParentID) : null;
-            Plugin.Host.CurrentIndex = (Index)(sibling!=null ? sibling : Plugin.Host.FirstOrDefault());
+            Plugin.Host.MainFormSelectedIndex = (Index)(sibling!=null ? sibling : Plugin.Host.FirstOrDefault());
         }
 
         private void OpenItem(int rowHandle)
@@ -269,7 +269,7 @@ namespace WebLinkCollection
             try {
                 IndexItem item = gridView.GetRow(rowHandle) as IndexItem;
                 if(item!=null)
-                    Plugin.Host.Actions.OpenItem(item);
+                    Plugin.Host.CollectionView.ShowCollection(item);
             }
             catch {
             }
@@ -286,10 +286,10 @@ namespace WebLinkCollection
                     return;
 
                 ShellPathInfo dest = MoveCollectionForm.Show(this.Plugin.Host,this.Index,
-                    null,MoveCollectionForm.DialogModeEnum.Create,this.Plugin.Host.MainForm);
+                    null,MoveCollectionForm.DialogModeEnum.Create,this.Plugin.MainForm);
                 if(dest!=null) {
-                    this.Plugin.Host.MainForm.SetPendingSelection(new ShellPathInfo[] { dest });
-                    this.Plugin.Host.MainForm.NavigateTo(dest,true);
+                    this.Plugin.MainForm.CommandSelect(new ShellPathInfo[] { dest });
+                    this.Plugin.MainForm.CommandOpenFile(dest,true);
                 }
             }
             catch {
@@ -311,12 +311,12 @@ namespace WebLinkCollection
                         .Where(p=>System.IO.File.Exists(p) || System.IO.Directory.Exists(p))
                         .ToArray();
                     if(paths.Count()>0) {
-                        if(!FileOperations.TryShellFileOperation(this.Plugin.Host.MainForm, paths, API.ShellOperations.FILEOP_FLAGS.FOF_ALLOWUNDO))
-                            this.Plugin.Host.CurrentIndex.Refresh();
+                        if(!FileOperations.TryShellFileOperation(this.Plugin.MainForm, paths, API.ShellOperations.FILEOP_FLAGS.FOF_ALLOWUNDO))
+                            this.Plugin.Host.MainFormSelectedIndex.Refresh();
                     }
                 }
                 catch {
-                    this.Plugin.Host.CurrentIndex.Update();
+                    this.Plugin.Host.MainFormSelectedIndex.Update();
                 }
             }
             catch {
@@ -362,12 +362,12 @@ namespace WebLinkCollection
                 if(newpath==null)
                     return;
 
-                OrgIndex target = this.Plugin.Host.FindIndex(newpath.ShellParent,false);
+                OrgIndex target = this.Plugin.Host.GetIndex(newpath.ShellParent,false);
                 if(target==null)
                     return;
                 
                 // Move or rename operation
-                this.Plugin.Host.MainForm.RefreshPath(newpath.ShellParent);
+                this.Plugin.MainForm.CommandOpenFolder(newpath.ShellParent);
             }
             catch {
             }
@@ -476,7 +476,7 @@ namespace WebLinkCollection
 
             string path = item.File.Parent.Combine(new string[] { e.Value + item.File.Extension }).Path;
             try {
-                e.Valid = FileOperations.TransferPaths(this.Plugin.Host.MainForm, (PathInfo)item.File.Path, (PathInfo)path, API.ShellOperations.FO_FUNC.FO_RENAME);
+                e.Valid = FileOperations.TransferPaths(this.Plugin.MainForm, (PathInfo)item.File.Path, (PathInfo)path, API.ShellOperations.FO_FUNC.FO_RENAME);
             }
             catch {
             }
@@ -560,8 +560,8 @@ namespace WebLinkCollection
             try {
                 IndexItem item = gridView.GetSelectedRows().Select(i=>gridView.GetRow(i) as IndexItem).FirstOrDefault();
                 tool_favorite_item.Caption = item!=null && item.Favorite
-                    ? LocalizationHelper.L("Remove from favorites", 102, 0)
-                    : LocalizationHelper.L("Add to favorites", 102, 0);
+                    ? LocalizationHelper.Localize("Remove from favorites", 102, 0)
+                    : LocalizationHelper.Localize("Add to favorites", 102, 0);
             }
             catch {
             }

@@ -8,15 +8,13 @@ using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 
-using ShellShortcuts;
-using ShellShortcuts.Framework;
-using ShellShortcuts.Localization;
+using CALVETO;
+using CALVETO.Framework;
+using CALVETO.Localization;
 
 using DevExpress.XtraEditors;
 
 using Localization;
-
-using WebLinkCollection.API;
 
 using EncodedStrings = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication;
 
@@ -79,7 +77,7 @@ namespace WebLinkCollection
 					{
 						if (mutex.MutexOwned)
 						{
-							if (!CommandLine.HasTemplates())
+							if (!CommandLine.HasTemplates)
 							{
 								try
 								{
@@ -94,7 +92,7 @@ namespace WebLinkCollection
 									// With no browser option, the browser comes from link
 									// settings.
 									if (browser == Browsers.BrowsersEnum.None)
-										browser = new LinkSettings(null, IntPtr.Zero).Browser();
+										browser = new LinkSettings(null, IntPtr.Zero).Browser;
 
 									OpenUrlForm.OpenUrl(CommandLine.UrlInfo, browser, null, null, null, null);
 								}
@@ -160,7 +158,7 @@ namespace WebLinkCollection
 							// Not the owner, so another instance is running: the arguments go to
 							// it over the pipe, and this process ends.
 							using (var client = new ServiceClient())
-								client.SendArguments(args);
+								client.SendCommandLine(args);
 						}
 
 					#endregion
@@ -168,7 +166,7 @@ namespace WebLinkCollection
 			}
 			catch (Exception exc)
 			{
-				ErrorReportForm.ShowException(exc);
+				CriticalErrorForm.Show(exc);
 			}
 		}
 
@@ -176,7 +174,7 @@ namespace WebLinkCollection
 		private static void PreloadProcessCommandLine(ShellPathLoader command_line)
 		{
 			// Paths are loaded only if the loader has not built them yet.
-			if (!command_line.Created)
+			if (!command_line.loaded)
 				command_line.LoadPaths();
 
 			try
@@ -208,7 +206,7 @@ namespace WebLinkCollection
 						if (!have_commands)
 						{
 							InitializeGUI();
-							XtraMessageBox.Show(LocalizationHelper.L(EncodedStrings.DecodeString4(1169477381), 0, 0));
+							XtraMessageBox.Show(LocalizationHelper.Localize(EncodedStrings.DecodeString4(1169477381), 0, 0));
 							Environment.Exit(-1);
 						}
 					}
@@ -223,7 +221,7 @@ namespace WebLinkCollection
 		/// <summary> Processes command line cases that need further data loading. </summary>
 		internal static void PostloadProcessCommandLine(ShellPathLoader command_line, Boolean external)
 		{
-			if (!command_line.Created)
+			if (!command_line.loaded)
 				command_line.LoadPaths();
 
 			try
@@ -247,12 +245,12 @@ namespace WebLinkCollection
 								if (Path.GetExtension(path) == EncodedStrings.DecodeString3(1512833329))
 								{
 									var ps = new ShellPathInfo(path, null, null, null);
-									main.SelectPaths(new ShellPathInfo[] { ps });
-									main.OpenPath(ps, false);
+									main.CommandSelect(new ShellPathInfo[] { ps });
+									main.CommandOpenFile(ps, false);
 								}
 
 								if (Path.GetExtension(path) == EncodedStrings.DecodeString2(2134921290))
-									main.FindLocation(new ShellPathInfo(path, null, null, null).ShellParent);
+									main.CommandOpenFolder(new ShellPathInfo(path, null, null, null).ShellParent);
 							}
 							catch
 							{
@@ -292,7 +290,7 @@ namespace WebLinkCollection
 		/// <summary> Handles exceptions for graphic user interface. </summary>
 		private static void UnhandledException_HandleException(Exception e)
 		{
-			ErrorReportForm.ShowException(e);
+			CriticalErrorForm.Show(e);
 		}
 	}
 }

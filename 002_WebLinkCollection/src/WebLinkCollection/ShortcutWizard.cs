@@ -42,10 +42,10 @@ namespace WebLinkCollection
 
 		private string[] locationItems = new string[]
 		{
-			LocalizationHelper.L(WebLinkCollectionStrings.AddBrowserShortcutItem, 108, 0),
-			LocalizationHelper.L(WebLinkCollectionStrings.AddProgramShortcutItem, 108, 0),
-			LocalizationHelper.L(WebLinkCollectionStrings.AddFileShortcutItem, 108, 0),
-			LocalizationHelper.L(WebLinkCollectionStrings.AddClipboardItem, 108, 0)
+			LocalizationHelper.Localize(WebLinkCollectionStrings.AddBrowserShortcutItem, 108, 0),
+			LocalizationHelper.Localize(WebLinkCollectionStrings.AddProgramShortcutItem, 108, 0),
+			LocalizationHelper.Localize(WebLinkCollectionStrings.AddFileShortcutItem, 108, 0),
+			LocalizationHelper.Localize(WebLinkCollectionStrings.AddClipboardItem, 108, 0)
 		};
 
 		private List<Keys> modifierKeys = new List<Keys>
@@ -83,7 +83,7 @@ namespace WebLinkCollection
 
 		private void ShowMessage(string text, MessageBoxIcon icon)
 		{
-			XtraMessageBox.Show(this, text, LocalizationHelper.L(WebLinkCollectionStrings.Title, 0, 0), MessageBoxButtons.OK, icon);
+			XtraMessageBox.Show(this, text, LocalizationHelper.Localize(WebLinkCollectionStrings.Title, 0, 0), MessageBoxButtons.OK, icon);
 		}
 
 		private void UrlEdit_KeyDown(object sender, KeyEventArgs e)
@@ -98,12 +98,12 @@ namespace WebLinkCollection
 			{
 				if (this.SelectedFolder == null || !Directory.Exists(this.SelectedFolder.WindowsPath))
 				{
-					this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.ShortcutLocationNotSelected, 108, 0), MessageBoxIcon.Hand);
+					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.ShortcutLocationNotSelected, 108, 0), MessageBoxIcon.Hand);
 					return false;
 				}
 				if (string.IsNullOrEmpty(urlEdit.Text))
 				{
-					this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.ApplicationNotSelected, 108, 0), MessageBoxIcon.Hand);
+					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.ApplicationNotSelected, 108, 0), MessageBoxIcon.Hand);
 					return false;
 				}
 				ShellPathInfo shortcutPath = null;
@@ -113,7 +113,7 @@ namespace WebLinkCollection
 					string text = shortcutNameEdit.Text.Trim();
 					if (string.IsNullOrEmpty(text))
 					{
-						this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.FileNameIsEmpty, 108, 0), MessageBoxIcon.Hand);
+						this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.FileNameIsEmpty, 108, 0), MessageBoxIcon.Hand);
 						return false;
 					}
 					if (!text.Trim().EndsWith(".lnk"))
@@ -129,12 +129,12 @@ namespace WebLinkCollection
 				// The target is rejected if it names a directory.
 				if (Directory.Exists(shortcutPath.WindowsPath))
 				{
-					this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.InvalidShortcutLocation, 108, 0), MessageBoxIcon.Hand);
+					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.InvalidShortcutLocation, 108, 0), MessageBoxIcon.Hand);
 					return false;
 				}
 				if (File.Exists(shortcutPath.WindowsPath))
 				{
-					DialogResult answer = XtraMessageBox.Show(this, LocalizationHelper.L(WebLinkCollectionStrings.OverwriteShortcutQuestion, 108, 0), LocalizationHelper.L(WebLinkCollectionStrings.Title, 0, 0), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+					DialogResult answer = XtraMessageBox.Show(this, LocalizationHelper.Localize(WebLinkCollectionStrings.OverwriteShortcutQuestion, 108, 0), LocalizationHelper.Localize(WebLinkCollectionStrings.Title, 0, 0), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 					if (answer != DialogResult.Yes)
 					{
 						return false;
@@ -179,11 +179,11 @@ namespace WebLinkCollection
 				{
 					if (overwrite)
 					{
-						this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.ShortcutReplaced, 108, 0), MessageBoxIcon.Asterisk);
+						this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.ShortcutReplaced, 108, 0), MessageBoxIcon.Asterisk);
 					}
 					else
 					{
-						this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.ShortcutCreated, 108, 0), MessageBoxIcon.Asterisk);
+						this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.ShortcutCreated, 108, 0), MessageBoxIcon.Asterisk);
 						// The form closes only after a new shortcut is created. It is deferred so
 						// that the message box and the finish click can complete first. Replacing
 						// or updating a shortcut leaves the wizard open.
@@ -192,7 +192,7 @@ namespace WebLinkCollection
 				}
 				else
 				{
-					this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.ShortcutUpdated, 108, 0), MessageBoxIcon.Asterisk);
+					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.ShortcutUpdated, 108, 0), MessageBoxIcon.Asterisk);
 				}
 				this.RefreshExistingShortcuts();
 				return true;
@@ -203,11 +203,11 @@ namespace WebLinkCollection
 				// is still refreshed because a file may have been written.
 				if (newShortcutRadio.Checked)
 				{
-					this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.ProgramIsNotValid, 108, 0), MessageBoxIcon.Hand);
+					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.ProgramIsNotValid, 108, 0), MessageBoxIcon.Hand);
 				}
 				else
 				{
-					this.ShowMessage(LocalizationHelper.L(WebLinkCollectionStrings.FileIsNotCreated, 108, 0), MessageBoxIcon.Hand);
+					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.FileIsNotCreated, 108, 0), MessageBoxIcon.Hand);
 				}
 				this.RefreshExistingShortcuts();
 				return false;
@@ -243,8 +243,8 @@ namespace WebLinkCollection
 			hotKeyLabel.Enabled = hotKeyAvailable;
 			hotKeyPanel.Enabled = hotKeyAvailable;
 			wizardControl.FinishText = newShortcutRadio.Checked
-				? LocalizationHelper.L(WebLinkCollectionStrings.CreateShortcutButton, 108, 0)
-				: LocalizationHelper.L(WebLinkCollectionStrings.SaveShortcutButton, 108, 0);
+				? LocalizationHelper.Localize(WebLinkCollectionStrings.CreateShortcutButton, 108, 0)
+				: LocalizationHelper.Localize(WebLinkCollectionStrings.SaveShortcutButton, 108, 0);
 		}
 
 		private void RefreshExistingShortcuts()
@@ -390,7 +390,7 @@ namespace WebLinkCollection
 					ShellPathInfo shellPathInfo = null;
 					try
 					{
-						shellPathInfo = ClipboardHelper2.GetItem(base.Handle, LocalizationHelper.L(WebLinkCollectionStrings.SelectShortcutFolder, 0, 0));
+						shellPathInfo = ClipboardHelper2.GetItem(base.Handle, LocalizationHelper.Localize(WebLinkCollectionStrings.SelectShortcutFolder, 0, 0));
 					}
 					catch
 					{

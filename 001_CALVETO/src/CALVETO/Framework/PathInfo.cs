@@ -628,6 +628,14 @@ namespace CALVETO.Framework
         {
             Path = System.IO.Path.Combine(base_path, child1, child2, child3);
         }
+        /// <summary>
+        /// Defines a path made of the given parts, joined in order.
+        /// </summary>
+        /// <param name="parts">Path parts.</param>
+        public PathInfo(string[] parts)
+        {
+            Path = System.IO.Path.Combine(parts);
+        }
 
         #endregion Constructors
 
@@ -814,6 +822,31 @@ namespace CALVETO.Framework
         /// </summary>
         /// <param name="_name">File-name to parse.</param>
         /// <returns>File-name parsed.</returns>
+        /// <summary>
+        /// True when a file or a directory stands at the path.
+        /// </summary>
+        public bool Exists()
+        {
+            return File.Exists(Path) || Directory.Exists(Path);
+        }
+
+        /// <summary>
+        /// Sets the attributes of the file at the path; does nothing when there is none.
+        /// </summary>
+        public void SetAttributes(FileAttributes attributes)
+        {
+            if (File.Exists(Path))
+                File.SetAttributes(Path, attributes);
+        }
+
+        /// <summary>
+        /// The files of the directory whose extension is the given one (".url").
+        /// </summary>
+        public FileInfo[] FilesOfExtensions(string extension)
+        {
+            return DirectoryInfo().GetFiles("*" + extension);
+        }
+
         static public string ValidateFileName(string _name)
         {
             // Each invalid character is replaced with '-', so the length is kept. For example,

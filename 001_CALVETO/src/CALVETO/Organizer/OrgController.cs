@@ -71,16 +71,21 @@ namespace CALVETO.Organizer
         /// <summary>
         /// The index of the given folder; with create, a new one is made for a folder that has none.
         /// </summary>
-        public virtual OrgIndex CreateIndex(ShellPathInfo path, bool create)
+        public virtual OrgIndex GetIndex(ShellPathInfo path, bool create)
         {
             OrgIndex index = this.FirstOrDefault(item => item.FolderPath == path);
             if (index == null && create)
             {
-                index = new OrgIndex();
+                index = NewIndex();
                 index.FolderPath = path;
                 index.Controller = this;
             }
             return index;
+        }
+
+        protected virtual OrgIndex NewIndex()
+        {
+            return new OrgIndex();
         }
     }
 }

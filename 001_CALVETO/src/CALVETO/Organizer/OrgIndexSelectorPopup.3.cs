@@ -37,7 +37,7 @@ namespace CALVETO.Organizer
 				}
 				else
 				{
-					OrgIndex newIndex = GetController().CreateIndex(filter.ShellPath, true);
+					OrgIndex newIndex = GetController().GetIndex(filter.ShellPath, true);
 					if (newIndex != null)
 					{
 						// The new index is flagged as modified so it is treated as unsaved.

@@ -60,7 +60,7 @@ namespace Lucene.Net.Search
         }
     }
     [Serializable]
-	internal sealed class AnonymousClassIntParser : IntParser, Parser
+	internal sealed partial class AnonymousClassIntParser : IntParser, Parser
 	{
         public int ParseInt(string value)
 		{

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using CALVETO.Framework;
+using CALVETO.Organizer;
+using Localization;
+
+namespace WebLinkCollection
+{
+    /// <summary>
+    /// The program's hub: the locations (folders that hold collection files) the user works with, their
+    /// stored values, the settings and the registry of open windows. It is saved to DataFile, with
+    /// BackupFile as the write-back copy, and read back by MainForm.LoadController.
+    /// </summary>
+    [Serializable]
+    public class Controller : OrgController, ISerializable
+    {
+        const int FileSignature = 544266521;
+
+        public static PathInfo DataFile
+        {
+            get { return AppSettings.DataPath.Combine("Locations.dat"); }
+        }
+
+        public static PathInfo BackupFile
+        {
+            get { return AppSettings.DataPath.Combine("Locations.dat.backup"); }
+        }
+
+        [NonSerialized]
+        MainForm mainForm;
+        [NonSerialized]
+        LinkSettings settings;
+        ShellPathInfo[] storedLocations;
+
+        public Controller(MainForm mainForm)
+        {
+            this.mainForm = mainForm;
+        }
+
+        protected Controller(SerializationInfo info, StreamingContext context)
+        {
+            storedLocations = (ShellPathInfo[])info.GetValue("Locations", typeof(ShellPathInfo[]));
+            Vault = (Vault)info.GetValue("Vault", typeof(Vault));
+        }
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("Locations", this.Select(index => index.FolderPath).ToArray());
+            info.AddValue("Vault", Vault);
+        }
+
+        /// <summary>
+        /// Joins a controller read from its file to the main window and rebuilds its locations.
+        /// </summary>
+        public void OnAfterDeserialized(MainForm mainForm)
+        {
+            this.mainForm = mainForm;
+            foreach (ShellPathInfo location in storedLocations)
+                GetIndex(location, true);
+            storedLocations = null;
+            Modified = false;
+        }
+
+        protected override OrgIndex NewIndex()
+        {
+            return new Index();
+        }
+
+        internal LinkSettings GetSettings()
+        {
+            if (settings == null)
+                settings = new LinkSettings(this, IntPtr.Zero);
+            return settings;
+        }
+
+        [NonSerialized]
+        FormsController forms;
+
+        /// <summary>
+        /// The open windows of the program.
+        /// </summary>
+        public FormsController Forms
+        {
+            get
+            {
+                if (forms == null)
+                    forms = new FormsController();
+                return forms;
+            }
+        }
+
+        public MainForm GetMainForm()
+        {
+            return mainForm;
+        }
+
+        /// <summary>
+        /// The location chosen in the main window's location selector.
+        /// </summary>
+        public Index MainFormSelectedIndex { get; set; }
+
+        /// <summary>
+        /// Saves what changed: the settings, and the locations with their stored values.
+        /// </summary>
+        public void Activator()
+        {
+            GetSettings().SaveToFile();
+            if (!Modified)
+                return;
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, this);
+                DataFile.TryCreateParentDirectory();
+                if (WriteToFile(stream, null, DataFile, BackupFile, FileSignature))
+                    Modified = false;
+            }
+        }
+    }
+}

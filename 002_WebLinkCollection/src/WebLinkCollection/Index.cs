@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using CALVETO.Framework;
+using CALVETO.Organizer;
+
+namespace WebLinkCollection
+{
+    /// <summary>
+    /// One location of the organizer: a folder that holds collection files (".links"), one
+    /// IndexItem per file. Update brings the items in line with the files on disk.
+    /// </summary>
+    public class Index : OrgIndex
+    {
+        /// <summary>
+        /// Extension of the collection files (as MainForm.CommandOpenFile tests it).
+        /// </summary>
+        public const string CollectionFileExtension = ".links";
+
+        /// <summary>
+        /// Name of the sub-folder that keeps the location's derived data (search index, page
+        /// caches). The program's own name for it is not known; this one is the stand-in.
+        /// </summary>
+        public const string CacheFolderName = ".cache";
+
+        /// <summary>
+        /// The controller this location belongs to.
+        /// </summary>
+        public OrgController Owner
+        {
+            get { return Controller; }
+        }
+
+        /// <summary>
+        /// The folder's name, as shown for the location.
+        /// </summary>
+        public string Name
+        {
+            get { return FolderPath == null ? null : FolderPath.FileName; }
+        }
+
+        /// <summary>
+        /// Full path of the folder that holds the collection files.
+        /// </summary>
+        public string LinkDirectoryFullName
+        {
+            get { return FolderPath == null ? null : FolderPath.Path; }
+        }
+
+        /// <summary>
+        /// Folder for the location's derived data, below the location's folder.
+        /// </summary>
+        public ShellPathInfo CacheFolder
+        {
+            get { return FolderPath == null ? null : FolderPath.Combine(CacheFolderName); }
+        }
+
+        /// <summary>
+        /// The item of the collection file at the given path (case-insensitive), or null.
+        /// </summary>
+        public IndexItem FindItem(string path)
+        {
+            if (path == null)
+                return null;
+            lock (Sync)
+            {
+                return this.OfType<IndexItem>().FirstOrDefault(item => item.File != null
+                    && string.Equals(item.File.Path, path, StringComparison.OrdinalIgnoreCase));
+            }
+        }
+
+        /// <summary>
+        /// Reads the folder: a new IndexItem for each collection file not yet listed, and the
+        /// items whose file is gone are removed. A missing folder leaves the list empty.
+        /// </summary>
+        public override void Update()
+        {
+            string folder = LinkDirectoryFullName;
+            string[] files = new string[0];
+            try
+            {
+                if (folder != null && Directory.Exists(folder))
+                    files = Directory.GetFiles(folder, "*" + CollectionFileExtension)
+                        .Where(f => string.Equals(System.IO.Path.GetExtension(f), CollectionFileExtension, StringComparison.OrdinalIgnoreCase))
+                        .OrderBy(f => f, StringComparer.OrdinalIgnoreCase)
+                        .ToArray();
+            }
+            catch
+            {
+            }
+
+            lock (Sync)
+            {
+                foreach (IndexItem gone in this.OfType<IndexItem>()
+                    .Where(item => item.File == null || !files.Contains(item.File.Path, StringComparer.OrdinalIgnoreCase))
+                    .ToArray())
+                {
+                    gone.Index = null;
+                }
+                foreach (string file in files)
+                {
+                    if (FindItem(file) == null)
+                    {
+                        IndexItem item = new IndexItem(new ShellPathInfo(file, file, file, null));
+                        item.Index = this;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same as Update.
+        /// </summary>
+        public void Refresh()
+        {
+            Update();
+        }
+    }
+}

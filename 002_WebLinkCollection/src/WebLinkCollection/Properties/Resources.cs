@@ -1,0 +1,34 @@
+using System.Drawing;
+using System.Resources;
+
+namespace WebLinkCollection.Properties
+{
+    /// <summary>
+    /// The program's own pictures (Resources.resx): the glyphs of the main window's toolbar and of
+    /// the bookmarks windows.
+    /// </summary>
+    internal class Resources
+    {
+        private static ResourceManager resourceManager;
+
+        internal static ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceManager == null)
+                    resourceManager = new ResourceManager(typeof(Resources).FullName, typeof(Resources).Assembly);
+                return resourceManager;
+            }
+        }
+
+        internal static Bitmap ScriptGlyph { get { return (Bitmap)ResourceManager.GetObject(nameof(ScriptGlyph)); } }
+        internal static Bitmap HelpGlyph { get { return (Bitmap)ResourceManager.GetObject(nameof(HelpGlyph)); } }
+        internal static Bitmap ViewGlyph { get { return (Bitmap)ResourceManager.GetObject(nameof(ViewGlyph)); } }
+        internal static Bitmap SettingsGlyph { get { return (Bitmap)ResourceManager.GetObject(nameof(SettingsGlyph)); } }
+        internal static Bitmap AboutGlyph { get { return (Bitmap)ResourceManager.GetObject(nameof(AboutGlyph)); } }
+        internal static Bitmap CopyLink { get { return (Bitmap)ResourceManager.GetObject(nameof(CopyLink)); } }
+        internal static Bitmap ico_explorer { get { return (Bitmap)ResourceManager.GetObject(nameof(ico_explorer)); } }
+        internal static Bitmap _61_1_Refresh_TB_ico { get { return (Bitmap)ResourceManager.GetObject(nameof(_61_1_Refresh_TB_ico)); } }
+        internal static Bitmap ico_Web { get { return (Bitmap)ResourceManager.GetObject(nameof(ico_Web)); } }
+    }
+}
