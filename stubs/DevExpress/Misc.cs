@@ -15,7 +15,7 @@ namespace DevExpress.XtraBars
         private readonly ToolStripDropDown dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
         private BorderStyles borderStyle;
 
-        public PopupControlContainer() { Visible = false; dropDown.Closed += (s, e) => { Release(); CloseUp?.Invoke(this, EventArgs.Empty); }; }
+        public PopupControlContainer() { Visible = false; dropDown.Closed += (s, e) => { Release(); Visible = false; CloseUp?.Invoke(this, EventArgs.Empty); }; }
         public PopupControlContainer(IContainer container) : this() { container?.Add(this); }
 
         public BarManager Manager { get; set; }
@@ -40,6 +40,15 @@ namespace DevExpress.XtraBars
         }
 
         public void ShowPopup(BarManager manager, Point screenPoint) { Manager = manager; ShowPopup(screenPoint); }
+
+        /// <summary>The drop-down holding this panel, for a bar button that shows it as its drop-down.</summary>
+        internal ToolStripDropDown BuildDropDown()
+        {
+            Release();
+            Visible = true;
+            dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty });
+            return dropDown;
+        }
         public void HidePopup() => dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
 
         private void Release()

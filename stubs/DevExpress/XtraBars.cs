@@ -175,7 +175,7 @@ namespace DevExpress.XtraBars
         private BarItemVisibility visibility;
         private BarShortcut itemShortcut = BarShortcut.Empty;
         private string shortcutKeyDisplayString;
-        internal readonly List<BarItemLink> Links = new List<BarItemLink>();
+        public readonly List<BarItemLink> Links = new List<BarItemLink>();
 
         public event ItemClickEventHandler ItemClick;
         public event ItemClickEventHandler ItemPress;
@@ -273,7 +273,8 @@ namespace DevExpress.XtraBars
         public int GroupIndex { get; set; }
         public bool AllowAllUp { get; set; }
         public bool ActAsDropDown { get; set; }
-        public PopupMenu DropDownControl { get; set; }
+        /// <summary>A PopupMenu or a PopupControlContainer shown as the button's drop-down.</summary>
+        public object DropDownControl { get; set; }
         public event ItemClickEventHandler DownChanged;
 
         public bool Down
@@ -290,7 +291,7 @@ namespace DevExpress.XtraBars
             {
                 var split = new ToolStripSplitButton();
                 split.ButtonClick += (s, e) => { if (ActAsDropDown) split.ShowDropDown(); else OnClick(link); };
-                split.DropDownOpening += (s, e) => { if (DropDownControl != null) { split.DropDown = DropDownControl.BuildMenu(); } };
+                split.DropDownOpening += (s, e) => { if (DropDownControl is PopupMenu menu) { split.DropDown = menu.BuildMenu(); } else if (DropDownControl is PopupControlContainer container) { split.DropDown = container.BuildDropDown(); } };
                 split.DropDownItems.Add(new ToolStripSeparator());
                 return split;
             }

@@ -123,7 +123,7 @@ namespace DevExpress.XtraTab
         public PageAppearance AppearancePage { get; } = new PageAppearance();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public TabOrientation HeaderOrientation { get; set; }
-        public bool HeaderAutoFill { get; set; }
+        public DefaultBoolean HeaderAutoFill { get; set; }
         public TabButtons HeaderButtons { get; set; }
         public TabButtonShowMode HeaderButtonsShowMode { get; set; }
         public ClosePageButtonShowMode ClosePageButtonShowMode { get; set; }

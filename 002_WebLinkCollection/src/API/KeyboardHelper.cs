@@ -1,6 +1,7 @@
 namespace API
 {
 	using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
+	using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 	using System;
 	using System.Runtime.InteropServices;
 	using System.Text;

@@ -18,7 +18,7 @@ using Microsoft.Win32;
 
 namespace API
 {
-	public static class ShellHelper
+	public static partial class ShellHelper
 	{
 		public static int GetLastWin32Error;
 

@@ -257,7 +257,7 @@ namespace Localization
                 base.Top = (owner.Top / 2) + (owner.Bottom / 2) - (base.Height / 2);
             }
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
-            this.lblVersionNumber.Text = TextHelper.Fmt(LocalizationHelper.L("Version {0}", 100, 0), new object[] { executingAssembly.GetName().Version.ToString() });
+            this.lblVersionNumber.Text = TextHelper.Fmt(LocalizationHelper.Localize("Version {0}", 100, 0), new object[] { executingAssembly.GetName().Version.ToString() });
         }
 
         private void AboutForm_Deactivate(object sender, EventArgs e)
@@ -270,7 +270,7 @@ namespace Localization
 
         private void lnkWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ProcessHelper.TryBeginShellExecute(LocalizationHelper.L("http://www.weblinks.example/", 100, 0), null, -1);
+            ProcessHelper.TryBeginShellExecute(LocalizationHelper.Localize("http://www.weblinks.example/", 100, 0), null, -1);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -280,7 +280,7 @@ namespace Localization
 
         private void lnkSupportEmail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            ProcessHelper.TryBeginShellExecute(LocalizationHelper.L("mailto:support@weblinks.example", 100, 0), null, -1);
+            ProcessHelper.TryBeginShellExecute(LocalizationHelper.Localize("mailto:support@weblinks.example", 100, 0), null, -1);
         }
 
         private void lnkContact_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -296,7 +296,7 @@ namespace Localization
                 if (!updateInfo.CheckForUpdate())
                 {
                     this.suppressDeactivate = true;
-                    XtraMessageBox.Show(this, LocalizationHelper.L("Failed to upgrade web link collection. Please check network connection status and try again.", 100, 0), LocalizationHelper.L("Web Link Collection", 0, 0), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    XtraMessageBox.Show(this, LocalizationHelper.Localize("Failed to upgrade web link collection. Please check network connection status and try again.", 100, 0), LocalizationHelper.Localize("Web Link Collection", 0, 0), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     this.suppressDeactivate = false;
                 }
                 else if (updateInfo.DownloadLocation != null)
@@ -306,7 +306,7 @@ namespace Localization
                 else
                 {
                     this.suppressDeactivate = true;
-                    XtraMessageBox.Show(this, LocalizationHelper.L("You are using the latest version of Web Link Collection.", 100, 0), LocalizationHelper.L("Web Link Collection", 0, 0), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                    XtraMessageBox.Show(this, LocalizationHelper.Localize("You are using the latest version of Web Link Collection.", 100, 0), LocalizationHelper.Localize("Web Link Collection", 0, 0), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                     this.suppressDeactivate = false;
                 }
             }

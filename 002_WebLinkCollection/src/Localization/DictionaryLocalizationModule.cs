@@ -4,7 +4,7 @@ using System.Resources;
 using System.Windows.Forms;
 using Lucene.Net.Index;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
-using ShellShortcuts.Localization;
+using CALVETO.Localization;
 
 namespace Localization
 {

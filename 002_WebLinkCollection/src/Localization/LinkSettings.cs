@@ -882,10 +882,10 @@ namespace Localization
 
                 JumpList jumpList = JumpList.CreateJumpList();
 
-                JumpListCustomCategory speeedDialLinkCategory = new JumpListCustomCategory(LocalizationHelper.L("Speed Dial", 85, 0));
+                JumpListCustomCategory speeedDialLinkCategory = new JumpListCustomCategory(LocalizationHelper.Localize("Speed Dial", 85, 0));
                 speeedDialLinkCategory.AddJumpListItems(speedDialLinkList.ToArray());
 
-                JumpListCustomCategory favoriteCategory = new JumpListCustomCategory(LocalizationHelper.L("Favorites", 102, 0));
+                JumpListCustomCategory favoriteCategory = new JumpListCustomCategory(LocalizationHelper.Localize("Favorites", 102, 0));
                 // Favourites are sorted by title. Speed-dial links keep the order of the list.
                 favoriteCategory.AddJumpListItems(favoriteLinkList.OrderBy<JumpListLink, string>((e)=> { return e.Title; }).ToArray());
 

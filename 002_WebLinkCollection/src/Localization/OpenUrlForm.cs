@@ -78,7 +78,7 @@ namespace Localization {
     }
 
     private OpenUrlHistoryData _DataHistory = new () {
-      UpdatingMode = EditIndex.Browsers
+      UpdatingMode = OpenUrlHistoryData.HistoryUpdatingMode.Automatic
     };
     internal OpenUrlForm(URLInfo info, LinkSettings? settings = null, Controller? controller = null) {
       settings ??= new LinkSettings(null, IntPtr.Zero);

@@ -13,9 +13,9 @@ using System.Security.Cryptography;
 using Microsoft.Win32;
 using System.Security.Cryptography.X509Certificates;
 
-namespace ShellShortcuts
+namespace CALVETO
 {
-    public class ScriptPad
+    public partial class ScriptPad
     {
         public long StateId;
 

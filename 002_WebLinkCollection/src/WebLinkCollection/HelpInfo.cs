@@ -32,7 +32,7 @@ namespace WebLinkCollection
 			{
 				// Any exception during path building or opening ends here, so the caller only ever
 				// sees a localized message box and never an exception.
-				DevExpress.XtraEditors.XtraMessageBox.Show(LocalizationHelper.L("Help.ErrorMessage"));
+				DevExpress.XtraEditors.XtraMessageBox.Show(LocalizationHelper.Localize("Help.ErrorMessage"));
 			}
 		}
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
@@ -344,7 +345,7 @@ namespace WebLinkCollection
 
             // The pages go out as an array snapshot under a separate key from the name, revision
             // and metadata, to match what the deserializing constructor reads back.
-            info.AddValue(PropertySystemCommunication.DecodeLiteral(703277073), ToArray());
+            info.AddValue(PropertySystemCommunication.DecodeLiteral(703277073), this.ToArray());
             info.AddValue(PropertySystemCommunication.GetCachedString2(1875512765), metadata);
         }
 

@@ -244,6 +244,10 @@ namespace WebLinkCollection
             {
                 return fLinkInfoList;
             }
+            internal set
+            {
+                fLinkInfoList = value;
+            }
         }
 
         internal void LoadThumbnail()
@@ -252,7 +256,7 @@ namespace WebLinkCollection
 
             // Starts a capture only when none has completed, none is running and no failure is
             // pending. Once a failure is recorded, neither branch runs, so no retry happens.
-            if (!Captured && task == null && ErrorState.LastFail == null)
+            if (!Captured && task == null && ErrorState.CurrentFailure == null)
             {
                 try
                 {
@@ -261,20 +265,20 @@ namespace WebLinkCollection
                 }
                 catch
                 {
-                    ErrorState.FireEnqueueFail(new FailInfo(ErrorID_ThumbnailServiceBroken, 15748147,
+                    ErrorState.Add(new FailInfo(ErrorID_ThumbnailServiceBroken, 15748147,
                         LocalResourceOfLinkInfo.ErrorIDText_ThumbnailServiceBroken, new object[0]));
                     // The failure is queued before rethrowing, so the error state is set even if
                     // the caller swallows the exception; later calls then do nothing.
                     throw new Exception("取得縮圖大小限制值發生錯誤。");
                 }
             }
-            else if (task != null && task.Completed && ErrorState.LastFail == null)
+            else if (task != null && task.Done && ErrorState.CurrentFailure == null)
             {
                 // The image data is read before Failed is checked; a failed task or one with no
                 // data falls back to the default picture.
-                dynamic data = task.ImageData;
+                dynamic data = task.Image;
 
-                if (!task.Failed && data != null)
+                if (!task.Error && data != null)
                 {
                     using (MemoryStream ms = new MemoryStream(data))
                     {
@@ -305,7 +309,7 @@ namespace WebLinkCollection
 
         public LinkInfo()
         {
-            this.UpdatingMode = Data.UpdateMode.Normal;
+            this.UpdatingMode = 0;
 
             PropertyChanged += new PropertyChangedEventHandler(LinkInfo_PropertyChanged);
         }
@@ -316,7 +320,7 @@ namespace WebLinkCollection
         /// </summary>
         void LinkInfo_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            OnModified(new MessageInfo()
+            RaiseMessage(new MessageInfo()
             {
                 Id = EventID_PropertyChanged,
                 Object = this,
@@ -334,7 +338,7 @@ namespace WebLinkCollection
             var mi = new MessageInfo(EventID_OnModified, 0, this, ChildValue, true, false);
             mi.Result = ChildValue;
 
-            OnModified(mi);
+            RaiseMessage(mi);
 
             if (mi.Handled)
                 return (bool)mi.Result;
@@ -374,7 +378,7 @@ namespace WebLinkCollection
             }
             finally
             {
-                this.UpdatingMode = CALVETO.Framework.Data.UpdateMode.Normal;
+                this.UpdatingMode = 0;
                 Modified = false;
             }
         }

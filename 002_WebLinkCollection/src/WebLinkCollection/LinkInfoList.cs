@@ -17,12 +17,13 @@ using Microsoft.WindowsAPICodePack.Shell;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using Microsoft.WindowsAPICodePack.Taskbar;
 using CALVETO.Framework;
+using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 
 namespace WebLinkCollection
 	{
 	[Serializable]
 	[XmlRoot("LinkInfoList")]
-	public partial class LinkInfoList : Framework.BaseDataList<LinkInfo>, ISerializable
+	public partial class LinkInfoList : BaseDataList<LinkInfo>, ISerializable
 		{
 		public const Int32 EventID_LoadFail							= 17979270; 
 		public const Int32 EventID_SaveFail							= 912540438; 
@@ -112,6 +113,7 @@ namespace WebLinkCollection
 		public IndexItem IndexItem
 			{
 			get { return m_IndexItem; }
+			internal set { m_IndexItem = value; }
 			}
 
 
@@ -162,7 +164,7 @@ namespace WebLinkCollection
 					{
 					foreach (LinkTextFragment fragment in linkItem.Fragments)
 						{
-						if (fragment.Type == LinkTextFragment.FragmentType.Link)
+						if (fragment.Type != 0)
 							{
 							if (!fragment.LinkContainsParameter)
 								{
@@ -288,7 +290,7 @@ namespace WebLinkCollection
 				{
 				if (Modified)
 					{
-					if (JumpListCustomCategory.Ⴃ(ErrorState, 153, 189) == null)
+					if (JumpListCustomCategory.GetFailInfo(ErrorState, 153, 189) == null)
 						{
 						try
 							{

@@ -111,7 +111,7 @@ namespace WebLinkCollection {
             List<string> localSubstKeys = new List<string>();
             List<string> sharedSubstKeys = new List<string>();
             foreach(LinkTextFragment linkTextFragment in Fragments) {
-                if(linkTextFragment.Type != LinkTextFragmentType.Item && linkTextFragment.Type != LinkTextFragmentType.Text) {
+                if(linkTextFragment.Type != 1 && linkTextFragment.Type != 2) {
                     continue;
                 }
                 if(linkTextFragment.Link == null)
@@ -372,7 +372,7 @@ namespace WebLinkCollection {
                 return PreferredBrowser;
             }
             LinkSettings settings = ((IMessages)this).ServiceRequest<LinkSettings>(0);
-            return settings.Browser();
+            return settings.Browser;
         }
 
         public Browsers.BrowsersEnum PreferredBrowser {
@@ -407,7 +407,7 @@ namespace WebLinkCollection {
         }
 
         void linkItem_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-            LiveUpdateInfo.NotifyMessage(this, new MessageInfo() { Id = EventID_PropertyChanged, Object = this, Data = e });
+            RaiseMessage(new MessageInfo() { Id = EventID_PropertyChanged, Object = this, Data = e });
         }
 
         #endregion
@@ -433,7 +433,7 @@ namespace WebLinkCollection {
             bool result = base.OnModified(value);
             MessageInfo messageInfo = new MessageInfo(EventID_OnModified, 0, this, result, true, false);
             messageInfo.Result = result;
-            LiveUpdateInfo.NotifyMessage(this, messageInfo);
+            RaiseMessage(messageInfo);
             if(messageInfo.Handled) {
                 return (bool)messageInfo.Result;
             }
@@ -517,8 +517,8 @@ namespace WebLinkCollection {
         /// control that is already disposed is not disposed again.
         /// </summary>
         public void DisposeView() {
-            Control control = Form;
-            Form = null;
+            Control control = View;
+            View = null;
             if(control == null) {
                 return;
             }
@@ -528,7 +528,7 @@ namespace WebLinkCollection {
         }
 
         protected override void Dispose(bool disposing) {
-            Form = null;
+            View = null;
             base.Dispose(disposing);
         }
 

@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using DevExpress.XtraEditors.DXErrorProvider;
 
-using CALVETO.Containers;
 using CALVETO.Organizer;
 using CALVETO.Localization;
-using CALVETO.Framework.Client;
 
 using MedFileConstants;
 

@@ -12,7 +12,7 @@ namespace WebLinkCollection
 	/// <summary>
 	/// Auto-updates WebLinkCollection.exe file, if update is detected on server
 	/// </summary>
-	public class LiveUpdateInfo : IDisposable
+	public partial class LiveUpdateInfo : IDisposable
 	{
 		/// <summary>
 		/// URL of remote file, containing information about last version of WebLinkCollection.exe

@@ -7,13 +7,13 @@ namespace WebLinkCollection
     /// Supplies interface text for the update-checking screen; which set applies depends on the
     /// form named in Tag.
     /// </summary>
-    public class LiveUpdate_RUS_FRA_76 : WinFormsDevExpressLocalizationModule
+    public partial class LiveUpdate_RUS_FRA_76 : WinFormsDevExpressLocalizationModule
     {
         public LiveUpdate_RUS_FRA_76()
         {
             // With a null Tag no dictionary is assigned, so BaseDictionary keeps whatever the base
             // class gives it.
-            if (base.Tag != null)
+            if (this.Tag != null)
             {
                 // The first matching form wins; a Tag naming neither form leaves BaseDictionary
                 // unassigned.

@@ -9,6 +9,7 @@ using Lucene.Net.Documents;
 using Lucene.Net.QueryParsers;
 using Lucene.Net.Search;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
+using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 using CALVETO;
 using CALVETO.Framework;
 

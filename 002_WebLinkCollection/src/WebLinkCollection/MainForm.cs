@@ -92,7 +92,7 @@ namespace WebLinkCollection
       this.SecondaryForm = new SecondaryForm(controller);
       components.Add(this.SecondaryForm);
       StartMenu startMenu = new StartMenu(controller);
-      this.startMenuButton.DropDownControl = startMenu;
+      this.startMenuButton.DropDownControl = startMenu.m_Site;
       this.startMenuButton.SuperTip = startMenu.ButtonSuperTip;
       Plugins.CreatePredefined();
       BuildTabPages();
@@ -537,7 +537,7 @@ namespace WebLinkCollection
           // Clears file attributes first, so a read-only or hidden data file does not block the
           // read.
           Controller.DataFile.SetAttributes(FileAttributes.Normal);
-          if (Controller.DataFile.Exists)
+          if (Controller.DataFile.Exists())
           {
             try
             {
@@ -715,7 +715,7 @@ namespace WebLinkCollection
       orgLocationControl.SelectedLocation = index;
 
       PluginCollectionsTab tab = Plugins.collections.Tab;
-      tab.Selection = index.Where(o => to_select_files.Any(i => o.Path == i)).ToArray();
+      tab.Selection = index.Where(o => to_select_files.Any(i => o.File == i)).ToArray();
     }
 
     /// <summary>
@@ -724,7 +724,7 @@ namespace WebLinkCollection
     /// </summary>
     public void CommandOpenFile(ShellPathInfo links_file_path, bool open_indexitem = false)
     {
-      if (!open_indexitem && !links_file_path.Exists)
+      if (!open_indexitem && !links_file_path.Exists())
       {
         return;
       }
@@ -734,7 +734,7 @@ namespace WebLinkCollection
         return;
       }
 
-      OrgIndex index = controller.GetIndex((ShellPathInfo)(string)links_file_path.FolderPath(), false);
+      OrgIndex index = controller.GetIndex((ShellPathInfo)(string)links_file_path.ShellParent, false);
       if (index == null)
       {
         return;
@@ -1039,9 +1039,9 @@ namespace WebLinkCollection
     /// </summary>
     void startMenuShortcutButton_ItemClick(object sender, ItemClickEventArgs e)
     {
-      if (((StartMenu)startMenuButton.DropDownControl).Visible)
+      if (((PopupControlContainer)startMenuButton.DropDownControl).Visible)
       {
-        ((StartMenu)startMenuButton.DropDownControl).HidePopup();
+        ((PopupControlContainer)startMenuButton.DropDownControl).HidePopup();
         return;
       }
       BarButtonItemLink link = (BarButtonItemLink)startMenuButton.Links[0];

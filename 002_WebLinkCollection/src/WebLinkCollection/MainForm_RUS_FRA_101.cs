@@ -13,14 +13,10 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraBars;
 
 using CALVETO;
-using CALVETO.Containers;
 using CALVETO.Framework;
-using CALVETO.Framework.Client;
-using CALVETO.Framework.Contract;
 using CALVETO.Organizer;
 using CALVETO.Localization;
 
-using CALVETO.Service;
 using WebLinkCollection.Subcomponents;
 
 using MedFileConstants;

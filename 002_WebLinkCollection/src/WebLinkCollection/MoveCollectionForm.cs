@@ -57,15 +57,15 @@ namespace WebLinkCollection
 					_dialogMode = value;
 					switch( _dialogMode ) {
 						case DialogModeEnum.Create:
-							buttonCreate.Text = LocalizationHelper.L("MoveCollectionForm.ButtonCreate", 104, 0);
+							buttonCreate.Text = LocalizationHelper.Localize("MoveCollectionForm.ButtonCreate", 104, 0);
 							buttonCreate.Visible = true;
 							break;
 						case DialogModeEnum.Move:
-							buttonCreate.Text = LocalizationHelper.L("MoveCollectionForm.ButtonMove", 104, 0);
+							buttonCreate.Text = LocalizationHelper.Localize("MoveCollectionForm.ButtonMove", 104, 0);
 							buttonCreate.Visible = true;	
 							break;
 						case DialogModeEnum.Rename:
-							buttonCreate.Text = LocalizationHelper.L("MoveCollectionForm.ButtonRename", 104, 0);
+							buttonCreate.Text = LocalizationHelper.Localize("MoveCollectionForm.ButtonRename", 104, 0);
 							buttonCreate.Visible = true;	
 							break;
 						default:
@@ -97,20 +97,20 @@ namespace WebLinkCollection
 			this.nodeName.Text = sourceName;
 			this.parentNode.EditValue = index;
 			if( initialDialogMode == DialogModeEnum.Create ) {
-				this.Text = LocalizationHelper.L("1415", 104, 0);
+				this.Text = LocalizationHelper.Localize("1415", 104, 0);
 				this.iconPanel.ContentImage = dialog_resources.fav_document_create;
 			} else if( initialDialogMode == DialogModeEnum.Move ) {
-				this.Text = LocalizationHelper.L("1416", 104, 0);
+				this.Text = LocalizationHelper.Localize("1416", 104, 0);
 				this.parentNode.Visible = true;
 			}		
 			else if( initialDialogMode == DialogModeEnum.Rename ) {
-				this.Text = LocalizationHelper.L("1417", 104, 0);
+				this.Text = LocalizationHelper.Localize("1417", 104, 0);
 			}		
 			else if( initialDialogMode == DialogModeEnum.RenameOrMove ) {
-				this.Text = LocalizationHelper.L("1400", 104, 0);
+				this.Text = LocalizationHelper.Localize("1400", 104, 0);
 			}		
 			else if( initialDialogMode == DialogModeEnum.MoveOrRename ) {
-				this.Text = LocalizationHelper.L("1401", 104, 0);
+				this.Text = LocalizationHelper.Localize("1401", 104, 0);
 				this.parentNode.Visible = true;
 			}
 			int maxWidth = 0;
@@ -128,9 +128,9 @@ namespace WebLinkCollection
 			UpdateInputFields();
 			// When the collections manager is visible the dialog is centred between the owner's
 			// left edge and the manager's right edge instead of over the whole owner.
-			if( this.Owner is global::Localization.MainForm && ((global::Localization.MainForm) this.Owner).CollectionsManager().Visible) {
-				var owner = (global::Localization.MainForm) this.Owner;
-				this.Left = (owner.Left / 2 + owner.CollectionsManager().Right / 2) - this.Width / 2;
+			if( this.Owner is MainForm && ((MainForm) this.Owner).SecondaryForm.Visible) {
+				var owner = (MainForm) this.Owner;
+				this.Left = (owner.Left / 2 + owner.SecondaryForm.Right / 2) - this.Width / 2;
 				this.Top = (owner.Top / 2 + owner.Bottom / 2) - this.Height/ 2;	
 			}
 			else {
@@ -138,6 +138,40 @@ namespace WebLinkCollection
 				this.Top = (mainForm.Top + mainForm.Bottom) / 2 - this.Height/ 2;				
 			}
 			this.TopMost = true;
+		}
+
+		/// <summary>
+		/// Runs the dialog over the owner and carries out what the user chose: Create makes the
+		/// new collection folder, Move and Rename move the item's file or folder to the new place.
+		/// Returns the new path, or null when the dialog was cancelled.
+		/// </summary>
+		internal static ShellPathInfo Show(Controller controller, Index index, IndexItem indexItem, DialogModeEnum initialDialogMode, Form mainForm)
+		{
+			using( var form = new MoveCollectionForm(controller, index, indexItem, initialDialogMode, mainForm) ) {
+				if( form.ShowDialog(mainForm) != DialogResult.OK || form.result == null || form.result.TargetPath == null )
+					return null;
+				DialogReturnValue result = form.result;
+				string target = result.TargetPath.Path;
+				if( result.ResultMode == DialogModeEnum.Create ) {
+					System.IO.Directory.CreateDirectory(target);
+				}
+				else if( indexItem != null && (result.ResultMode == DialogModeEnum.Move || result.ResultMode == DialogModeEnum.Rename) ) {
+					string source = indexItem.File.Path;
+					if( System.IO.Directory.Exists(source) )
+						System.IO.Directory.Move(source, target);
+					else
+						System.IO.File.Move(source, target);
+				}
+				return result.TargetPath;
+			}
+		}
+
+		/// <summary>
+		/// The same as Show.
+		/// </summary>
+		internal static ShellPathInfo Open(Controller controller, Index index, IndexItem indexItem, DialogModeEnum initialDialogMode, Form mainForm)
+		{
+			return Show(controller, index, indexItem, initialDialogMode, mainForm);
 		}
 
 		public ComponentCollection Components {
@@ -164,7 +198,7 @@ namespace WebLinkCollection
 				valueOk = this.nodeName.Text != "";
 
 				if( !valueOk ) {
-					errorProvider.SetError(nodeName, LocalizationHelper.L("MoveCollectionForm.EmptyName", 104, 0), ErrorType.Critical);
+					errorProvider.SetError(nodeName, LocalizationHelper.Localize("MoveCollectionForm.EmptyName", 104, 0), ErrorType.Critical);
 				}
 				else {
 					ShellPathInfo shellPathInfo = SelectedDirectory;
@@ -172,7 +206,7 @@ namespace WebLinkCollection
 					// rejected; an existing directory is not rejected here.
 					valueOk = valueOk && shellPathInfo.Type != ShellPathInfoType.Invalid && shellPathInfo.Type != ShellPathInfoType.File;
 					if( !valueOk ) {
-						errorProvider.SetError(nodeName, LocalizationHelper.L("1404", 104, 0), ErrorType.Critical);
+						errorProvider.SetError(nodeName, LocalizationHelper.Localize("1404", 104, 0), ErrorType.Critical);
 					}
 					else
 						errorProvider.SetError(nodeName, null, ErrorType.None);
@@ -260,7 +294,7 @@ namespace WebLinkCollection
 		private static class NameResolver {
 			internal static string ResolveUniqueName(Index index)
 			{
-				string baseName = LocalizationHelper.L("MoveCollectionForm.NewCollectionName", 104, 0);
+				string baseName = LocalizationHelper.Localize("MoveCollectionForm.NewCollectionName", 104, 0);
 				int maxNumber = 0;
 				// Lowercased so that matching against existing names ignores case.
 				string prefix = (baseName + " (").ToLower();

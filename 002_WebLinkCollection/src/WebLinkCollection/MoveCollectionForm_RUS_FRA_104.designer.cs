@@ -6,8 +6,8 @@ namespace WebLinkCollection {
 	using CALVETO;
 		public class MoveCollectionForm_RUS_FRA_104 : CALVETO.Localization.WinFormsDevExpressLocalizationModule {
 		public MoveCollectionForm_RUS_FRA_104() {
-			string locale = CALVETO.Localization.LocalizationManager.CurrentLocale;
-			if (locale == CALVETO.Localization.LocaleConstants.RUS) {
+			string locale = MedFileConstants.LocalizationClient.CurrentLanguage;
+			if (locale == MedFileConstants.LocalizationClient.RUS) {
 				this.BaseDictionary = new Dictionary<string, string> {
 					{ @"WeLo.WebAccess.xml", @"WeLo.WebAccess.xml" },
 					{ @"ViewController.xml", @"ViewController.xml" },
@@ -25,7 +25,7 @@ namespace WebLinkCollection {
 				};
 
 			}
-			else if (locale == CALVETO.Localization.LocaleConstants.FRA) {
+			else if (locale == MedFileConstants.LocalizationClient.FRA) {
 				this.BaseDictionary = new Dictionary<string, string> {
 					{ @"MoveCollectionForm.xml", @"MoveCollectionForm.xml" },
 					{ @"AsyncJobProgress.xml", @"AsyncJobProgress.xml" },

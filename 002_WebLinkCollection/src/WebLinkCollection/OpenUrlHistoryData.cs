@@ -16,6 +16,30 @@ namespace WebLinkCollection
         internal static readonly PathInfo FallbackPath = AppSettings.AppDataPath.Combine(new string[] { "OpenUrlHistoryData.bin" });
         internal SerializableDictionary<string, SerializableList<string>> UrlHistory = new SerializableDictionary<string, SerializableList<string>>();
         /// <summary>
+        /// Values of UpdatingMode: Automatic (0) raises PropertyChanged on every change.
+        /// </summary>
+        public static class HistoryUpdatingMode
+        {
+            public const int Automatic = 0;
+        }
+        /// <summary>
+        /// True when the history file exists and is marked read-only; Activator then writes nothing.
+        /// </summary>
+        internal bool IsReadOnly
+        {
+            get
+            {
+                try
+                {
+                    return System.IO.File.Exists(PrimaryPath.Path) && (System.IO.File.GetAttributes(PrimaryPath.Path) & System.IO.FileAttributes.ReadOnly) != 0;
+                }
+                catch
+                {
+                    return false;
+                }
+            }
+        }
+        /// <summary>
         /// Tries the primary file, then the fallback; if both fail, UrlHistory keeps its current
         /// contents.
         /// </summary>

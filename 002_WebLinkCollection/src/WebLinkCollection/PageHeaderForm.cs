@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace WebLinkCollection
 {
-    public class PageHeaderForm : DevExpress.XtraEditors.XtraForm, IComponentsPublisher
+    public partial class PageHeaderForm : DevExpress.XtraEditors.XtraForm, IComponentsPublisher
     {
         private PageItem pageitem;
         private System.ComponentModel.IContainer components;

@@ -121,6 +121,31 @@ namespace WebLinkCollection
 			base.ValidateForm(set_visibility);
 		}
 
+        /// <summary>
+        /// Shows the state of the selected object: for a collection (IndexItem), or the first of
+        /// several selected collections that has one, its current failure as the alert icon and
+        /// the failure's text in red; without a failure the panel is blank.
+        /// </summary>
+        public void RefreshStatus()
+        {
+            IndexItem item = this._selected_object as IndexItem;
+            if(item == null && this._selected_object is System.Collections.IEnumerable)
+            {
+                foreach(IndexItem each in System.Linq.Enumerable.OfType<IndexItem>((System.Collections.IEnumerable)this._selected_object))
+                {
+                    if(item == null || (item.ErrorState.CurrentFailure == null && each.ErrorState.CurrentFailure != null))
+                        item = each;
+                }
+            }
+
+            FailInfo failure = item != null && item.ErrorState != null ? item.ErrorState.CurrentFailure : null;
+            this._index_item = item;
+            this._error = failure != null;
+            this._message = failure != null ? failure.Text : null;
+            this.labelLabelReport.Text = this._message;
+            this.pictureBoxAlert.Image = this._error ? dialog_resources.Warning_32x32 : null;
+        }
+
 		public PluginCollectionsStatusPanel():base()
 		{
 			InitializeComponent();

@@ -86,7 +86,7 @@ namespace WebLinkCollection
         /// </summary>
         public override void RaiseMessage(MessageInfo info)
         {
-            IMessagesExtensions.DispatchMessage(this, this, info, 0);
+            this.ReceiveMessage<PluginCollectionsTab>(this, info, 0);
             if(info.Id==ListChangedMessage) {
                 Controller_ListChanged((ListChangedEventArgs)info.Data);
             } else if(info.Object is IndexItem) {
@@ -471,7 +471,7 @@ namespace WebLinkCollection
                 return;
 
             e.Valid = false;
-            if(!PathInfo.IsValidFileName((string)e.Value))
+            if(!PathInfo.CheckFileNameValidity((string)e.Value))
                 return;
 
             string path = item.File.Parent.Combine(new string[] { e.Value + item.File.Extension }).Path;
@@ -521,7 +521,7 @@ namespace WebLinkCollection
         private void grid_KeyPress(object sender, KeyPressEventArgs e)
         {
             IndexItem item = (IndexItem)gridView.GetFocusedRow();
-            if(e.KeyChar == '\r' && item!=null && item.ErrorState.Exception==null)
+            if(e.KeyChar == '\r' && item!=null && item.ErrorState.CurrentFailure==null)
                 OpenItem(gridView.FocusedRowHandle);
         }
 

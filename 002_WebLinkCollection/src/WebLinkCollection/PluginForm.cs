@@ -11,7 +11,7 @@ using Localization;
 namespace WebLinkCollection
 {
   /// <summary>
-  /// Hosted inside a MainForm4 (see SetMessageTarget), draws its own vertical scroll bar over a
+  /// Hosted inside a SecondaryForm (see SetMessageTarget), draws its own vertical scroll bar over a
   /// panel whose native scroll bars are kept hidden, and relays messages between plugin and host.
   /// </summary>
   public class PluginForm : DevExpress.XtraEditors.XtraUserControl, IMessages
@@ -21,7 +21,7 @@ namespace WebLinkCollection
     public DevExpress.XtraEditors.XtraScrollableControl Panel;
     internal XScrollBar scrollBar;
     private bool isVisible;
-    private MainForm4 messageTarget;
+    private SecondaryForm messageTarget;
     private Plugin plugin;
 
     public virtual void RaiseMessage( MessageInfo info )
@@ -156,12 +156,12 @@ namespace WebLinkCollection
     }
 
     // ---------------------------------------------------------------------------
-    internal MainForm4 GetMessageTarget()
+    internal SecondaryForm GetMessageTarget()
     {
       return messageTarget;
     }
 
-    internal void SetMessageTarget( MainForm4 value )
+    internal void SetMessageTarget( SecondaryForm value )
     {
       // Setting the same host twice does nothing, so the handler is never added twice.
       if( value == messageTarget )

@@ -141,7 +141,7 @@ namespace WebLinkCollection
 
         public override void RaiseMessage(MessageInfo info)
         {
-            Lucene.Net.Analysis.BaseCharFilter.Ⴓ(this, this, info, 0, 392, 455);
+            this.ReceiveMessage<PluginSpeedDialForm>(this, info, 0);
             if (info.Id == 2232712)
                 OnListChanged((ListChangedEventArgs)info.Data);
             base.RaiseMessage(info);
@@ -285,7 +285,7 @@ namespace WebLinkCollection
             // Column count assumes a cell pitch of 180 pixels including one 20-pixel gap; adding
             // 20 to the width pays for the last column having no gap after it. Example: a width of
             // 383 gives (383 + 20) / 180 = 2 columns.
-            int columns = (int)Lucene.Net.Util.MemoryModel.Ⴐ(((float)((clientWidth + 20) / 180)), 433, 478);
+            int columns = (int)Math.Floor(((float)((clientWidth + 20) / 180)));
 
             if (columns == 0)
                 columns = 1;
@@ -304,7 +304,7 @@ namespace WebLinkCollection
             // gives (383 - 20) / 2 = 181 pixels.
             cellW = (clientWidth - horzMargin * (columns - 1)) / columns;
 
-            var thumbnailHeight = (int)Lucene.Net.Util.MemoryModel.Ⴐ(old_area_ratio * cellW, 684, 707);
+            var thumbnailHeight = (int)Math.Floor(old_area_ratio * cellW);
 
             // Height is a 10-pixel top margin plus every row and its gap, minus the gap after the
             // last row.
@@ -353,7 +353,7 @@ namespace WebLinkCollection
             // clamped so a list that shrinks does not leave tiles scrolled past the end.
             int maxScroll = scrollBar.Maximum - scrollBar.LargeChange + 1;
 
-            Point panelPoint = Localization.CharMixer.Ⴍ(Panel, 256, 345);
+            Point panelPoint = Panel.AutoScrollPosition;
             int y_start;
             y_start = panelPoint.Y;
             if (y_start > maxScroll)
@@ -422,16 +422,16 @@ namespace WebLinkCollection
         {
             // The form is shown only when the list exists and holds at least one link.
             Visible = m_Items != null && m_Items.Count > 0;
-            if (BackColor != Localization.ႰႭႼ.Ⴓ(903, 993))
-                BackColor = Localization.ႰႭႼ.Ⴓ(368, 278);
+            if (BackColor != GlassSettings.TransparentColor)
+                BackColor = GlassSettings.TransparentColor;
 
             if (set_visibility && GetMessageTarget() != null)
             {
                 if (!Visible)
                     ((Control)GetMessageTarget()).Visible = false;
 
-                GetMessageTarget().ႷႣ(Color.Transparent);
-                GetMessageTarget().ႷႭ(new Localization.ႳႣႭ(true));
+                GetMessageTarget().BackgroundColor = Color.Transparent;
+                GetMessageTarget().SetGlassMargins(new DwmMargins(true));
             }
             base.ValidateForm(set_visibility);
         }
@@ -451,24 +451,21 @@ namespace WebLinkCollection
         {
             LinkInfo link = view.LinkInfo;
 
-            Controller bob = this.Plugin.PluginsController.bob.Ⴐ();
+            Controller bob = this.Plugin.PluginsController.host.LoadController();
 
             Browsers.BrowsersEnum preferred_browser = link.PreferredBrowser;
             // A link set to the system browser falls back to the browser chosen by the controller.
             if (preferred_browser == Browsers.BrowsersEnum.System)
-                preferred_browser = bob.ႣႣ().ႳႤ();
+                preferred_browser = bob.GetSettings().Browser;
 
-            ShellPathInfo path_info = Lucene.Net.Search.FilteredTermEnum.Ⴀ(
-                ((Index)(object)Lucene.Net.Search.TopScoreDocCollector.Ⴓ(GetLinkList().IndexItem, 858, 877)).CacheFolder,
+            ShellPathInfo path_info = ((Index)(object)GetLinkList().IndexItem.Index).CacheFolder.Combine(
                 new string[] {
-                    Localization.ႳႠႼ.ႷႷႭ.Ⴃ(
-                        Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.Devices.Ⴄ(
-                            Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetItemFile(GetLinkList().IndexItem, 255, 212), 268, 296),
-                        PropertySystemCommunication.GetDecodedString(257379852), 344, 320)
-                },
-                1023, 934);
+                    string.Concat(
+                        GetLinkList().IndexItem.File.Name,
+                        PropertySystemCommunication.GetDecodedString(257379852))
+                });
 
-            Localization.OpenUrlForm.OpenUrl((URLInfo)link.Link, preferred_browser, path_info, null, bob.ႣႣ(), bob);
+            Localization.OpenUrlForm.OpenUrl((URLInfo)link.Link, preferred_browser, path_info, null, bob.GetSettings(), bob);
         }
 
         private object m_Items_sync = new object();
@@ -517,8 +514,7 @@ namespace WebLinkCollection
 
         private void Panel_DoubleClick(object sender, EventArgs e)
         {
-            ((Controller)(object)Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.Notifications.Ⴐ(
-                Lucene.Net.Search.TopScoreDocCollector.Ⴓ(this.GetLinkList().IndexItem, 266, 317), 606, 514)).ႣႥ().Ⴀ(this.GetLinkList().IndexItem);
+            ((Controller)(object)this.GetLinkList().IndexItem.Index.Controller).CollectionView.ShowCollection(this.GetLinkList().IndexItem);
         }
 
         private void ClearCaptureItem_ItemClick(object sender, ItemClickEventArgs e)

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ShellShortcuts.Framework;
+using CALVETO.Framework;
 using System.Windows.Forms;
 using Localization;
 

@@ -28,6 +28,26 @@ namespace WebLinkCollection
 		/// <summary> GUI is initialized. </summary>
 		private static Boolean gui_initialized;
 
+		/// <summary>
+		/// Three-letter Windows name of the UI language (e.g. "RUS", "FRA", "ENU"), upper case; null
+		/// before the locale is set or when it names no known culture.
+		/// </summary>
+		internal static string CurrentLanguage
+		{
+			get
+			{
+				try
+				{
+					var locale = LocalizationHelper.CurrentLocale;
+					return locale == null ? null : CultureInfo.GetCultureInfo(locale).ThreeLetterWindowsLanguageName.ToUpperInvariant();
+				}
+				catch
+				{
+					return null;
+				}
+			}
+		}
+
 		/// <summary> Main entry point. </summary>
 		[STAThread, System.Security.SecuritySafeCritical]
 		private static void Main(string[] args)

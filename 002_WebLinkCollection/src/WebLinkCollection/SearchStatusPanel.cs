@@ -1,4 +1,4 @@
-using ShellShortcuts.Framework;
+using CALVETO.Framework;
 using System.Windows.Forms;
 
 namespace WebLinkCollection

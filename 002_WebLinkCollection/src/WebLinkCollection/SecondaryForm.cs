@@ -41,7 +41,7 @@ namespace WebLinkCollection
             // unless the checks below stop it.
             if (info.Id == -1)
             {
-                MessageDispatcher.Dispatch(this, this, info);
+                this.ReceiveMessage<SecondaryForm>(this, info);
             }
 
             if (EventRaiseMessage != null)
@@ -110,7 +110,7 @@ namespace WebLinkCollection
                         // Validation is switched off while the owner is reassigned and switched
                         // back on afterwards.
                         pluginForm.ValidateForm(false);
-                        pluginForm.SecondaryForm = this;
+                        pluginForm.SetMessageTarget(this);
                         pluginForm.ValidateForm(true);
                         pluginForm.Show();
                         if (hadFocus)
@@ -121,7 +121,7 @@ namespace WebLinkCollection
                     // The old plug-in form is released only after the new one is shown.
                     if (temp != null)
                     {
-                        temp.SecondaryForm = null;
+                        temp.SetMessageTarget(null);
                     }
                 }
             }
@@ -200,10 +200,10 @@ namespace WebLinkCollection
             InitializeComponent();
             UpdateBackground();
 
-            this.controller.WindowManager.RegisterForm(this);
+            this.controller.Forms.RegisterForm(this);
             // The saved size is read using the persistent window's PositionId. Because
             // SizeOnlyMode is set, only the size is restored.
-            persistentWindow.Attach(this.controller.GetSettings().GetValue(persistentWindow.PositionId));
+            persistentWindow.Attach(this.controller.Settings.GetWindowPosition(persistentWindow.PositionId));
             persistentWindow.SavePosition += OnSavePosition;
 
             this.MainForm.AddOwnedForm(this);
@@ -258,7 +258,7 @@ namespace WebLinkCollection
             }
             if (this.Visible == false)
             {
-                this.MainForm.OnSecondaryFormHidden();
+                this.MainForm.SecondaryFormStateChanged();
             }
 
             if (!this.Visible)
@@ -292,7 +292,7 @@ namespace WebLinkCollection
         protected override void OnActivated(EventArgs e)
         {
             base.OnActivated(e);
-            this.MainForm.OnSecondaryFormActivated();
+            this.MainForm.PlaceBehindSecondaryForm();
         }
 
         protected override void OnMove(EventArgs e)
@@ -428,7 +428,7 @@ namespace WebLinkCollection
 
         private void OnSavePosition(string positionId, string position)
         {
-            controller.GetSettings().SetValue(positionId, position, null);
+            controller.Settings.SetWindowPosition(positionId, position, null);
         }
 
         private void RestoreOpacity()

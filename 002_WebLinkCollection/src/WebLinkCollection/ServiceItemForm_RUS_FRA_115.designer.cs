@@ -6,8 +6,8 @@ namespace WebLinkCollection {
 	using CALVETO;
 		public class ServiceItemForm_RUS_FRA_115 : CALVETO.Localization.WinFormsDevExpressLocalizationModule {
 		public ServiceItemForm_RUS_FRA_115() {
-			string locale = CALVETO.Localization.LocalizationManager.CurrentLocale;
-			if (locale == CALVETO.Localization.LocaleConstants.RUS) {
+			string locale = MedFileConstants.LocalizationClient.CurrentLanguage;
+			if (locale == MedFileConstants.LocalizationClient.RUS) {
 				this.BaseDictionary = new Dictionary<string, string> {
 					{ @"Accept", @"Принять" },
 					{ @"Cancel", @"Отменить" },
@@ -19,7 +19,7 @@ namespace WebLinkCollection {
 				};
 
 			}
-			else if (locale == CALVETO.Localization.LocaleConstants.FRA) {
+			else if (locale == MedFileConstants.LocalizationClient.FRA) {
 				this.BaseDictionary = new Dictionary<string, string> {
 					{ @"Skip", @"Пропустить" },
 					{ @"Overwrite", @"Перезаписать" },

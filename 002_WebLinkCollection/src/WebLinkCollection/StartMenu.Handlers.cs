@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Browsers;
+using static WebLinkCollection.Browsers;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using API;
@@ -50,7 +50,7 @@ namespace WebLinkCollection
 
         private void ShowSettings()
         {
-            new SettingsForm(m_controller, "Bookmarks").ShowDialog(m_controller.MainForm);
+            new Localization.OptionsForm(m_controller, "Bookmarks").ShowDialog(m_controller.GetMainForm());
         }
 
         private void ItemClick_OpenFolder(object sender, BackstageViewItemEventArgs e)
@@ -62,7 +62,7 @@ namespace WebLinkCollection
                 var BookMarkCollection = m_controller.MainFormSelectedIndex;
                 if (BookMarkCollection == null)
                     return;
-                ShellHelper.OpenFolder(BookMarkCollection.Value.FullName);
+                ShellHelper.OpenFolder(BookMarkCollection.FolderPath.Path);
             }
             catch { }
         }
@@ -89,9 +89,9 @@ namespace WebLinkCollection
                 var URL_Item = new URLServiceInfo();
                 // The service is stored only on OK; the main bar's first link reopens its popup
                 // either way.
-                if (new ServiceItemForm(URL_Item, m_controller).ShowDialog(m_Bookmarks) == System.Windows.Forms.DialogResult.OK)
+                if (new Localization.EditLinkForm(URL_Item, m_controller).ShowDialog(m_Bookmarks) == System.Windows.Forms.DialogResult.OK)
                     m_controller.Settings.URLServices.InsertItem(URL_Item);
-                (m_controller.MainForm.m_mainBar.ItemLinks[0] as DevExpress.XtraBars.BarButtonItemLink).ShowPopup();
+                (m_controller.GetMainForm().startMenuButton.Links[0] as DevExpress.XtraBars.BarButtonItemLink).ShowPopup();
             }
             catch{ }
         }

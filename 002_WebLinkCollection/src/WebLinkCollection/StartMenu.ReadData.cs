@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using API;
-using Browsers;
+using static WebLinkCollection.Browsers;
 
 namespace WebLinkCollection
 {
@@ -37,7 +37,7 @@ namespace WebLinkCollection
             // With no saved services a localized home page entry is shown; it is only in the list,
             // not in settings.
             if (m_Bookmarks.Items.Count == 0)
-                m_Bookmarks.Items.Add(new URLServiceInfo { Name = LocalizationHelper.L("Home page"), URL = LocalizationHelper.L("http://google.com") });
+                m_Bookmarks.Items.Add(new URLServiceInfo { Name = LocalizationHelper.Localize("Home page"), URL = LocalizationHelper.Localize("http://google.com") });
         }
     }
 }

@@ -12,7 +12,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using API;
-using Browsers;
+using static WebLinkCollection.Browsers;
 
 namespace WebLinkCollection
 {
@@ -35,11 +35,11 @@ namespace WebLinkCollection
             ScrollHelper.Subscribe(m_Bookmarks);
             // Only browsers without a local profile are offered; the list is the data source, so
             // selection works by object reference.
-            m_Browsers = Browsers.Browsers.Found.Select(x => Browsers.Browsers.GetBrowser(x)).Where(x => !x.LocalProfile).ToList();
+            m_Browsers = Browsers.Found.Select(x => Browsers.GetBrowser(x)).Where(x => !x.LocalProfile).ToList();
 
-            imageListBoxControl.ImageList = Browsers.Browsers.x24_ImageList;
-            imageListBoxControl.DisplayMember = "Name";
-            imageListBoxControl.ImageIndexMember = "ImageIndex";
+            imageListBoxControl.ImageList = Browsers.x24_ImageList;
+            imageListBoxControl.DisplayMember = "Title";
+            imageListBoxControl.ImageIndexMember = "x24_ImageIndex";
             imageListBoxControl.DataSource = m_Browsers;
 
             // ReadData needs m_Browsers, so it must run after the list is built and bound.
@@ -47,10 +47,10 @@ namespace WebLinkCollection
             // Layout resumes on a deferred call, after the current message finishes, not right
             // away.
             Defer.BeginInvoke(new Action(this.ResumeLayout));
-            m_barPopupMenu.Manager = m_controller.MainForm.m_barManager;
+            m_barPopupMenu.Manager = m_controller.GetMainForm().barManager;
             // The popup menu moves to the main form's bar manager, replacing the binding the
             // designer made to the panel's own manager.
-            m_controller.MainForm.m_barManager.SetPopupContextMenu(backstageViewControl, m_barPopupMenu);
+            m_controller.GetMainForm().barManager.SetPopupContextMenu(backstageViewControl, m_barPopupMenu);
         }
 
         void backstageViewControl_SelectedTabChanged(object sender, BackstageViewItemEventArgs e)
@@ -88,6 +88,21 @@ namespace WebLinkCollection
                 // Created on demand so callers never get null.
                 if (components == null) components = new Container();
                 return components.Components;
+            }
+        }
+
+        /// <summary>
+        /// The tooltip of the main window's start-menu button: the captions of the menu's items,
+        /// one a line.
+        /// </summary>
+        public DevExpress.Utils.SuperToolTip ButtonSuperTip
+        {
+            get
+            {
+                var tip = new DevExpress.Utils.SuperToolTip();
+                foreach (BackstageViewItem item in backstageViewControl.Items.Cast<object>().OfType<BackstageViewItem>())
+                    tip.Items.Add(new DevExpress.Utils.ToolTipItem { Text = item.Caption });
+                return tip;
             }
         }
 

@@ -58,6 +58,32 @@ namespace Extenders
         public static string Fmt(this string text, params object[] parameters) { return string.Format(text, parameters); }
 
         /// <summary>
+        /// The text as an integer (invariant culture, surrounding blanks allowed); 0 when it is
+        /// null or not a number.
+        /// </summary>
+        public static int ToInt32(this string text)
+        {
+            int value;
+            return int.TryParse(text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        /// <summary>
+        /// A PascalCase name in lower case with an underscore before each word after the first,
+        /// e.g. "OperaLocalProfile" gives "opera_local_profile".
+        /// </summary>
+        public static string LowerUnderscore(this string text)
+        {
+            var result = new StringBuilder(text.Length + 8);
+            for (int i = 0; i < text.Length; i++)
+            {
+                if (i > 0 && char.IsUpper(text[i]))
+                    result.Append('_');
+                result.Append(char.ToLowerInvariant(text[i]));
+            }
+            return result.ToString();
+        }
+
+        /// <summary>
         /// Split String, removing empty entries and trimming each part.
         /// </summary>
         public static string[] Texts(this string text, params string[] separators)

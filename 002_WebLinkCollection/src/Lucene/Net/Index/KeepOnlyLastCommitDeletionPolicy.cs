@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Lucene.Net.Index
 {
-	public sealed class KeepOnlyLastCommitDeletionPolicy : IndexDeletionPolicy
+	public sealed partial class KeepOnlyLastCommitDeletionPolicy : IndexDeletionPolicy
 	{
 		
 		/// <summary> Deletes all commits except the most recent one.</summary>

@@ -2,11 +2,8 @@ using System;
 using Lucene.Net.Support;
 namespace Lucene.Net.Search
 {
-	using NumericField = Lucene.Net.Documents.NumericField;
 	using IndexReader = Lucene.Net.Index.IndexReader;
-	using TermDocs = Lucene.Net.Index.TermDocs;
 	using Term = Lucene.Net.Index.Term;
-	using TermEnum = Lucene.Net.Index.TermEnum;
 	using NumericUtils = Lucene.Net.Util.NumericUtils;
 	using DefaultFieldCache = Localization.DefaultFieldCache;
     using Lucene.Net.Support;

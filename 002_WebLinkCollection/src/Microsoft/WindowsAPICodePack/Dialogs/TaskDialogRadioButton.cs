@@ -3,7 +3,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 	/// <summary>
 	/// Derived from TaskDialog button, represents common WIN32 radio button.
 	/// </summary>
-	public class TaskDialogRadioButton : TaskDialogButtonBase
+	public partial class TaskDialogRadioButton : TaskDialogButtonBase
 	{
 		/// <summary>
 		/// Create an instance of WindowsAPICodePack.Shell.TaskDialogRadioButton;

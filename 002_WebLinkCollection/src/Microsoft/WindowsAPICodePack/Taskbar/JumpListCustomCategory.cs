@@ -113,9 +113,9 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
             bar.StandaloneBarDockControl = dockControl;
         }
 
-        internal static global::ShellShortcuts.Framework.FailInfo GetFailInfo(global::ShellShortcuts.Framework.ErrorStateInfo info, int check1, int check2)
+        internal static global::CALVETO.Framework.FailInfo GetFailInfo(global::CALVETO.Framework.ErrorStateInfo info, int check1, int check2)
         {
-            return info.DDoS;
+            return info.CurrentFailure;
         }
 
         /// <summary>
@@ -127,9 +127,9 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
             return control.DoDragDrop(data, allowedEffects);
         }
 
-        internal static void SaveLocation(global::ShellShortcuts.Organizer.OrgLocationControl control, global::ShellShortcuts.Framework.Vault vault, int value, int check1, int check2)
+        internal static void SaveLocation(global::CALVETO.Organizer.OrgLocationControl control, global::CALVETO.Framework.Vault vault, int value, int check1, int check2)
         {
-            control.SaveLocationData(vault, value);
+            control.SaveState(vault, value);
         }
     }
 }
@@ -140,7 +140,7 @@ namespace Localization
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
-    internal sealed class SerializationReader
+    internal sealed partial class SerializationReader
     {
         private IDictionary<PropertyKey, ShellPropertyDescription> descriptions;
 
@@ -218,12 +218,12 @@ namespace Microsoft.WindowsAPICodePack.Controls
         {
         }
 
-        internal static string GetItemName(global::ShellShortcuts.Organizer.OrgIndexItem item, int check1, int check2)
+        internal static string GetItemName(global::CALVETO.Organizer.OrgIndexItem item, int check1, int check2)
         {
             return item.Name;
         }
 
-        internal static void SetFile(global::ShellShortcuts.Organizer.OrgIndexItem item, global::ShellShortcuts.Framework.ShellPathInfo file, int check1, int check2)
+        internal static void SetFile(global::CALVETO.Organizer.OrgIndexItem item, global::CALVETO.Framework.ShellPathInfo file, int check1, int check2)
         {
             item.File = file;
         }
@@ -275,9 +275,9 @@ namespace Microsoft.WindowsAPICodePack.Shell
         {
         }
 
-        internal ShellNonFileSystemFolder(Localization.ႳႰႭ nativeShellItem)
+        internal ShellNonFileSystemFolder(IShellItem2 nativeShellItem)
         {
-            this.Ⴄ = nativeShellItem;
+            this.nativeShellItem = nativeShellItem;
         }
 
         /// <summary>

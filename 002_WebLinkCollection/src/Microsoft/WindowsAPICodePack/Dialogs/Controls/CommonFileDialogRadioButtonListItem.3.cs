@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace Microsoft.WindowsAPICodePack.Dialogs.Controls
 {
-    public class CommonFileDialogRadioButtonListItem
+    public partial class CommonFileDialogRadioButtonListItem
     {
     }
 }

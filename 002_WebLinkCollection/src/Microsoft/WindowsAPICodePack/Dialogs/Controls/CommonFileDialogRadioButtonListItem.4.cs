@@ -1,6 +1,6 @@
 namespace Microsoft.WindowsAPICodePack.Dialogs.Controls
 {
-	public class CommonFileDialogRadioButtonListItem 
+	public partial class CommonFileDialogRadioButtonListItem 
 	{
 	}
 }

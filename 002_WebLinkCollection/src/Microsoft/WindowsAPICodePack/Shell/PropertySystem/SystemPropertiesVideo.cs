@@ -29,7 +29,7 @@ namespace Microsoft.WindowsAPICodePack.Shell.PropertySystem
             /// <summary>
             /// Nested class for System.Video properties.
             /// </summary>
-            public static class Video
+            public static partial class Video
             {
                 /// <summary>
                 /// Compression

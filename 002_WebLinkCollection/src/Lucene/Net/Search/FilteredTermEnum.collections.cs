@@ -1,0 +1,16 @@
+namespace Lucene.Net.Search
+{
+    public partial class FilteredTermEnum
+    {
+        /// <summary>
+        /// Ordinal equality of two strings (both null counts as equal).
+        /// </summary>
+        internal static bool Ⴗ(string a, string b, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 89)
+            {
+            }
+            return string.Equals(a, b);
+        }
+    }
+}
