@@ -185,7 +185,7 @@ namespace DevExpress.XtraEditors
             Bar = bar;
             Host(bar);
             bar.Scroll += (s, e) => OnScroll(e);
-            bar.ValueChanged += (s, e) => ValueChanged?.Invoke(this, EventArgs.Empty);
+            bar.ValueChanged += (s, e) => OnValueChanged(EventArgs.Empty);
         }
         public event ScrollEventHandler Scroll;
         public event EventHandler ValueChanged;

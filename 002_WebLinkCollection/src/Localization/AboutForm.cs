@@ -241,13 +241,13 @@ namespace Localization
         public AboutForm(Form owner, Controller comp)
         {
             this.controller = comp;
-            Lucene.Net.Index.SerialMergeScheduler.Ⴄ(this, this.controller.ႣႭ(), 547, 618);
+            Lucene.Net.Index.SerialMergeScheduler.Ⴄ(this, this.controller.GetMainForm(), 547, 618);
             this.InitializeComponent();
             Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.ApplyFormTranslation(this, 100, 566, 541);
-            comp.aow.RegisterModalForm(this);
-            if ((owner is MainForm) && Lucene.Net.Index.LogDocMergePolicy.Ⴄ(this.controller.ႣႭ().CollectionsManager(), 538, 631))
+            comp.Forms.RegisterModalForm(this);
+            if ((owner is MainForm) && Lucene.Net.Index.LogDocMergePolicy.Ⴄ(this.controller.GetMainForm().SecondaryForm, 538, 631))
             {
-                MainForm mainForm = this.controller.ႣႭ();
+                MainForm mainForm = this.controller.GetMainForm();
                 base.Left = Microsoft.WindowsAPICodePack.Shell.ShellSearchFolder.Ⴐ(mainForm, 620, 540) - (base.Width / 2);
                 base.Top = ((owner.Top / 2) + (owner.Bottom / 2)) - (base.Height / 2);
             }
@@ -301,7 +301,7 @@ namespace Localization
                 }
                 else if (updateInfo.DownloadLocation != null)
                 {
-                    updateInfo.BeginUpdate(this.controller.ႣႣ(), this.controller.ႣႭ());
+                    updateInfo.BeginUpdate(this.controller.GetSettings(), this.controller.GetMainForm());
                 }
                 else
                 {

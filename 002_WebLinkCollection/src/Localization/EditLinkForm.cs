@@ -19,7 +19,7 @@ namespace Localization
             LocalSI = si;
             InitializeComponent();
             Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.ApplyFormTranslation( this, 115, 578, 617 );
-            controller.aow.RegisterModalForm( this );
+            controller.Forms.RegisterModalForm( this );
             txtName.Text = si.Name;
             urlEditControl1.Text = si.URL;
 

@@ -7,7 +7,7 @@ namespace Localization {
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
-    internal sealed class LocalizedText {
+    internal sealed partial class LocalizedText {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

@@ -4,6 +4,7 @@ using DevExpress.XtraEditors.Controls;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 
 namespace Localization
 {

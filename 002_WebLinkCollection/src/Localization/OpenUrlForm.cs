@@ -14,6 +14,7 @@ using Lucene.Net.Index;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using WebLinkCollection;
 using static WebLinkCollection.Browsers;
+using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 
 namespace Localization {
   internal sealed partial class OpenUrlForm : XtraForm, IComponentsPublisher {
@@ -43,7 +44,7 @@ namespace Localization {
           form.Show();
           return;
         }
-        URLHelper _Helper = new((string)info, browser, pathInfo?.StartupPath, substituts);
+        URLHelper _Helper = new((string)info, browser, pathInfo?.Path, substituts);
         _Helper.TryOpenLink();
       }
       catch { }
@@ -85,7 +86,7 @@ namespace Localization {
       _DataHistory.LoadHistory();
       InitializeComponent();
       KeepOnlyLastCommitDeletionPolicy.ApplyFormTranslation(this, 110, 906, 929);
-      controller?.CommonAppData.RegisterModalForm(this);
+      controller?.Forms.RegisterModalForm(this);
       try {
         // The resolver is attached before CurrentURL is set, so the editors built for the first
         // address can already offer history entries.

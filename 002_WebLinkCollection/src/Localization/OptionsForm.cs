@@ -28,18 +28,18 @@ namespace Localization
             if (components == null) components = new System.ComponentModel.Container();
 
             spellCheckPanel.AttachController(components, this.controller);
-            highlightPanel.ႳႤ(components, this.controller);
+            highlightPanel.Init(components, this.controller);
             formFillerPanel.LoadMenuFlags(components);
 
             Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.ApplyFormTranslation(this, 85, 18, 57);
 
-            this.controller.aow.RegisterModalForm(this);
+            this.controller.Forms.RegisterModalForm(this);
 
             // Widens the defaults button to fit its text plus 12 pixels of margin, but never makes
             // it narrower.
             defaultsButton.Width = Math.Max(defaultsButton.Width, defaultsButton.CalcBestSize().Width + 12);
 
-            currentFont = this.controller.ႣႣ().ႰႼ();
+            currentFont = this.controller.GetSettings().DisplayFont;
             fontEdit.EditValue = currentFont.FontFamily.Name;
             fontSizeTrackBar.EditValue = currentFont.Size;
             // One handler serves both editors and tells them apart by the type of the new value.
@@ -48,12 +48,12 @@ namespace Localization
             fontSizeTrackBar.EditValueChanging += fontChangingHandler;
 
             spellCheckPanel.AttachController(components, this.controller);
-            highlightPanel.ႳႤ(components, this.controller);
+            highlightPanel.Init(components, this.controller);
             formFillerPanel.LoadMenuFlags(components);
 
             // The check box shows the inverse of the stored flag, and OK writes it back inverted
             // the same way.
-            optionCheckBox.Checked = !this.controller.ႣႣ().ႰႭ();
+            optionCheckBox.Checked = !this.controller.GetSettings().HasBackup;
 
             if (pageName != null)
             {
@@ -63,6 +63,12 @@ namespace Localization
 
                 if (page != null) tabControl.SelectedTabPage = page;
             }
+        }
+
+        /// <summary> Shows the links page (WebLinkEditorControl.QueueLinkSave). </summary>
+        internal void SelectLinksPage()
+        {
+            tabControl.SelectedTabPage = linksPage;
         }
 
         /// <summary>
@@ -77,7 +83,7 @@ namespace Localization
             }
             else if (tabControl.SelectedTabPage == highlightPage)
             {
-                highlightPanel.ႠႭ();
+                highlightPanel.ResetDefaults();
             }
             else if (tabControl.SelectedTabPage == formFillerPage)
             {
@@ -93,11 +99,11 @@ namespace Localization
         {
             // The general option is written before the pages are checked, so it is stored even
             // when the dialog then stays open.
-            controller.ႣႣ().Ⴅ(!optionCheckBox.Checked);
+            controller.GetSettings().PinnedToTaskbar = !optionCheckBox.Checked;
             // OK's DialogResult closes the dialog unless it is reset; setting None keeps the form
             // open when any page fails to save. The checks short-circuit, so a failing page stops
             // the later pages from saving.
-            if (!spellCheckPanel.CanDefer() || !highlightPanel.ႠႥ() || !formFillerPanel.TrySaveSettings())
+            if (!spellCheckPanel.CanDefer() || !highlightPanel.SaveSettings() || !formFillerPanel.TrySaveSettings())
             {
                 base.DialogResult = DialogResult.None;
             }
@@ -105,6 +111,16 @@ namespace Localization
 
         private void OnCancelClick(object sender, EventArgs e)
         {
+        }
+
+        /// <summary>
+        /// Writes the settings the dialog changed (the font is applied while choosing) at once,
+        /// rather than on the controller's next save.
+        /// </summary>
+        private void Ⴗ(object sender, FormClosedEventArgs e)
+        {
+            if (controller != null)
+                controller.GetSettings().SaveToFile();
         }
 
         private void OnHelpClick(object sender, EventArgs e)
@@ -147,7 +163,7 @@ namespace Localization
                     font = new Font((string)fontEdit.EditValue, float.Parse(e.NewValue.ToString()));
                 }
                 // The font is applied while the user is still choosing, not on OK.
-                controller.ႣႣ().ႰႰ(font);
+                controller.GetSettings().DisplayFont = font;
             }
             catch { }
         }

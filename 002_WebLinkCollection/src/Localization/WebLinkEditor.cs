@@ -26,7 +26,7 @@ internal sealed partial class WebLinkEditor : XtraUserControl
 		// Deferred so that the add dialog opens only after the options form is shown modally and
 		// can own it.
 		CALVETO.Defer.BeginInvoke (new Action (() => d.highlightPanel.AddLink (name, url, controller)));
-		d.ShowDialog (controller.GetMainWindow ());
+		d.ShowDialog (controller.GetMainForm ());
 	}
 
 	internal void AddLink (string name, string url, Controller controller)

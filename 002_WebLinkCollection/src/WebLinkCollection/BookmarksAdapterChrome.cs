@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using CALVETO;
 using CALVETO.Framework;
-using WebLinkCollection.Configuration;
 
 
 namespace WebLinkCollection
@@ -114,9 +113,9 @@ namespace WebLinkCollection
             // The first load is posted through Defer, not run inside the constructor.
             Defer.Post
                (
-                  interval_defer: 1,
+                  instance_id: 1,
                   action: TryDataUpdate
-               ,  error_threshold_has: 8861576
+               ,  action_id: 8861576
                ,  priority: Defer.Priority.Normal
                );
          }
@@ -131,7 +130,7 @@ namespace WebLinkCollection
             #region Modify a handlers
             try
             {
-               filesystem_bookmarks.Path = Path.GetDirectoryName (shell_path_info_bookmarks.FullPath);
+               filesystem_bookmarks.Path = Path.GetDirectoryName (shell_path_info_bookmarks.Path);
                // The filter is the file name alone, so changes to other files in the folder raise
                // nothing.
                filesystem_bookmarks.Filter = shell_path_info_bookmarks.Name;
@@ -162,16 +161,16 @@ namespace WebLinkCollection
             // The old tabs are cleared before the file is read, so if the read fails, OnDataUpdate
             // is skipped and the view stays empty until the next change.
             Clear();
-            if( shell_path_info_bookmarks.Check())
+            if( shell_path_info_bookmarks.Exists())
             {
                #region Load bookmarks
                using
                (
                   FileStream
                   file_stream =
-                  ShellPathInfo.GetFileStream
+                  new FileStream
                   (
-                     shell_path_info_bookmarks, FileMode.Open, FileAccess.Read,
+                     shell_path_info_bookmarks.Path, FileMode.Open, FileAccess.Read,
                      FileShare.Read
                   )
                )
@@ -210,7 +209,7 @@ namespace WebLinkCollection
             tab_page_view = new TabPageView
             {
                Text= node.name,
-               ImageIndex= level==1? ApplicationEnvironment.IDC_TAB_PAGE_VIEW_IMAGE_INDEX_DEFAULT : ApplicationEnvironment.IDC_TAB_BOX_IMAGE_INDEX_DEFAULT
+               ImageSource= level==1? Properties.Resources.Drive : Properties.Resources.Folder
             };
          }
          #region BookmarkBox or TabPage
@@ -240,7 +239,7 @@ namespace WebLinkCollection
                   url_list.Append ("UNREADABLE_SEPARATOR");
                }
                url_list.Append( child.name );
-               url_list.Append(VirtualBox.ValueSeparator);
+               url_list.Append(Environment.NewLine);
                url_list.Append( child.url);
                // Each entry ends with a tab; Trim() then drops the last one, and any whitespace at
                // the start or end of the first name or the last url.
@@ -273,7 +272,7 @@ namespace WebLinkCollection
       {
          // Each change posts a deferred reload rather than reading at once, because the file may
          // still be in the middle of being written.
-         Defer.Post (action: TryDataUpdate, interval_defer: 1, priority: Defer.Priority.Normal, error_threshold_has: 8861576);
+         Defer.Post (action: TryDataUpdate, instance_id: 1, priority: Defer.Priority.Normal, action_id: 8861576);
       }
       #endregion // Filesystem
    }

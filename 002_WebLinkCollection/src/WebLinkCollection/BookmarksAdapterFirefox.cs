@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using WCF_TabSiteView;
 namespace WebLinkCollection{
     /// <summary>
     /// Unlike the base, this always clears and never raises DataUpdate.

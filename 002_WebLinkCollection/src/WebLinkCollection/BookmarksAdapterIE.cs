@@ -103,8 +103,8 @@ namespace WebLinkCollection
             {
                 Text = folder.ShellName,
                 ImageSource = folder == FavoritesPath 
-                                              ? Resources.Common.Drive 
-                                              : Resources.Common.Folder,
+                                              ? Properties.Resources.Drive 
+                                              : Properties.Resources.Folder,
                 Aggregator = Collection
             };
 

@@ -26,22 +26,22 @@ namespace WebLinkCollection
 			}
 			set
 			{
-				if (!Lucene.Net.Search.PrefixTermEnum.Ⴄ(value, configFolder, 906, 911))
+				if (!(value != configFolder))
 				{
 					return;
 				}
 
 				configFolder = value;
 
-				if (Lucene.Net.Search.PrefixTermEnum.Ⴄ(configFolder, null, 363, 366))
+				if (configFolder != null)
 				{
 					try
 					{
-						Lucene.Net.Index.SerialMergeScheduler.Ⴄ(watcher, Lucene.Net.Search.BooleanScorer.ႤႼႳ.Ⴓ(PluginCollections.Ⴄ(configFolder, 905, 990), 103, 9), 793, 801);
-						Lucene.Net.Store.AlreadyClosedException.Ⴄ(watcher, Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemDocument.Ⴓ(configFolder, 527, 604), 806, 874);
+						watcher.Path = Path.GetDirectoryName(configFolder.Path);
+						watcher.Filter = Path.GetFileName(configFolder.Path);
 
-						ToolStripOptionalRenderer.Ⴓ(watcher, new FileSystemEventHandler(OnBookmarksFileChanged), 665, 755);
-						Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.Device.Ⴍ(watcher, new FileSystemEventHandler(OnBookmarksFileChanged), 208, 214);
+						watcher.Changed -= new FileSystemEventHandler(OnBookmarksFileChanged);
+						watcher.Changed += new FileSystemEventHandler(OnBookmarksFileChanged);
 
 						watcher.Created -= new FileSystemEventHandler(OnBookmarksFileChanged);
 						watcher.Created += new FileSystemEventHandler(OnBookmarksFileChanged);
@@ -78,8 +78,8 @@ namespace WebLinkCollection
 			{
 				string line = lines[i];
 
-				if (Lucene.Net.Documents.Field.Ⴄ(line, 462, 477)
-					|| !Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႤႼ(1813089233), 703, 726))
+				if (String.IsNullOrEmpty(line)
+					|| !line.StartsWith(CommonFileDialogRadioButtonListItem.ႤႼ(1813089233), StringComparison.Ordinal))
 				{
 					// Returns how many lines were consumed counting the stopping line, so the
 					// caller's loop index plus one lands on the line after it.
@@ -87,28 +87,28 @@ namespace WebLinkCollection
 					break;
 				}
 
-				if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႤႨ(1739011967), 178, 219))
+				if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႤႨ(1739011967), StringComparison.Ordinal))
 				{
-					name = BaseBoxView.Ⴐ(line, 6, 652, 756);
+					name = line.Substring(6);
 				}
-				else if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႳႣ(1541683949), 990, 951))
+				else if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႳႣ(1541683949), StringComparison.Ordinal))
 				{
-					url = BaseBoxView.Ⴐ(line, 5, 534, 622);
+					url = line.Substring(5);
 				}
-				else if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႤႨ(1739011966), 310, 351))
+				else if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႤႨ(1739011966), StringComparison.Ordinal))
 				{
-					description = BaseBoxView.Ⴐ(line, 13, 685, 725);
+					description = line.Substring(13);
 				}
 			}
 
 			// An entry without a URL adds no text but still reports its length, so the caller
 			// skips its lines.
-			if (Microsoft.WindowsAPICodePack.Shell.AeroGlassCompositionChangedEventArgs.Ⴓ(url, 770, 859))
+			if (String.IsNullOrEmpty(url))
 			{
 				return result;
 			}
 
-			if (!Lucene.Net.Documents.Field.Ⴄ(name, 311, 292) && Lucene.Net.Index.SegmentTermPositions.Ⴅ(name, url, 532, 595))
+			if (!String.IsNullOrEmpty(name) && name != url)
 			{
 				text.Append(name);
 				text.Append(Environment.NewLine);
@@ -139,14 +139,14 @@ namespace WebLinkCollection
 			{
 				ownTab = true;
 				TabPageView newTab = new TabPageView();
-				Ⴗ.ႳႭႠ.Ⴄ(newTab, level == 1 ? Ⴗ.Ⴀ.ႳႷ() : Ⴗ.Ⴀ.ႥႥ(), 913, 959);
+				newTab.ImageSource = level == 1 ? Properties.Resources.Drive : Properties.Resources.Folder;
 				tab = newTab;
 			}
 
 			string folderName = null;
 			// Captured before nested folders add their boxes, so this folder's own box is later
 			// moved to the index it would have had, above its subfolders.
-			int index = Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.PropList.Ⴍ(Lucene.Net.Search.FieldComparator.DocComparator.Ⴓ(tab, 558, 606), 6, 54);
+			int index = tab.Controls.Count;
 			bool skipContent = false;
 			StringBuilder text = new StringBuilder();
 			int result = lines.Length;
@@ -156,30 +156,30 @@ namespace WebLinkCollection
 			{
 				string line = lines[i];
 
-				if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႤႭ(1584678053), 163, 202))
+				if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႤႭ(1584678053), StringComparison.Ordinal))
 				{
 					// Nested folders share this tab; adding the consumed count skips their lines.
 					i += ParseFolder(lines, i + 1, level, tab);
 				}
-				else if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႳႣ(1541683948), 995, 906))
+				else if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႳႣ(1541683948), StringComparison.Ordinal))
 				{
 					i += ParseItem(lines, i + 1, level, text);
 				}
-				else if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႳႳ(171696674), 348, 309))
+				else if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႳႳ(171696674), StringComparison.Ordinal))
 				{
-					folderName = BaseBoxView.Ⴐ(line, 6, 327, 319);
+					folderName = line.Substring(6);
 					if (ownTab)
 					{
-						Ⴗ.ႣႼ.ႳႰႷ.Ⴍ(tab, folderName, 56, 39);
+						tab.Text = folderName;
 					}
 				}
-				else if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႤႨ(1739011964), 757, 668))
+				else if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႤႨ(1739011964), StringComparison.Ordinal))
 				{
 					// Once set, this folder keeps no box even if items follow, but nested folders
 					// are still parsed.
 					skipContent = true;
 				}
-				else if (Lucene.Net.Support.CollectionsHelper.Ⴄ(line, CommonFileDialogRadioButtonListItem.ႤႰ(822949782), 196, 173))
+				else if (line.StartsWith(CommonFileDialogRadioButtonListItem.ႤႰ(822949782), StringComparison.Ordinal))
 				{
 					// Stores the position after the end marker; the returned value is that minus
 					// start, so the caller skips past it.
@@ -188,10 +188,10 @@ namespace WebLinkCollection
 				}
 			}
 
-			if (!skipContent && CommonFileDialogRadioButtonList.Ⴀ(text, 72, 27) > 0)
+			if (!skipContent && text.Length > 0)
 			{
 				BookmarksBoxView box = new BookmarksBoxView(Collection, this, level - 1, folderName,
-					Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.Video.Ⴅ(Lucene.Net.Search.ConstantScoreQuery.ConstantWeight.Ⴍ(text, 179, 143), 956, 938));
+					text.ToString().Trim());
 				box.TabPageView = tab;
 				tab.Controls.SetChildIndex(box, index);
 			}
@@ -204,7 +204,7 @@ namespace WebLinkCollection
 					// The root tab goes first and takes a localized caption instead of a folder
 					// name.
 					base.Insert(0, tab);
-					tab.Text = LocalizationHelper.L(CommonFileDialogRadioButtonListItem.ႤႨ(1739011963), 111, 0);
+					tab.Text = LocalizationHelper.Localize(CommonFileDialogRadioButtonListItem.ႤႨ(1739011963), 111, 0);
 				}
 				else
 				{
@@ -225,9 +225,9 @@ namespace WebLinkCollection
 				// not stale.
 				Clear();
 
-				if (Lucene.Net.Util.OpenBitSetDISI.Ⴄ(ConfigFolder, 1, 72))
+				if (ConfigFolder.Exists())
 				{
-					lines = Extenders.TextHelper.Lines(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemSoftware.Ⴐ(CriticalErrorForm_RUS_FRA_75.Ⴓ(Lucene.Net.Store.IndexInput.Ⴓ(ConfigFolder, 229, 233), 610, 530), 367, 265));
+					lines = Extenders.TextHelper.Lines(File.ReadAllText(ConfigFolder.Path, Encoding.UTF8));
 					ParseFolder(lines, 0, 0, null);
 				}
 
@@ -243,18 +243,18 @@ namespace WebLinkCollection
 			// Created before ConfigFolder is assigned, because the setter configures and starts
 			// this watcher.
 			FileSystemWatcher fileWatcher = new FileSystemWatcher();
-			Lucene.Net.Search.FilterManager.FilterItem.Ⴅ(fileWatcher, false, 903, 1010);
+			fileWatcher.EnableRaisingEvents = false;
 			watcher = fileWatcher;
 
 			try
 			{
-				ConfigFolder = ShortcutWizard.ႳႷ(new string[]
+				ConfigFolder = new ShellPathInfo(Path.Combine(new string[]
 				{
-					Lucene.Net.Analysis.PorterStemFilter.Ⴄ(Environment.SpecialFolder.ApplicationData, 900, 974),
+					Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
 					CommonFileDialogRadioButtonListItem.ႤႨ(1739011962),
 					CommonFileDialogRadioButtonListItem.Ⴄ(667610914),
 					CommonFileDialogRadioButtonListItem.ႤႭ(1584678054)
-				}, 593, 595);
+				}), null, null, null);
 
 				// The first load is deferred like later reloads, so it never runs inside the
 				// constructor.
@@ -266,7 +266,7 @@ namespace WebLinkCollection
 		[System.Security.SecuritySafeCriticalAttribute]
 		static BookmarksAdapterOpera()
 		{
-			Lucene.Net.Search.CachingWrapperFilter.Ⴄ();
+			IMessagesExtensions.RegisterAssemblyResolver();
 		}
 
 		internal static void Ⴐ(ImageComboBoxItem item, int imageIndex, int key1, int key2)

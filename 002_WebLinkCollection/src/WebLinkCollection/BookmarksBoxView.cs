@@ -316,15 +316,15 @@ namespace WebLinkCollection
             linkTextFragments = new LinkTextFragmentsCollection(this);
             SuspendLayout();
             InitializeComponent();
-            FormLocalizationHelper.LocalizeForm(this, 111);
+            CALVETO.Localization.LocalizationHelper.TranslateForm(this, 111);
             Header = header;
             textEditHeader.ForeColor = BoxViewStyle.HeaderForeColor;
             textEditHeader.GotFocus += new EventHandler(textEditHeader_GotFocus);
-            richTextBoxOverrideBody.Font = this.collection.Host.GetOptions().GetFont();
+            richTextBoxOverrideBody.Font = this.collection.Host.GetSettings().DisplayFont;
             // This font is replaced on the next line; only the font set there is used.
             this.textEditHeader.Font = new Font(richTextBoxOverrideBody.Font.FontFamily, richTextBoxOverrideBody.Font.Size + 2, FontStyle.Bold);
-            this.textEditHeader.Font = new Font(Browsers.Helpers.Parms.DialogsFont.FontFamily, Browsers.Helpers.Parms.DefFont.Size + 1);
-            this.richTextBoxOverrideBody.Font = new Font(Browsers.Helpers.Parms.DefFont.FontFamily, Browsers.Helpers.Parms.DefFont.Size + 1);
+            this.textEditHeader.Font = new Font(BoxViewStyle.DialogsFont.FontFamily, BoxViewStyle.DefFont.Size + 1);
+            this.richTextBoxOverrideBody.Font = new Font(BoxViewStyle.DefFont.FontFamily, BoxViewStyle.DefFont.Size + 1);
             richTextBoxOverrideBody.AllowDrop = true;
             richTextBoxOverrideBody.EnableAutoDragDrop = true;
             richTextBoxOverrideBody.DragEnter += DragDropHelper.RichTextBox_DragEnter;
@@ -471,7 +471,7 @@ namespace WebLinkCollection
                     {
                         try
                         {
-                            URLHelper help = new URLHelper(link, collection.GetBrowser(), (string)null, (List<Browsers.SubstInfo>)null);
+                            URLHelper help = new URLHelper(link, collection.BrowserSelected, (string)null, (List<Browsers.SubstInfo>)null);
                             help.TryOpenLink();
                         }
                         catch { }
@@ -500,7 +500,7 @@ namespace WebLinkCollection
         {
             int prev_linkview_relative_col = 0;
             if (prev_linkview!=null)
-                prev_linkview_relative_col = prev_linkview.richTextBox.SelectionStart - prev_linkview.richTextBox.GetFirstCharIndexOfCurrentLine();
+                prev_linkview_relative_col = prev_linkview.RTB.SelectionStart - prev_linkview.RTB.GetFirstCharIndexOfCurrentLine();
             // Coming up from the next entry, the caret goes to the last line at the same column it
             // had there. A column past the end of the line spills forward in the text.
             int new_row_pos = richTextBoxOverrideBody.GetFirstCharIndexFromLine(last_row);
@@ -512,7 +512,7 @@ namespace WebLinkCollection
         {
             int prev_linkview_relative_col = 0;
             if (prev_linkview!=null)
-                prev_linkview_relative_col = prev_linkview.richTextBox.SelectionStart - prev_linkview.richTextBox.GetFirstCharIndexOfCurrentLine();
+                prev_linkview_relative_col = prev_linkview.RTB.SelectionStart - prev_linkview.RTB.GetFirstCharIndexOfCurrentLine();
             // Coming down from the previous entry, the caret goes to the first line at the same
             // column.
             richTextBoxOverrideBody.Select(prev_linkview_relative_col, 0);
@@ -564,7 +564,7 @@ namespace WebLinkCollection
         private void LinkNew_ItemClick(object sender, ItemClickEventArgs e)
         {
             LinkTextFragment href = FindLinkFragment();
-            ShortcutWizard.OpenWizard(href == null ? null : href.Link, collection.Host.ActiveDoc_PluginsLinks(), collection.Host);
+            ShortcutWizard.OpenWizard(href == null ? null : href.Link, collection, collection.Host);
         }
 
         private void LinkDelete_ItemClick(object sender, ItemClickEventArgs e)

@@ -106,7 +106,7 @@ namespace WebLinkCollection
 			barLargeButtonItemSeparateTab.Caption = "Internet Explorer";
 			barLargeButtonItemSeparateTab.CaptionAlignment = DevExpress.XtraBars.BarItemCaptionAlignment.Right;
 			barLargeButtonItemSeparateTab.Down = true;
-			barLargeButtonItemSeparateTab.Glyph = Resources.InternetExplorer;
+			barLargeButtonItemSeparateTab.Glyph = Properties.Resources.InternetExplorer;
 			barLargeButtonItemSeparateTab.Id = 0;
 			barLargeButtonItemSeparateTab.Name = "barLargeButtonItemSeparateTab";
 			barLargeButtonItemSeparateTab.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
@@ -117,7 +117,7 @@ namespace WebLinkCollection
 			barLargeButtonItemChrome.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
 			barLargeButtonItemChrome.Caption = "Chrome";
 			barLargeButtonItemChrome.CaptionAlignment = DevExpress.XtraBars.BarItemCaptionAlignment.Right;
-			barLargeButtonItemChrome.Glyph = Resources.Chrome;
+			barLargeButtonItemChrome.Glyph = Properties.Resources.Chrome;
 			barLargeButtonItemChrome.Id = 1;
 			barLargeButtonItemChrome.Name = "barLargeButtonItemChrome";
 			barLargeButtonItemChrome.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
@@ -130,7 +130,7 @@ namespace WebLinkCollection
 			barLargeButtonItemOpera.Caption = "Opera";
 			barLargeButtonItemOpera.CaptionAlignment = DevExpress.XtraBars.BarItemCaptionAlignment.Right;
 			barLargeButtonItemOpera.Id = 5;
-			barLargeButtonItemOpera.LargeGlyph = Resources.Opera;
+			barLargeButtonItemOpera.LargeGlyph = Properties.Resources.Opera;
 			barLargeButtonItemOpera.Name = "barLargeButtonItemOpera";
 			barLargeButtonItemOpera.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
 			barLargeButtonItemOpera.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(OnOperaClick);
@@ -140,7 +140,7 @@ namespace WebLinkCollection
 			barLargeButtonItemFirefox.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.Check;
 			barLargeButtonItemFirefox.Caption = "Firefox";
 			barLargeButtonItemFirefox.CaptionAlignment = DevExpress.XtraBars.BarItemCaptionAlignment.Right;
-			barLargeButtonItemFirefox.Glyph = Resources.Firefox;
+			barLargeButtonItemFirefox.Glyph = Properties.Resources.Firefox;
 			barLargeButtonItemFirefox.Id = 2;
 			barLargeButtonItemFirefox.Name = "barLargeButtonItemFirefox";
 			barLargeButtonItemFirefox.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
@@ -151,7 +151,7 @@ namespace WebLinkCollection
 			// 
 			barSubItemFind.Alignment = DevExpress.XtraBars.BarItemLinkAlignment.Right;
 			barSubItemFind.Caption = "Search";
-			barSubItemFind.Glyph = Resources.Find;
+			barSubItemFind.Glyph = Properties.Resources.Find;
 			barSubItemFind.Hint = "Choose the browser used for searching";
 			barSubItemFind.Id = 3;
 			barSubItemFind.Name = "barSubItemFind";

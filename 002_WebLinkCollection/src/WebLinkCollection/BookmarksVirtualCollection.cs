@@ -147,7 +147,7 @@ namespace WebLinkCollection
 				browserAdapter = value;
 				// Unknown falls back to Internet Explorer, so the buttons and the title always
 				// name a real browser.
-				if (browserAdapter == Browsers.BrowsersEnum.Unknown)
+				if (browserAdapter == Browsers.BrowsersEnum.None)
 					browserAdapter = Browsers.BrowsersEnum.InternetExplorer;
 				// Deferred, so the check state of the buttons is set after the current click has
 				// been processed.
@@ -173,7 +173,7 @@ namespace WebLinkCollection
 			// search glyph when it has changed.
 			get
 			{
-				var autoBrowser = controller.ApplicationManager.GetAutoBrowser();
+				var autoBrowser = controller.Settings.SelectedBrowser;
 				if (activeBrowser != autoBrowser)
 					BrowserSelected = autoBrowser;
 				return autoBrowser;
@@ -184,7 +184,7 @@ namespace WebLinkCollection
 					return;
 
 				var item = Browsers.GetBrowser(value);
-				barSubItemFind.Glyph = item.x24;
+				barSubItemFind.Glyph = item.Image24;
 				activeBrowser = item.Browser;
 			}
 		}
@@ -197,7 +197,7 @@ namespace WebLinkCollection
 			case 502260000: // Customized Browser
 				var a1 = (PropertyChangedEventArgs)info.Data;
 				if (a1.PropertyName == "CustomizedBrowserId")
-					BrowserSelected = controller.ApplicationManager.GetAutoBrowser();
+					BrowserSelected = controller.Settings.SelectedBrowser;
 				break;
 			}
 		}
@@ -242,18 +242,26 @@ namespace WebLinkCollection
 			catch { }
 		}
 
+		/// <summary>
+		/// The controller the window works for.
+		/// </summary>
+		internal Controller Host
+		{
+			get { return controller; }
+		}
+
 		public BookmarksVirtualCollection(Controller controller)
 		{
 			this.controller = controller;
 			InitializeComponent();
 
-			CALVETO.Localization.Localizer.Localize(this, 111);
+			CALVETO.Localization.LocalizationHelper.TranslateForm(this, 111);
 			foreach (var browser in Browsers.Found)
 			{
 				var item = Browsers.GetBrowser(browser);
 				if (!item.LocalProfile)
 				{
-					var command = new BarButtonItem { Caption = item.Title.TextNoShortcut(), Glyph = item.x16, PaintStyle = BarItemPaintStyle.CaptionGlyph, Tag = item.Browser };
+					var command = new BarButtonItem { Caption = item.Title.TextNoShortcut(), Glyph = item.Image16, PaintStyle = BarItemPaintStyle.CaptionGlyph, Tag = item.Browser };
 					command.ItemClick += OnBrowserClick;
 					barSubItemFind.AddItem(command);
 				}
@@ -265,10 +273,10 @@ namespace WebLinkCollection
 			barLargeButtonItemChrome.Visibility = Browsers.Found.Contains(Browsers.BrowsersEnum.Chrome) ? BarItemVisibility.Always : BarItemVisibility.Never;
 
 			// The search glyph must be set before the form is shown.
-			BrowserSelected = controller.ApplicationManager.GetAutoBrowser();
+			BrowserSelected = controller.Settings.SelectedBrowser;
 
-			controller.akp.RegisterForm(this);
-			persistentWindow1.Attach(controller.ApplicationManager.LoadPosition(persistentWindow1.PositionId));
+			controller.Forms.RegisterForm(this);
+			persistentWindow1.Attach(controller.Settings.GetWindowPosition(persistentWindow1.PositionId));
 			persistentWindow1.SavePosition += PersistentWindow1SavePosition;
 			// Set after InitializeComponent because the field starts out as its default, so the
 			// setter runs and the first adapter is built.
@@ -286,7 +294,7 @@ namespace WebLinkCollection
 
 		void OnBrowserClick(object sender, ItemClickEventArgs e)
 		{
-			controller.ApplicationManager.SetSearchEngine((Browsers.BrowsersEnum)((BarButtonItem)e.Item).Tag);
+			controller.Settings.SelectedBrowser = (Browsers.BrowsersEnum)((BarButtonItem)e.Item).Tag;
 		}
 
 		void XtraTabControlSelectedPageChanged(object sender, TabPageChangedEventArgs e)
@@ -328,7 +336,7 @@ namespace WebLinkCollection
 
 		void PersistentWindow1SavePosition(string state, string id)
 		{
-			controller.ApplicationManager.SavePosition(state, id, null);
+			controller.Settings.SetWindowPosition(state, id, null);
 		}
 	}
 }

@@ -58,8 +58,8 @@ namespace WebLinkCollection
                 // The profile folder is resolved from the settings value relative to
                 // local_profile_path and created before launch, so the browser never starts with a
                 // missing profile directory.
-                PathInfo p = local_profile_path.GetPathOf(Settings.Default.OperaLocalProfilePath);
-                p.EnsurePathExists();
+                PathInfo p = local_profile_path.Combine(Settings.Default.OperaLocalProfilePath);
+                p.TryCreateDirectory();
                 foreach (var url in urls)
                 {
                     string opera_args = "-pd \"" + p + "\" -idle -newpage " + QuoteArgument(url);
@@ -79,8 +79,8 @@ namespace WebLinkCollection
             {
                 if (local_profile_path == null)
                     throw new ArgumentException();
-                PathInfo p = local_profile_path.GetPathOf(Settings.Default.FirefoxLocalProfilePath);
-                p.EnsurePathExists();
+                PathInfo p = local_profile_path.Combine(Settings.Default.FirefoxLocalProfilePath);
+                p.TryCreateDirectory();
                 foreach (var url in urls)
                 {
                     // -no-remote keeps this profile in its own process rather than sending the URL
@@ -102,8 +102,8 @@ namespace WebLinkCollection
             {
                 if (local_profile_path == null)
                     throw new ArgumentException();
-                PathInfo p = local_profile_path.GetPathOf(Settings.Default.ChromeLocalProfilePath);
-                p.EnsurePathExists();
+                PathInfo p = local_profile_path.Combine(Settings.Default.ChromeLocalProfilePath);
+                p.TryCreateDirectory();
                 foreach (var url in urls)
                 {
                     string chrome_args = "-no-remote -P 1 -UILocale en-US -chrome-frame --user-data-dir=\"" + p + "\" -new-tab " + QuoteArgument(url);
@@ -125,23 +125,23 @@ namespace WebLinkCollection
             string proc_path = browser.Path;
             if (browser.Browser == Browsers.BrowsersEnum.OperaLocalProfile)
             {
-                // EnsurePathExists is called before the null test on the next line, so a null
+                // TryCreateDirectory is called before the null test on the next line, so a null
                 // local_profile ends here without reaching the null-args path.
-                local_profile.EnsurePathExists();
+                local_profile.TryCreateDirectory();
                 string opera_args = local_profile != null ? "-pd \"" + local_profile + "\"" : null;
                 Extenders.ProcessHelper.ShellExecuteWaitInput(proc_path, opera_args, -1);
                 return;
             }
             if (browser.Browser == Browsers.BrowsersEnum.FirefoxLocalProfile)
             {
-                local_profile.EnsurePathExists();
+                local_profile.TryCreateDirectory();
                 string ff_args = local_profile != null ? "-no-remote -P 1 -UILocale en-US -profile \"" + local_profile + "\"" : null;
                 Extenders.ProcessHelper.ShellExecuteWaitInput(proc_path, ff_args, -1);
                 return;
             }
             if (browser.Browser == Browsers.BrowsersEnum.ChromeLocalProfile)
             {
-                local_profile.EnsurePathExists();
+                local_profile.TryCreateDirectory();
                 string chrome_args = local_profile != null ? "-no-remote -P 1 -UILocale en-US -chrome-frame --user-data-dir=\"" + local_profile + "\"" : null;
                 Extenders.ProcessHelper.ShellExecuteWaitInput(proc_path, chrome_args, -1);
                 return;

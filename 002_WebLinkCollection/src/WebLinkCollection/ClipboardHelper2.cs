@@ -17,5 +17,13 @@ namespace WebLinkCollection
     /// </summary>
     public class ClipboardHelper2
     {
+        /// <summary>
+        /// Asks the user for a folder with the shell's folder browser, owned by the given window;
+        /// null when the user cancels.
+        /// </summary>
+        public static CALVETO.Framework.ShellPathInfo GetItem(System.IntPtr owner_window, string title)
+        {
+            return CALVETO.Framework.ShellPathInfo.BrowseFolder(owner_window, title);
+        }
     }
 }

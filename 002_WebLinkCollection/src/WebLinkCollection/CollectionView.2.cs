@@ -27,18 +27,18 @@ namespace WebLinkCollection {
 		/// nothing changed write nothing.
 		/// </summary>
 		public void InputIdle() {
-			foreach (DevExpress.XtraTab.XtraTabPage page in this.pa.TabPages) {
+			foreach (DevExpress.XtraTab.XtraTabPage page in this.documentsTab.TabPages) {
 				foreach (object view in page.Controls) {
-					LinkView linkView = view as LinkView;
+					Localization.PageEditorForm linkView = view as Localization.PageEditorForm;
 					if (linkView != null) {
-						if (linkView.IsDirty) {
-							linkView.WriteData();
+						if (linkView.pendingUpdate) {
+							linkView.ApplySubstitutions();
 						}
-						if (linkView.Store != null) {
+						if (linkView.dockableView != null) {
 							// The store is checked separately from the view because either can be
 							// dirty without the other.
-							if (linkView.Store.IsDirty) {
-								linkView.Store.WriteData();
+							if (linkView.dockableView.contentDirty) {
+								linkView.dockableView.WriteData();
 							}
 						}
 					}
@@ -57,7 +57,7 @@ namespace WebLinkCollection {
 				if (e.PropertyName == "OrgModel") {
 					// Re-reads the UI state so the window follows a change of the organizer model
 					// made elsewhere.
-					ChangeSetup(sa.GetSession().GetUIState());
+					ChangeSetup(crController.GetSession().GetUIState());
 				}
 			}
 		}
@@ -77,8 +77,8 @@ namespace WebLinkCollection {
 
 		public CollectionView(Controller controller)
 		{
-			this.MainForm = controller.GetMainForm();
-			this.sa = controller;
+			this.wbForm = controller.GetMainForm();
+			this.crController = controller;
 
 			SuspendLayout();
 			InitializeComponent();
@@ -89,58 +89,58 @@ namespace WebLinkCollection {
 				if (!browser.LocalProfile) {
 					BarButtonItem item = new BarButtonItem();
 					item.Caption = browser.Title;
-					item.Glyph = browser.x24;
+					item.Glyph = browser.Image24;
 					item.PaintStyle = BarItemPaintStyle.CaptionGlyph;
 					item.ItemClick += ((DevExpress.XtraBars.ItemClickEventHandler)(this.OpenInBrowser_ItemClick));
 					item.Tag = browser.Browser;
-					qb.ItemLinks.Add(item);
+					popupMenu3.ItemLinks.Add(item);
 				}
 			}
 			// Default is always first in this list, followed by the detected browsers in their
 			// found order, and System is always left out. Union drops Default if it is also in
 			// Found, so it never appears twice.
-			foreach (Browsers.BrowsersEnum en in (new Browsers.BrowsersEnum[] { Browsers.BrowsersEnum.Default }).Union(Browsers.Found).Except(new Browsers.BrowsersEnum[] { Browsers.BrowsersEnum.System })) {
+			foreach (Browsers.BrowsersEnum en in (new Browsers.BrowsersEnum[] { default(Browsers.BrowsersEnum) }).Union(Browsers.Found).Except(new Browsers.BrowsersEnum[] { Browsers.BrowsersEnum.System })) {
 				Browsers.BrowserItem browser = Browsers.All[en];
 				BarButtonItem item = new BarButtonItem();
 				item.Caption = browser.Title;
-				item.Glyph = browser.x16;
+				item.Glyph = browser.Image16;
 				item.PaintStyle = BarItemPaintStyle.CaptionGlyph;
 				item.ItemClick += ((DevExpress.XtraBars.ItemClickEventHandler)(this.DefaultBrowser_ItemClick));
 				item.Tag = en;
-				rq.ItemLinks.Add(item);
+				popupMenu4.ItemLinks.Add(item);
 			}
 			// Runs after the bar items exist so the first setup can reach them.
-			ChangeSetup(sa.GetSession().GetUIState());
+			ChangeSetup(crController.GetSession().GetUIState());
 
 
 			// Activator runs on every tick of the shared deferred timer, not just once.
 			CALVETO.Defer.Timer += new Action(Activator);
 
-			((BaseDataList<OrgIndex>)this.sa).EventRaiseMessage += new Action<MessageInfo>(Controller_RaiseMessage);
-			this.pi.HistoryRequest += new Func<string, SerializableList<string>>(GetHistory);
+			((BaseDataList<OrgIndex>)this.crController).EventRaiseMessage += new Action<MessageInfo>(Controller_RaiseMessage);
+			this.m_ControlPanel.HistoryRequest += new Func<string, SerializableList<string>>(ForceHistory);
 
-			qv.CollectionView = this;
+			m_FindToolbar.searchHost = this;
 			this.ResumeLayout();
 
 
 			// The form is registered before its position is attached, so restoring the window
 			// position works on a registered form.
-			this.sa.Forms.RegisterForm(this);
+			this.crController.Forms.RegisterForm(this);
 
-			oz.Attach(sa.GetSession().GetWindowPosition(oz.PositionId));
+			_persistentWindow.Attach(crController.Settings.GetWindowPosition(_persistentWindow.PositionId));
 			// Position changes are saved back to the session under PositionId.
-			oz.SavePosition += new PersistentWindow.Action<string, string>(PersistentWindow_SavePosition);
+			_persistentWindow.SavePosition += new PersistentWindow.Action<string, string>(PersistentWindow_SavePosition);
 		}
 
 		protected override void OnVisibleChanged(EventArgs e) {
 			base.OnVisibleChanged(e);
-			((BaseDataList<OrgIndex>)this.sa).RaiseMessage(new MessageInfo(EventID_VisibleChanged, 0, this, e, false, false));
+			((BaseDataList<OrgIndex>)this.crController).RaiseMessage(new MessageInfo(EventID_VisibleChanged, 0, this, e, false, false));
 		}
 
 		protected override void OnActivated(EventArgs e) {
 			base.OnActivated(e);
 			SelectedForm = this;
-			this.MainForm.UpdateActiveForm();
+			this.wbForm.UpdateActiveForm();
 			if (this.CurrentPageView() != null) {
 				// Scroll handling follows the page view that is current at activation; nothing is
 				// subscribed when no page is shown.
@@ -161,10 +161,10 @@ namespace WebLinkCollection {
 			HelpInfo.ShowHelp(this, "AutoHistory");
 		}
 		private void OpenInBrowser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			sa.GetSession().OpenInBrowser((Browsers.BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)e.Item).Tag);
+			crController.GetSession().OpenInBrowser((Browsers.BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)e.Item).Tag);
 		}
 		private void ShowMainWindow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			FormOperations.Translate(this.MainForm, 1);
+			FormOperations.ShowForm(this.wbForm, 1);
 		}
 
 		/// <summary>
@@ -172,45 +172,45 @@ namespace WebLinkCollection {
 		/// the current bar event has finished.
 		/// </summary>
 		private void DeferCreateCollectionFromHeader(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(CreateCollectionFromHeader));
+			CALVETO.Defer.BeginInvoke(new Action(() => CreateCollectionFromHeader(sender, e)));
 		}
 		private void DeferCollectionTabChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(CollectionTabChanged));
+			CALVETO.Defer.BeginInvoke(new Action(() => CollectionTabChanged(sender, null)));
 		}
 		private void DeferCloseCurrentCollection(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(CloseCurrentCollection));
+			CALVETO.Defer.BeginInvoke(new Action(() => CloseCurrentCollection(sender, e)));
 		}
 		private void DeferCloseCollectionItem(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(CloseCollectionItem));
+			CALVETO.Defer.BeginInvoke(new Action(() => CloseCollectionItem(sender, e)));
 		}
 		private void DeferNewCollection(object sender, EventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(NewCollection));
+			CALVETO.Defer.BeginInvoke(new Action(() => NewCollection(sender, null)));
 		}
 		private void DeferRenameCollection(object sender, EventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(RenameCollection));
+			CALVETO.Defer.BeginInvoke(new Action(() => RenameCollection(sender, null)));
 		}
 		private void DeferDeleteCollection(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(DeleteCollection));
+			CALVETO.Defer.BeginInvoke(new Action(() => DeleteCollection(sender, e)));
 		}
 		private void DeferRefreshPageTab(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(RefreshPageTab));
+			CALVETO.Defer.BeginInvoke(new Action(() => RefreshPageTab(sender, e)));
 		}
 		private void DeferPageTabChanging(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(PageTabChanging));
+			CALVETO.Defer.BeginInvoke(new Action(() => PageTabChanging(sender, null)));
 		}
 
 		private void NewWindow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			var form = this.sa.Shell.Windows.CreateWindow();
+			var form = this.crController.Shell.Windows.CreateWindow();
 			form.CommandActivateForm();
-			FormOperations.Translate(form, 1);
+			FormOperations.ShowForm(form, 1);
 		}
 		private void Settings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			SettingsForm form = new SettingsForm(sa, null);
+			Localization.OptionsForm form = new Localization.OptionsForm(crController, null);
 			form.Show(this);
 		}
 		private void RestoreLinkViewFocus(object sender, EventArgs e) {
-			// Focus goes back to the last link view only while qv is hidden.
-			if (qv.Visible) { return; }
+			// Focus goes back to the last link view only while m_FindToolbar is hidden.
+			if (m_FindToolbar.Visible) { return; }
 			if (LastSelectedLinkView == null) { return; }
 
 			LastSelectedLinkView.Select();
@@ -225,18 +225,18 @@ namespace WebLinkCollection {
 			// does nothing here.
 			if (Control.ModifierKeys != Keys.None) { return; }
 
-			info = pb.CalcHitInfo(e.Location);
+			info = xtraTabControl1.CalcHitInfo(e.Location);
 			// The header-only item is shown only when the click hit a page header.
-			pg.Visibility = info.HitTest == XtraTabHitTest.PageHeader ? BarItemVisibility.Always : BarItemVisibility.Never;
+			_tCancelButton.Visibility = info.HitTest == XtraTabHitTest.PageHeader ? BarItemVisibility.Always : BarItemVisibility.Never;
 
-			pc.ShowPopup(pb.PointToScreen(e.Location));
+			popupMenu5.ShowPopup(xtraTabControl1.PointToScreen(e.Location));
 		}
 
 
 		private void CreateCollectionFromHeader(object sender, System.EventArgs e) {
 
 			XtraTabHitInfo info;
-			info = pb.CalcHitInfo((e as MouseEventArgs).Location);
+			info = xtraTabControl1.CalcHitInfo((e as MouseEventArgs).Location);
 
 			// A new collection is made only for a click on empty header space, not on a tab or
 			// button.
@@ -245,7 +245,7 @@ namespace WebLinkCollection {
 			NewCollection(null, null);
 		}
 		private void CollectionTabChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e) {
-			SelectCollection(pb.SelectedTabPage == null ? null : (IndexItem)pb.SelectedTabPage.Tag);
+			SelectCollection(xtraTabControl1.SelectedTabPage == null ? null : (IndexItem)xtraTabControl1.SelectedTabPage.Tag);
 			UpdateToolbar();
 		}
 		private void CloseCurrentCollection(object sender, System.EventArgs e) {
@@ -275,10 +275,10 @@ namespace WebLinkCollection {
 				// A new collection is created next to the current one, so nothing happens when no
 				// collection is open.
 				if (CurrentCollection() == null) return;
-				ShellPathInfo newItem = MoveCollectionForm.Open(this.sa, (Index)CurrentCollection().Parent, null, MoveCollectionForm.DialogModeEnum.Create, this);
+				ShellPathInfo newItem = MoveCollectionForm.Open(this.crController, (Index)CurrentCollection().Index, null, MoveCollectionForm.DialogModeEnum.Create, this);
 				if (newItem != null) {
-					this.MainForm.CommandSelect(new ShellPathInfo[] { newItem });
-					this.MainForm.CommandOpenFile(newItem, true);
+					this.wbForm.CommandSelect(new ShellPathInfo[] { newItem });
+					this.wbForm.CommandOpenFile(newItem, true);
 				}
 			}
 			catch { }
@@ -288,7 +288,7 @@ namespace WebLinkCollection {
 
 			try {
 				if (CurrentCollection() != null) {
-					MoveCollectionForm.Open(this.sa, (Index)CurrentCollection().Parent, CurrentCollection(), MoveCollectionForm.DialogModeEnum.RenameOrMove, this);
+					MoveCollectionForm.Open(this.crController, (Index)CurrentCollection().Index, CurrentCollection(), MoveCollectionForm.DialogModeEnum.RenameOrMove, this);
 				}
 			}
 			catch { }
@@ -301,10 +301,10 @@ namespace WebLinkCollection {
 			try {
 				IndexItem item = CurrentCollection();
 				if (item == null) return;
-				string[] pathsList = new[] { item.PathInfo.Path };
+				string[] pathsList = new[] { item.File.Path };
 				// When the delete does not go through, the index is updated so it shows the true
 				// state on disk.
-				if (!FileOperations.Delete(this.MainForm, pathsList, API.ShellOperations.FILEOP_FLAGS.FOF_ALLOWUNDO))
+				if (!FileOperations.TryShellFileOperation(this.wbForm, pathsList, API.ShellOperations.FILEOP_FLAGS.FOF_ALLOWUNDO))
 					item.Index.Update();
 
 			}
@@ -313,23 +313,23 @@ namespace WebLinkCollection {
 
 
 		private void RefreshPageTab(object sender, System.EventArgs e) {
-			CALVETO.Defer.BeginInvoke(new Action(PageTabChanged));
+			CALVETO.Defer.BeginInvoke(new Action(() => PageTabChanged(sender, null)));
 		}
 		private void PageTabChanging(object sender, DevExpress.XtraTab.TabPageChangingEventArgs e) {
 			// Remembers whether focus was inside the pages so PageTabChanged can put it back after
 			// the switch.
-			sl = pa.ContainsFocus;
+			sl = documentsTab.ContainsFocus;
 			// Only PageView tabs can be selected; any other tab cancels the change and shows its
 			// popup instead.
 			e.Cancel = !(e.Page is PageView);
 			if (e.Cancel) {
-				pv.ShowPopup(MousePosition);
+				popupMenu1.ShowPopup(MousePosition);
 			}
 		}
 
 		private void PageTabChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e) {
-			if (pa.SelectedTabPage is PageView) {
-				this.ShowPageView((PageView)pa.SelectedTabPage);
+			if (documentsTab.SelectedTabPage is PageView) {
+				this.ShowPageView((PageView)documentsTab.SelectedTabPage);
 				if (this.CurrentPageView() != null) {
 					this.CurrentPageView().RelayoutPage(false);
 					this.CurrentPageView().Refresh();
@@ -350,11 +350,11 @@ namespace WebLinkCollection {
 			if (e.Button != MouseButtons.Right) { return; }
 			if (Control.ModifierKeys != Keys.None) { return; }
 
-			pa.CalcHitInfo(e.Location);
+			documentsTab.CalcHitInfo(e.Location);
 			System.Drawing.Point location = e.Location;
 			// The popup opens only for clicks to the right of the page client width.
-			if (location.X > pa.GetTabControlViewInfo().PageClientBounds.Width) {
-				pv.ShowPopup(pa.PointToScreen(e.Location));
+			if (location.X > documentsTab.GetTabControlViewInfo().PageClientBounds.Width) {
+				popupMenu1.ShowPopup(documentsTab.PointToScreen(e.Location));
 			}
 		}
 	}

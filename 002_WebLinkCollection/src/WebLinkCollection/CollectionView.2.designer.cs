@@ -43,7 +43,7 @@ namespace WebLinkCollection
             try
             {
                 ForceInputWrited();
-                string text1 = qv.FindText;
+                string text1 = m_FindToolbar.FindText;
                 if (Microsoft.WindowsAPICodePack.Shell.AeroGlassCompositionChangedEventArgs.Ⴓ(text1, 575, 614))
                 {
                     return;
@@ -53,20 +53,20 @@ namespace WebLinkCollection
                 {
                     control1 = LastSelectedLinkView.SelectedControl;
                 }
-                IEnumerable<Control> candidates = ႨႠ(control1, false);
+                IEnumerable<Control> candidates = GetAllControls(control1, false);
                 foreach (Control control2 in candidates)
                 {
-                    if (Ⴄ(control2, text1, control1, false))
+                    if (GoToCtrl(control2, text1, control1, false))
                     {
-                        ႨႷ(control2, control1);
+                        ShowFoundControl(control2, control1);
                         return;
                     }
                 }
-                foreach (Control control3 in ႨႨ(candidates, false))
+                foreach (Control control3 in GetNextControl(candidates, false))
                 {
-                    if (Ⴄ(control3, text1, control1, false))
+                    if (GoToCtrl(control3, text1, control1, false))
                     {
-                        ႨႷ(control3, control1);
+                        ShowFoundControl(control3, control1);
                         return;
                     }
                 }
@@ -81,11 +81,11 @@ namespace WebLinkCollection
         }
         private void ႨႣ(object sender, EventArgs e)
         {
-            se.SetBounds(Microsoft.WindowsAPICodePack.Dialogs.TaskDialogRadioButton.Ⴍ(pa, 938, 961) + 1, MS.WindowsAPICodePack.Internal.CoreHelpers.Ⴄ(pa, 255, 154) + 1, Lucene.Net.Search.FuzzyQuery.Ⴄ(pa, 506, 455) - 6, pa.Height - 6);
+            se.SetBounds(Microsoft.WindowsAPICodePack.Dialogs.TaskDialogRadioButton.Ⴍ(documentsTab, 938, 961) + 1, MS.WindowsAPICodePack.Internal.CoreHelpers.Ⴄ(documentsTab, 255, 154) + 1, Lucene.Net.Search.FuzzyQuery.Ⴄ(documentsTab, 506, 455) - 6, documentsTab.Height - 6);
         }
         private void ႨႼ(string name, string value)
         {
-            sa.ႥႤ().Ⴓ(name, value, null);
+            crController.ႥႤ().Ⴓ(name, value, null);
         }
         private void ႳႥ()
         {
@@ -235,13 +235,13 @@ namespace WebLinkCollection
                 if (linkView1 != null)
                 {
                     RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
-                    if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(qg, 564, 520) != null)
+                    if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(m_ShowImageCheckEdit, 564, 520) != null)
                     {
-                        global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(richTextBox1, (Color)global::Ⴗ.ႳႨႳ.Ⴐ(qg, 612, 600), 591, 611);
+                        global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(richTextBox1, (Color)global::Ⴗ.ႳႨႳ.Ⴐ(m_ShowImageCheckEdit, 612, 600), 591, 611);
                         linkView1.aps = true;
                     }
                 }
-                qg.EditValue = null;
+                m_ShowImageCheckEdit.EditValue = null;
             }
             catch
             {
@@ -255,20 +255,20 @@ namespace WebLinkCollection
                 if (linkView1 != null)
                 {
                     RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
-                    if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(ql, 176, 140) != null)
+                    if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(m_BackColorEdit, 176, 140) != null)
                     {
-                        if (Plugin.Ⴓ((Color)global::Ⴗ.ႳႨႳ.Ⴐ(ql, 208, 236), Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.AppUserModel.Ⴄ(qh, 64, 74), 520, 593))
+                        if (Plugin.Ⴓ((Color)global::Ⴗ.ႳႨႳ.Ⴐ(m_BackColorEdit, 208, 236), Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.AppUserModel.Ⴄ(m_ShowImageCheck, 64, 74), 520, 593))
                         {
                             Microsoft.WindowsAPICodePack.Shell.PropertySystem.PropertySystemException.Ⴍ(richTextBox1, Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemContact.Ⴐ(richTextBox1, 125, 64), 198, 197);
                         }
                         else
                         {
-                            richTextBox1.SelectionBackColor = (Color)ql.EditValue;
+                            richTextBox1.SelectionBackColor = (Color)m_BackColorEdit.EditValue;
                         }
                         linkView1.aps = true;
                     }
                 }
-                ql.EditValue = null;
+                m_BackColorEdit.EditValue = null;
             }
             catch
             {
@@ -288,7 +288,7 @@ namespace WebLinkCollection
                 {
                     return;
                 }
-                global::Ⴗ.ႳႨႰ.Ⴍ(linkView1.aql, sa.ႥႤ().ႰႨ(), 507, 475);
+                global::Ⴗ.ႳႨႰ.Ⴍ(linkView1.aql, crController.ႥႤ().ႰႨ(), 507, 475);
                 global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(linkView1.aql, Lucene.Net.Search.BooleanScorer.ႤႼႳ.Ⴀ(linkView1.aql, 49, 118), 460, 480);
                 linkView1.aql.SelectionBackColor = linkView1.aql.BackColor;
                 linkView1.aps = true;
@@ -341,14 +341,14 @@ namespace WebLinkCollection
         }
         private void ႰႰ()
         {
-            PageView pageView1 = rw;
+            PageView pageView1 = currentPageView;
             if (pageView1 == null)
             {
                 return;
             }
             if (!CALVETO.ScriptPad.Ⴄ(pageView1, 923, 931))
             {
-                Point point1 = BookmarksAdapterChrome.JSon_Bookmarks.Ⴄ(rw, new Point(Lucene.Net.Search.FuzzyQuery.Ⴄ(rw, 939, 918), 0), 737, 706);
+                Point point1 = BookmarksAdapterChrome.JSon_Bookmarks.Ⴄ(currentPageView, new Point(Lucene.Net.Search.FuzzyQuery.Ⴄ(currentPageView, 939, 918), 0), 737, 706);
                 this.Ⴈ(point1.X);
                 ႤႣ();
             }
@@ -368,20 +368,20 @@ namespace WebLinkCollection
         {
             if (control is DockableLinkView)
             {
-                ((DockableLinkView)control).ႨႤ();
+                ((DockableLinkView)control).WriteData();
             }
             return ((IEnumerable)Lucene.Net.Search.FieldComparator.DocComparator.Ⴓ(control, 773, 885)).OfType<Control>();
         }
         private void ႷႭ(string name, string value)
         {
-            sa.ႥႤ().Ⴓ(name, value, null);
+            crController.ႥႤ().Ⴓ(name, value, null);
         }
         private static IEnumerable<Control> ႤႨ(Control control)
         {
             if (control is DockableLinkView)
             {
                 DockableLinkView view1 = (DockableLinkView)control;
-                view1.ႠႣ().Dock = DockEnum.None;
+                view1.GetCurrentLink().Dock = DockEnum.None;
                 System.Action action1 = delegate
                 {
                     view1.Dock = DockEnum.Fill;

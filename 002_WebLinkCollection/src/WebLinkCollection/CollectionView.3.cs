@@ -24,12 +24,12 @@ namespace WebLinkCollection
 
             // A click that lands on a tab header, button or other tab element is left to the tab
             // control; only empty header space continues.
-            if (pa.CalcHitInfo(e.Location).HitTest != XtraTabHitTest.None)
+            if (documentsTab.CalcHitInfo(e.Location).HitTest != XtraTabHitTest.None)
                 return;
 
             // Clicks at or above the top of the tab view area are ignored, so only the strip's own
             // empty space adds a group.
-            if (e.Location.Y <= pa.GetTabControlViewInfo().Bounds.Top)
+            if (e.Location.Y <= documentsTab.GetTabControlViewInfo().Bounds.Top)
                 return;
 
             // The page starts with no collection and is attached only after the header dialog
@@ -48,12 +48,12 @@ namespace WebLinkCollection
 
 		void AddGroup_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			LinkCollection collection = CurrentCollection;
+			LinkCollection collection = CurrentCollection() == null ? null : CurrentCollection().GetLinkCollection();
 			if (collection == null) return;
 
 			// Groups are added only when the collection's DDoS flag is set and it is not
 			// read-only.
-			if (collection.DDoS == false)
+			if (collection.AllowEdit == false)
 				return;
 
 			if (collection.ReadOnly)
@@ -72,12 +72,12 @@ namespace WebLinkCollection
 
 		void DeleteGroup_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			LinkCollection collection = CurrentCollection;
+			LinkCollection collection = CurrentCollection() == null ? null : CurrentCollection().GetLinkCollection();
 			if (collection == null) return;
 
 			// The last remaining group can never be deleted, because a collection must keep at
 			// least one group.
-			if (collection.DDoS == false || collection.ReadOnly || collection.Count <= 1)
+			if (collection.AllowRemove == false || collection.ReadOnly || collection.Count <= 1)
 				return;
 
 			PageItem page = CurrentPage;
@@ -108,7 +108,7 @@ namespace WebLinkCollection
 			if (CurrentPage == null)
 				return null;
 
-			var item = CurrentPage.FirstOrDefault(x => x.Url == url);
+			var item = CurrentPage.FirstOrDefault(x => x.SharedSubsts.ContainsKey(url));
 			return item.ForceHistory(url);
 		}
 
@@ -116,58 +116,58 @@ namespace WebLinkCollection
 		{
 			if (CurrentPage != null)
 			{
-                foreach (var item in pi.SubstValuesBuffer)
+                foreach (var item in m_ControlPanel.SubstValuesBuffer)
                     CurrentPage.SetSubstValue(item.Key, item.Codepage, item.Value);
 			}
 		}
 
 		void GoFirstCollectionView_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (pa.TabPages.Count > 0)
-				pa.SelectedTabPageIndex = 0;
+			if (documentsTab.TabPages.Count > 0)
+				documentsTab.SelectedTabPageIndex = 0;
 		}
 
 		void GoLastCollectionView_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (pa.TabPages.Count > 0)
+			if (documentsTab.TabPages.Count > 0)
 			{
 				// The predicate delegate is created on first use and cached in sq for later calls.
 				if (sq == null)
-					sq = new Func<XtraTabPage, bool>(IsNavigablePage);
+					sq = new Func<XtraTabPage, bool>(ႤႥ);
 				// LastOrDefault picks the last navigable page; if no page passes IsNavigablePage,
 				// the selection is set to null.
-				pa.SelectedTabPage = pa.TabPages.LastOrDefault(sq);
+				documentsTab.SelectedTabPage = documentsTab.TabPages.LastOrDefault(sq);
 			}
 		}
 
 		void NextPage_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			// Paging keys act only while focus is inside pa or pb, so they do not steal keys from
+			// Paging keys act only while focus is inside documentsTab or xtraTabControl1, so they do not steal keys from
 			// other controls.
-			if (!pa.ContainsFocus && !pb.ContainsFocus)
+			if (!documentsTab.ContainsFocus && !xtraTabControl1.ContainsFocus)
 				return;
 
-			if (pa.SelectedTabPageIndex < pa.TabPages.Count - 1)
-				pa.SelectedTabPageIndex += 1;
+			if (documentsTab.SelectedTabPageIndex < documentsTab.TabPages.Count - 1)
+				documentsTab.SelectedTabPageIndex += 1;
 		}
 
 		void PrevPage_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (!pa.ContainsFocus && !pb.ContainsFocus)
+			if (!documentsTab.ContainsFocus && !xtraTabControl1.ContainsFocus)
 				return;
 
-			if (pa.SelectedTabPageIndex > 0)
-				pa.SelectedTabPageIndex -= 1;
+			if (documentsTab.SelectedTabPageIndex > 0)
+				documentsTab.SelectedTabPageIndex -= 1;
 		}
 
 		void GoPageNextBlock_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (!pa.ContainsFocus && !pb.ContainsFocus)
+			if (!documentsTab.ContainsFocus && !xtraTabControl1.ContainsFocus)
 				return;
 
 			try
 			{
-				PageView p = (PageView)pa.SelectedTabPage;
+				PageView p = (PageView)documentsTab.SelectedTabPage;
 				if (p != null)
 				{
 					p.VerticalScroll.Value = p.VerticalScroll.Value + p.VerticalScroll.LargeChange;
@@ -180,12 +180,12 @@ namespace WebLinkCollection
 
 		void GoPagePrevBlock_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (!pa.ContainsFocus && !pb.ContainsFocus)
+			if (!documentsTab.ContainsFocus && !xtraTabControl1.ContainsFocus)
 				return;
 
 			try
 			{
-				PageView p = (PageView)pa.SelectedTabPage;
+				PageView p = (PageView)documentsTab.SelectedTabPage;
 				if (p != null)
 				{
 					// Scrolling up is clamped at zero, so a value below one LargeChange never goes
@@ -203,12 +203,12 @@ namespace WebLinkCollection
 
 		void FindFirstBlock_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (!pa.ContainsFocus && !pb.ContainsFocus)
+			if (!documentsTab.ContainsFocus && !xtraTabControl1.ContainsFocus)
 				return;
 
 			try
 			{
-				PageView p = (PageView)pa.SelectedTabPage;
+				PageView p = (PageView)documentsTab.SelectedTabPage;
 				if (p != null)
 				{
 					p.VerticalScroll.Value = 0;
@@ -218,11 +218,11 @@ namespace WebLinkCollection
 					var item = page.FirstOrDefault();
 					if (item != null)
 					{
-						var view = (LinkView)item.GetItemView();
+						var view = (Localization.PageEditorForm)item.View;
 						if (view != null)
 						{
 							view.Select();
-							var e1 = view.Editor;
+							var e1 = view.contentEditor;
 							// The caret goes to the start of the first link's text; the matching
 							// handler below puts it at the end of the last link.
 							e1.Select(0, 0);
@@ -239,12 +239,12 @@ namespace WebLinkCollection
 
 		void FindLastBlock_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			if (!pa.ContainsFocus && !pb.ContainsFocus)
+			if (!documentsTab.ContainsFocus && !xtraTabControl1.ContainsFocus)
 				return;
 
 			try
 			{
-				PageView p = (PageView)pa.SelectedTabPage;
+				PageView p = (PageView)documentsTab.SelectedTabPage;
 				if (p != null)
 				{
 					p.VerticalScroll.Value = p.VerticalScroll.Maximum;
@@ -254,11 +254,11 @@ namespace WebLinkCollection
 					var item = page.LastOrDefault();
 					if (item != null)
 					{
-						var view = (LinkView)item.GetItemView();
+						var view = (Localization.PageEditorForm)item.View;
 						if (view != null)
 						{
 							view.Select();
-							var e1 = view.Editor;
+							var e1 = view.contentEditor;
 							// Selection is moved to the end only when the text is non-empty.
 							if (e1.TextLength > 0)
 								e1.Select(e1.TextLength, 0);
@@ -276,12 +276,12 @@ namespace WebLinkCollection
 		{
 			try
 			{
-				PageView p = (PageView)pa.SelectedTabPage;
+				PageView p = (PageView)documentsTab.SelectedTabPage;
 				if (p != null)
 				{
-					qv.Visible = true;
-					qv.ShowFindPanel();
-					qv.SelectFindTextField();
+					m_FindToolbar.Visible = true;
+					m_FindToolbar.Show();
+					m_FindToolbar.SelectFindTextField();
 				}
 			}
 			catch

@@ -12,7 +12,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraBars;
-using Browsers;
 
 
 namespace WebLinkCollection
@@ -61,8 +60,8 @@ namespace WebLinkCollection
                 }
                 // The delegate is created on first use and reused on later dockings.
                 if (sr == null)
-                    sr = new Func<Control, IEnumerable<Control>>(GetDockedChildControls);
-                RecursivelyWalk.TryGo<Control>(dp, sr, -1);
+                    sr = new Func<Control, IEnumerable<Control>>(ႤႨ);
+                RecursivelyWalk.Go<Control>(dp, sr, int.MaxValue);
                 // Re-runs float-window setup because docking can create or empty FloatForms.
                 RestoreFloatWindows();
             }
@@ -93,7 +92,7 @@ namespace WebLinkCollection
             // itself.
             bool bRestorePos = true;
             FloatForm firstFloatForm = null;
-            foreach (DockPanel dp in this.qx.Panels)
+            foreach (DockPanel dp in this._dm.Panels)
             {
                 FloatForm f = dp.Parent as FloatForm;
                 if (f != null)
@@ -105,7 +104,7 @@ namespace WebLinkCollection
                 }
             }
             #region GET PERSISTENT WINDOW POSITION FOR THIS DOCKMANAGER
-            foreach (DockPanel dp in this.qx.Panels)
+            foreach (DockPanel dp in this._dm.Panels)
             {
                 FloatForm f = dp.Parent as FloatForm;
                 // A non-null Tag marks a form already set up, so handlers are attached only once
@@ -128,7 +127,7 @@ namespace WebLinkCollection
                     {
                         // The read can return null when nothing was saved yet. The default
                         // placement below handles that case.
-                        strWindowPosition = sa.GetDataBuffer().Read(pw2.PositionId);
+                        strWindowPosition = crController.Settings.GetWindowPosition(pw2.PositionId);
                     }
                     pw2.Attach(strWindowPosition);
                     pw2.Enabled = false;    //AVOID POSITION SAVING ON WINDOW CLOSE.
@@ -191,8 +190,8 @@ namespace WebLinkCollection
                 DockPanel dp = e.Panel;
                 // The delegate is created lazily and kept for later panel closes.
                 if (ss == null)
-                    ss = new Func<Control, IEnumerable<Control>>(GetClosingChildControls);
-                RecursivelyWalk.TryGo<Control>(dp, ss, -1);
+                    ss = new Func<Control, IEnumerable<Control>>(ႤႠ);
+                RecursivelyWalk.Go<Control>(dp, ss, int.MaxValue);
             }
             catch
             {
@@ -207,7 +206,7 @@ namespace WebLinkCollection
             if (linkview_browser_menu_activated != null && !linkview_browser_menu_activated.IsDisposed)
             {
                 // Each browser button's Tag must hold a BrowsersEnum, or this cast throws.
-                linkview_browser_menu_activated.LinkItem.PreferredBrowser = (BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)ev.Item).Tag;
+                linkview_browser_menu_activated.LinkItem.PreferredBrowser = (Browsers.BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)ev.Item).Tag;
             }
             #endregion
 
@@ -218,15 +217,15 @@ namespace WebLinkCollection
 
         private void linkview_browser_menu(object sender, DevExpress.XtraBars.QueryShowPopupMenuEventArgs e)
         {
-            if (e.Menu == this.rn)
+            if (e.Menu == this.popupMenu2)
             {
                 // Keeps the text box the menu opened over, so later item clicks act on that same
                 // control.
-                sn = e.Control as RichTextBoxOverride;
-                if (sn != null)
+                browser_current_richtextbox = e.Control as RichTextBoxOverride;
+                if (browser_current_richtextbox != null)
                 {
-                    sn.QueryShowPopupMenu(e);
-                    var dkLinkView = sn.Parent as LinkView;
+                    browser_current_richtextbox.QueryShowPopupMenu(e);
+                    var dkLinkView = browser_current_richtextbox.Parent as LinkView;
                     // The rh item is hidden inside a plain LinkView and shown for any other
                     // parent, such as a DockableLinkView.
                     this.rh.Visibility = dkLinkView != null ? DevExpress.XtraBars.BarItemVisibility.Never : DevExpress.XtraBars.BarItemVisibility.Always;
@@ -236,27 +235,27 @@ namespace WebLinkCollection
         #region All Event Handlers around Browser Context Menu Support
         private void context_menu_item_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
+            if (browser_current_richtextbox != null)
             {
                 try
                 {
                     // The text box sits either directly in a LinkView or in a DockableLinkView
                     // that wraps one. Any other parent makes the click do nothing.
-                    LinkView lvw = sn.Parent as LinkView;
+                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
                     if (lvw != null)
                     {
                         // Validate is called before LinkItem is read, so pending edits in the view
                         // are taken into account.
                         lvw.Validate();
-                        sn.context_menu_item_Click(e, this.sa, lvw.LinkItem, null);
+                        browser_current_richtextbox.OpenSelectedLinks(e, this.crController, lvw.LinkItem, null);
                     }
                     else
                     {
-                        DockableLinkView llvw = sn.Parent as DockableLinkView;
+                        DockableLinkView llvw = browser_current_richtextbox.Parent as DockableLinkView;
                         if (llvw != null)
                         {
                             llvw.Validate();
-                            sn.context_menu_item_Click(e, this.sa, llvw.GetLinkView().LinkItem, null);
+                            browser_current_richtextbox.OpenSelectedLinks(e, this.crController, llvw.GetCurrentLink(), null);
                         }
                     }
                 }
@@ -265,30 +264,30 @@ namespace WebLinkCollection
         }
         private void context_menu_Text_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
-                sn.context_menu_Text_ItemClick(e);
+            if (browser_current_richtextbox != null)
+                browser_current_richtextbox.context_menu_Text_ItemClick(e);
         }
         private void context_menu_Cut_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
-                sn.context_menu_Cut_ItemClick(e);
+            if (browser_current_richtextbox != null)
+                browser_current_richtextbox.context_menu_Cut_ItemClick(e);
         }
         private void context_menu_Copy_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
+            if (browser_current_richtextbox != null)
             {
                 try
                 {
-                    LinkView lvw = sn.Parent as LinkView;
+                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
                     // Copy passes the link fragments without validating the view first, unlike the
                     // create and item handlers.
                     if (lvw != null)
-                        sn.context_menu_Copy_ItemClick(e, lvw.LinkItem.Fragments);
+                        browser_current_richtextbox.context_menu_Copy_ItemClick(e, lvw.LinkItem.Fragments);
                     else
                     {
-                        DockableLinkView llvw = sn.Parent as DockableLinkView;
+                        DockableLinkView llvw = browser_current_richtextbox.Parent as DockableLinkView;
                         if (llvw != null)
-                            sn.context_menu_Copy_ItemClick(e, llvw.GetLinkView().LinkItem.Fragments);
+                            browser_current_richtextbox.context_menu_Copy_ItemClick(e, llvw.GetCurrentLink().Fragments);
                     }
                 }
                 catch { }
@@ -296,28 +295,28 @@ namespace WebLinkCollection
         }
         private void context_menu_Paste_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
-                sn.context_menu_Paste_ItemClick(e);
+            if (browser_current_richtextbox != null)
+                browser_current_richtextbox.context_menu_Paste_ItemClick(e);
         }
         private void context_menu_create_shortcut_to_url_item_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
+            if (browser_current_richtextbox != null)
             {
                 try
                 {
-                    LinkView lvw = sn.Parent as LinkView;
+                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
                     if (lvw != null)
                     {
                         lvw.Validate();
-                        sn.context_menu_create_shortcut_to_url_item_ItemClick(lvw.LinkItem.Fragments, sa);
+                        browser_current_richtextbox.context_menu_create_shortcut_to_url_item_ItemClick(lvw.LinkItem.Fragments, crController);
                     }
                     else
                     {
-                        DockableLinkView llvw = sn.Parent as DockableLinkView;
+                        DockableLinkView llvw = browser_current_richtextbox.Parent as DockableLinkView;
                         if (llvw != null)
                         {
                             llvw.Validate();
-                            sn.context_menu_create_shortcut_to_url_item_ItemClick(llvw.GetLinkView().LinkItem.Fragments, sa);
+                            browser_current_richtextbox.context_menu_create_shortcut_to_url_item_ItemClick(llvw.GetCurrentLink().Fragments, crController);
                         }
                     }
                 }
@@ -329,23 +328,23 @@ namespace WebLinkCollection
 
         private void context_menu_create_startmenu_item_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
+            if (browser_current_richtextbox != null)
             {
                 try
                 {
-                    LinkView lvw = sn.Parent as LinkView;
+                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
                     if (lvw != null)
                     {
                         lvw.Validate();
-                        sn.context_menu_create_startmenu_item_ItemClick(lvw.LinkItem.Fragments, sa);
+                        browser_current_richtextbox.context_menu_create_startmenu_item_ItemClick(lvw.LinkItem.Fragments, crController);
                     }
                     else
                     {
-                        DockableLinkView llvw = sn.Parent as DockableLinkView;
+                        DockableLinkView llvw = browser_current_richtextbox.Parent as DockableLinkView;
                         if (llvw != null)
                         {
                             llvw.Validate();
-                            sn.context_menu_create_startmenu_item_ItemClick(llvw.GetLinkView().LinkItem.Fragments, sa);
+                            browser_current_richtextbox.context_menu_create_startmenu_item_ItemClick(llvw.GetCurrentLink().Fragments, crController);
                         }
                     }
                 }
@@ -355,23 +354,23 @@ namespace WebLinkCollection
 
         private void context_menu_create_service_item_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            if (sn != null)
+            if (browser_current_richtextbox != null)
             {
                 try
                 {
-                    LinkView lvw = sn.Parent as LinkView;
+                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
                     if (lvw != null)
                     {
                         lvw.Validate();
-                        sn.context_menu_create_service_item_ItemClick(lvw.LinkItem.Fragments, sa);
+                        browser_current_richtextbox.context_menu_create_service_item_ItemClick(lvw.LinkItem.Fragments, crController);
                     }
                     else
                     {
-                        DockableLinkView llvw = sn.Parent as DockableLinkView;
+                        DockableLinkView llvw = browser_current_richtextbox.Parent as DockableLinkView;
                         if (llvw != null)
                         {
                             llvw.Validate();
-                            sn.context_menu_create_service_item_ItemClick(llvw.GetLinkView().LinkItem.Fragments, sa);
+                            browser_current_richtextbox.context_menu_create_service_item_ItemClick(llvw.GetCurrentLink().Fragments, crController);
                         }
                     }
                 }

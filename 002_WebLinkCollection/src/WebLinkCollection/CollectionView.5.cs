@@ -198,7 +198,7 @@ namespace WebLinkCollection
             while (elem != null && !(elem is PageView))
                 elem = elem.Parent;
             if (elem is PageView)
-                Ⴗ((PageView)elem);
+                documentsTab.SelectedTabPage = (PageView)elem;
 
             // The page holding the control is brought up before focusing, so focus lands on a
             // visible control.
@@ -223,7 +223,7 @@ namespace WebLinkCollection
                 // open page.
                 ForceInputWrited();
 
-                var text = qv.FindText;
+                var text = m_FindToolbar.FindText;
                 // Null or empty search text does nothing.
                 if (string.IsNullOrEmpty(text))
                     return;

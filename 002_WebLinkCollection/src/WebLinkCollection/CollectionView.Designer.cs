@@ -107,7 +107,7 @@ namespace WebLinkCollection
             this._NewCollectionButton.Glyph = ((System.Drawing.Image)(resources.GetObject("NewCollectionButton.Glyph")));
             this._NewCollectionButton.Id = 64;
             this._NewCollectionButton.Name = "NewCollectionButton";
-            this._NewCollectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._NewCollectionButton_Click);
+            this._NewCollectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DeferNewCollection);
             // 
             // _CollectionPropertiesButton
             // 
@@ -121,7 +121,7 @@ namespace WebLinkCollection
             this._tCancelButton.Caption = "Cancel";
             this._tCancelButton.Id = 66;
             this._tCancelButton.Name = "_tCancelButton";
-            this._tCancelButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._tCancelButton_Click);
+            this._tCancelButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DeferCloseCollectionItem);
             // 
             // _SaveCollectionButton
             // 
@@ -165,8 +165,8 @@ namespace WebLinkCollection
             this.documentsTab.TabIndex = 1;
             this.documentsTab.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this.XtraTabPage1});
-            this.documentsTab.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.DocumentsTab_PageChanged);
-            this.documentsTab.SelectedPageChanging += new DevExpress.XtraTab.TabPageChangingEventHandler(this.DocumentsTab_TabPageChanging);
+            this.documentsTab.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.PageTabChanged);
+            this.documentsTab.SelectedPageChanging += new DevExpress.XtraTab.TabPageChangingEventHandler(this.PageTabChanging);
             this.documentsTab.MouseDown += new System.Windows.Forms.MouseEventHandler(this.DocumentsTabMouseDown);
             this.documentsTab.MouseMove += new System.Windows.Forms.MouseEventHandler(this.DocumentsTabMouseMove);
             // 
@@ -195,9 +195,9 @@ namespace WebLinkCollection
             this.xtraTabControl1.Name = "xtraTabControl1";
             this.xtraTabControl1.Size = new System.Drawing.Size(587, 24);
             this.xtraTabControl1.TabIndex = 3;
-            this.xtraTabControl1.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.xtraTabControl1_SelectedPageChanged);
-            this.xtraTabControl1.CloseButtonClick += new System.EventHandler(this.xtraTabControl1_CloseButtonClick);
-            this.xtraTabControl1.DoubleClick += new System.EventHandler(this.xtraTabControl1_DoubleClick);
+            this.xtraTabControl1.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.CollectionTabChanged);
+            this.xtraTabControl1.CloseButtonClick += new System.EventHandler(this.CloseCurrentCollection);
+            this.xtraTabControl1.DoubleClick += new System.EventHandler(this.CreateCollectionFromHeader);
             this.xtraTabControl1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.xtraTabControl1_MouseMove);
             // 
             // popupMenu5
@@ -278,7 +278,7 @@ namespace WebLinkCollection
             this.bs.MaxItemId = 80;
             this.bs.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this.m_ShowImageCheck});
-            this.bs.QueryShowPopupMenu += new DevExpress.XtraBars.QueryShowPopupMenuEventHandler(this.bs_QueryShowPopupMenu);
+            this.bs.QueryShowPopupMenu += new DevExpress.XtraBars.QueryShowPopupMenuEventHandler(this.linkview_browser_menu);
             // 
             // m_FileBar
             // 
@@ -351,7 +351,7 @@ namespace WebLinkCollection
             this._Delete.LargeGlyph = ((System.Drawing.Image)(resources.GetObject("_Delete.LargeGlyph")));
             this._Delete.Name = "_Delete";
             this._Delete.Tag = "delete";
-            this._Delete.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._Delete_Click);
+            this._Delete.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DeleteGroup_ItemClick);
             // 
             // m_ShowImageCheckEdit
             // 
@@ -392,7 +392,7 @@ namespace WebLinkCollection
             this._Refresh.Id = 50;
             this._Refresh.LargeGlyph = ((System.Drawing.Image)(resources.GetObject("_Refresh.LargeGlyph")));
             this._Refresh.Name = "_Refresh";
-            this._Refresh.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._Refresh_Click);
+            this._Refresh.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DeferRefreshPageTab);
             // 
             // _Export
             // 
@@ -455,7 +455,7 @@ namespace WebLinkCollection
             this.barButtonItem14.LargeGlyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem14.LargeGlyph")));
             this.barButtonItem14.Name = "barButtonItem14";
             this.barButtonItem14.ShowCaptionOnBar = false;
-            this.barButtonItem14.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem14_ItemClick);
+            this.barButtonItem14.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Help_ItemClick);
             // 
             // _SettingsButton
             // 
@@ -466,7 +466,7 @@ namespace WebLinkCollection
             this._SettingsButton.LargeGlyph = ((System.Drawing.Image)(resources.GetObject("_SettingsButton.LargeGlyph")));
             this._SettingsButton.Name = "_SettingsButton";
             this._SettingsButton.ShowCaptionOnBar = false;
-            this._SettingsButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._SettingsButton_Click);
+            this._SettingsButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Settings_ItemClick);
             // 
             // barSubItem2
             // 
@@ -525,7 +525,7 @@ namespace WebLinkCollection
             this._New.Id = 52;
             this._New.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control);
             this._New.Name = "_New";
-            this._New.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem9_ItemClick);
+            this._New.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.PrevPage_ItemClick);
             // 
             // _Copy
             // 
@@ -533,7 +533,7 @@ namespace WebLinkCollection
             this._Copy.Id = 53;
             this._Copy.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control);
             this._Copy.Name = "_Copy";
-            this._Copy.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem10_ItemClick);
+            this._Copy.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.NextPage_ItemClick);
             // 
             // _MoveFirst
             // 
@@ -541,7 +541,7 @@ namespace WebLinkCollection
             this._MoveFirst.Id = 54;
             this._MoveFirst.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control);
             this._MoveFirst.Name = "_MoveFirst";
-            this._MoveFirst.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._MoveFirst_Click);
+            this._MoveFirst.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.GoFirstCollectionView_ItemClick);
             // 
             // _MoveLast
             // 
@@ -549,7 +549,7 @@ namespace WebLinkCollection
             this._MoveLast.Id = 55;
             this._MoveLast.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control);
             this._MoveLast.Name = "_MoveLast";
-            this._MoveLast.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._MoveLast_Click);
+            this._MoveLast.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.GoLastCollectionView_ItemClick);
             // 
             // _PageUp
             // 
@@ -557,7 +557,7 @@ namespace WebLinkCollection
             this._PageUp.Id = 56;
             this._PageUp.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Prior);
             this._PageUp.Name = "_PageUp";
-            this._PageUp.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._PageUp_Click);
+            this._PageUp.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.GoPagePrevBlock_ItemClick);
             // 
             // _PageDown
             // 
@@ -565,7 +565,7 @@ namespace WebLinkCollection
             this._PageDown.Id = 57;
             this._PageDown.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Next);
             this._PageDown.Name = "_PageDown";
-            this._PageDown.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._PageDown_Click);
+            this._PageDown.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.GoPageNextBlock_ItemClick);
             // 
             // _Find
             // 
@@ -573,7 +573,7 @@ namespace WebLinkCollection
             this._Find.Id = 58;
             this._Find.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.F | System.Windows.Forms.Keys.Control);
             this._Find.Name = "_Find";
-            this._Find.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._Find_Click);
+            this._Find.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.FindBlockText_ItemClick);
             // 
             // _FindNext
             // 
@@ -589,7 +589,7 @@ namespace WebLinkCollection
             this._MoveUp.Id = 60;
             this._MoveUp.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control);
             this._MoveUp.Name = "_MoveUp";
-            this._MoveUp.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._MoveUp_Click);
+            this._MoveUp.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.FindFirstBlock_ItemClick);
             // 
             // _MoveDown
             // 
@@ -597,7 +597,7 @@ namespace WebLinkCollection
             this._MoveDown.Id = 61;
             this._MoveDown.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control);
             this._MoveDown.Name = "_MoveDown";
-            this._MoveDown.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._MoveDown_Click);
+            this._MoveDown.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.FindLastBlock_ItemClick);
             // 
             // _ChangeDescription
             // 
@@ -605,7 +605,7 @@ namespace WebLinkCollection
             this._ChangeDescription.Id = 62;
             this._ChangeDescription.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.S | System.Windows.Forms.Keys.Control);
             this._ChangeDescription.Name = "_ChangeDescription";
-            this._ChangeDescription.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem13_ItemClick);
+            this._ChangeDescription.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.GroupProperties_ItemClick);
             // 
             // barAndDockingController1
             // 
@@ -646,9 +646,9 @@ namespace WebLinkCollection
             "System.Windows.Forms.MenuStrip",
             "System.Windows.Forms.StatusStrip",
             "DevExpress.XtraBars.Ribbon.RibbonStatusBar"});
-            this._dm.UnregisterDockPanel += new DevExpress.XtraBars.Docking.DockPanelEventHandler(this._dm_UnregisterDockPanel);
-            this._dm.ClosingPanel += new DevExpress.XtraBars.Docking.DockPanelCancelEventHandler(this._dm_ClosingPanel);
-            this._dm.EndDocking += new DevExpress.XtraBars.Docking.EndDockingEventHandler(this._dm_EndDocking);
+            this._dm.UnregisterDockPanel += new DevExpress.XtraBars.Docking.DockPanelEventHandler(this.RestoreWindowPosition);
+            this._dm.ClosingPanel += new DevExpress.XtraBars.Docking.DockPanelCancelEventHandler(this.dockPanel_ClosingDockPanel);
+            this._dm.EndDocking += new DevExpress.XtraBars.Docking.EndDockingEventHandler(this.dockPanel_EndDocking);
             // 
             // barButtonItem1
             // 
@@ -664,7 +664,7 @@ namespace WebLinkCollection
             this.barButtonItem2.Glyph = ((System.Drawing.Image)(resources.GetObject("barButtonItem2.Glyph")));
             this.barButtonItem2.Id = 16;
             this.barButtonItem2.Name = "barButtonItem2";
-            this.barButtonItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this._AddFolderToCollectionClick);
+            this.barButtonItem2.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.AddGroup_ItemClick);
             // 
             // barButtonItem3
             // 
@@ -771,7 +771,7 @@ namespace WebLinkCollection
             this.m_ControlPanel.Size = new System.Drawing.Size(836, 6);
             this.m_ControlPanel.TabIndex = 2;
             this.m_ControlPanel.Visible = false;
-            this.m_ControlPanel.SubstValueChanged += new System.Action(this.CollectionControlPanelSubstsChanged);
+            this.m_ControlPanel.SubstValueChanged += new System.Action(this.ApplySubstValues);
             // 
             // panelControl1
             // 
@@ -812,7 +812,7 @@ namespace WebLinkCollection
             this.m_FindToolbar.Size = new System.Drawing.Size(836, 31);
             this.m_FindToolbar.TabIndex = 3;
             this.m_FindToolbar.Visible = false;
-            this.m_FindToolbar.VisibleChanged += new System.EventHandler(this.m_FindToolbar_VisibleChanged);
+            this.m_FindToolbar.VisibleChanged += new System.EventHandler(this.RestoreLinkViewFocus);
             // 
             // popupMenu2
             // 

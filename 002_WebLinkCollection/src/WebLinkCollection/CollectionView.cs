@@ -6,44 +6,15 @@ using DevExpress.XtraGrid;
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraTabbedMdi;
 using CALVETO;
-using CALVETO.Question;
-using CALVETO.Info;
-using DevExpress.XtraPrinting;
-using CALVETO.EditTexts;
-using CALVETO.Instances;
-using CALVETO.Tools;
-using CALVETO.Reminder;
-using CALVETO.Reports;
-using CALVETO.Update;
-using CALVETO.TreeViewCore;
-using CALVETO.Menu;
 using CALVETO.Localization;
-using CALVETO.Settings;
 using CALVETO.Organizer;
-using CALVETO.TreeView;
 using CALVETO.Framework;
-using CALVETO.Language;
-using CALVETO.Calc;
-using CALVETO.Organizer.Dialogs;
-using CALVETO.TreeViewCore.PrivateEditor;
-using CALVETO.Notes;
-using CALVETO.Clipboard;
-using CALVETO.ContentGetter;
-using CALVETO.Items;
 using System.ServiceModel;
-using CALVETO.XmlBase;
-using CALVETO.Forms;
-using WebLinkCollection.Browser;
-using CALVETO.Hightlight;
 using System.Threading;
 using System.ComponentModel;
-using CALVETO.Images;
 using WebLinkCollection;
 using System.Runtime.InteropServices;
-using CALVETO.Video;
-using CALVETO.UI.Forms;
 
 namespace WebLinkCollection
 {
@@ -169,7 +140,7 @@ namespace WebLinkCollection
         public bool ActiveForm_CollectionViewVsFormFiller;
         public bool ActiveForm_CollectionViewVsFloatForm;
         System.Windows.Forms.Form floatForm_ScriptLogForms_BrowserParser;
-        CollectionControlPanel PrlBrMain;
+        SubstsControl PrlBrMain;
         DateTime browser_parser_date_last_update;
 
         public bool ErrorState1;
@@ -247,7 +218,7 @@ namespace WebLinkCollection
             // this form alive or calls into it. The null check covers a window that closes before
             // crController is assigned.
             if (crController != null)
-                crController.EventRaiseMessage -= PrivateEditorController_EventRaiseMessage;
+                crController.EventRaiseMessage -= Controller_RaiseMessage;
 
             // Only managed components are disposed on the explicit path. During finalization they
             // may already have been finalized themselves.

@@ -124,7 +124,7 @@ namespace WebLinkCollection
 
         internal bool contentDirty;
         public int UdatingMode;
-        private LinkBrowserForm browserForm;
+        private CollectionView browserForm;
         private Controller controller;
         private bool headerDirty;
         private bool textDirty;
@@ -199,7 +199,7 @@ namespace WebLinkCollection
                 DockPanel dpTarget = null;
                 // The first root panel on the requested side wins. A Fill request docks into the
                 // bottom root panel.
-                foreach (DockPanel dp in this.browserForm.DockingManager.RootPanels)
+                foreach (DockPanel dp in this.browserForm._dm.RootPanels)
                 {
                     if (dpTarget != null)
                         continue;
@@ -209,7 +209,7 @@ namespace WebLinkCollection
 
                 // Every path after this point must reach the deferred EndUpdate. Otherwise the
                 // docking manager stays in update mode.
-                this.browserForm.DockingManager.BeginUpdate();
+                this.browserForm._dm.BeginUpdate();
                 if (dpOld != null)
                 {
                     dpOld.ClosingPanel -= this.OnClosingPanel;
@@ -226,7 +226,7 @@ namespace WebLinkCollection
                     }
                 }
 
-                DockPanel dpNew = this.browserForm.DockingManager.AddPanel(Dst);
+                DockPanel dpNew = this.browserForm._dm.AddPanel(Dst);
                 dpNew.ClosingPanel += this.OnClosingPanel;
                 dpNew.ControlContainer.Controls.Add(this);
                 if (dpTarget == null)
@@ -236,8 +236,8 @@ namespace WebLinkCollection
                     // pass, once the layout has settled.
                     Defer.Post(() =>
                     {
-                        this.browserForm.RestoreFloatingWindows();
-                        this.browserForm.DockingManager.EndUpdate();
+                        this.browserForm.RestoreFloatWindows();
+                        this.browserForm._dm.EndUpdate();
                     }, 0L);
                 }
                 else
@@ -252,8 +252,8 @@ namespace WebLinkCollection
                         dpNew.DockAsTab(dpTarget);
                     Defer.Post(() =>
                     {
-                        this.browserForm.RestoreFloatingWindows();
-                        this.browserForm.DockingManager.EndUpdate();
+                        this.browserForm.RestoreFloatWindows();
+                        this.browserForm._dm.EndUpdate();
                     }, 0L);
                     // Docking as a tab can leave the new panel hidden.
                     if (dpNew.Visibility == DockVisibility.Hidden)
@@ -441,7 +441,7 @@ namespace WebLinkCollection
 
         internal DockableLinkView(Controller controller, PageEditorForm session, DockingStyle style)
         {
-            this.browserForm = controller.BrowserForm;
+            this.browserForm = controller.CollectionView;
             this.controller = controller;
             this.SuspendLayout();
             // The session, and with it the link, is set before InitializeComponent. This ordering
@@ -451,7 +451,7 @@ namespace WebLinkCollection
             this.Dock = DockStyle.Fill;
             KeepOnlyLastCommitDeletionPolicy.ApplyFormTranslation(this, 89, 367, 324);
             ScrollHelper.Subscribe(this.contentBox, null, false, IntPtr.Zero);
-            this.barManager.Controller = this.browserForm.DockingController;
+            this.barManager.Controller = this.browserForm.barAndDockingController1;
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.linkPanel.Resolver += new Func<string, SerializableList<string>>(this.GetHistory);
             this.headerEditItem.Edit.EditValueChanged += new EventHandler(this.OnHeaderEditValueChanged);
@@ -470,7 +470,7 @@ namespace WebLinkCollection
             this.headerDirty = false;
             this.DockLinkView(style);
             this.ResumeLayout();
-            this.controller.BrowserForm.ToolbarManager.SetPopupContextMenu(this.contentBox, this.controller.BrowserForm.contextMenu);
+            this.controller.CollectionView.bs.SetPopupContextMenu(this.contentBox, this.controller.CollectionView.popupMenu2);
         }
 
         private void OnAncestorParentChanged(object sender, EventArgs e)

@@ -58,13 +58,13 @@ namespace WebLinkCollection
 			// returned.
 			if (LinkInfoList.IsFilePath(destFile, 13, 15) || TaskDialogContext.TryDeletePath(destFile, 610, 616))
 			{
-				SHUpdater.DefaultList(SaveUtility.EnqueueFormatPassword(@"\output\ai\optimized_processing_render_2.doc", 104, 0, 346, 259), 121, 14);
+				DevExpress.XtraEditors.XtraMessageBox.Show(CALVETO.Localization.LocalizationHelper.Localize(@"\output\ai\optimized_processing_render_2.doc", 104, 0));
                 return false;
 			}
 
 			{
 				// hWndOwner must not be null here, unlike in TryShellFileOperation.
-				var result = ShellOperations.SHFileOperation(IOUtility.CopyToFfmpeg(srcFile, 381, 266), IOUtility.CopyToFfmpeg(destFile, 665, 750),
+				var result = ShellOperations.SHFileOperation(srcFile.Path, destFile.Path,
 							fileOP, ShellOperations.FILEOP_FLAGS.FOF_ALLOWUNDO | ShellOperations.FILEOP_FLAGS.FOF_NOCONFIRMMKDIR, hWndOwner.Handle);
 
 				if (result == 0)

@@ -6,7 +6,7 @@ namespace WebLinkCollection
 
     public partial class FindToolbar : DevExpress.XtraEditors.XtraUserControl, CALVETO.Localization.IComponentsPublisher
     {
-        internal global::Localization.LinkBrowserForm searchHost;
+        internal global::WebLinkCollection.CollectionView searchHost;
         private IContainer components;
         private DevExpress.XtraBars.BarAndDockingController barAndDockingController;
         private DevExpress.XtraBars.BarManager barManager;

@@ -72,7 +72,7 @@ namespace WebLinkCollection
             {
                 // The search is posted rather than run inline, so it starts after the current
                 // click or key event has finished.
-                CALVETO.Defer.Post(new System.Action(this.searchHost.FindInControls2), 0L);
+                CALVETO.Defer.Post(new System.Action(this.searchHost.FindPrev), 0L);
             }
         }
 
@@ -84,7 +84,7 @@ namespace WebLinkCollection
         {
             if (this.searchHost != null)
             {
-                CALVETO.Defer.Post(new System.Action(this.searchHost.FindInControls), 0L);
+                CALVETO.Defer.Post(new System.Action(this.searchHost.FindNext), 0L);
             }
         }
 

@@ -15,7 +15,7 @@ namespace WebLinkCollection
         {
             // Local dispatch runs first so local handlers can set Handled before the forwarding
             // checks below.
-            this.DispatchMessage(this, info, 0);
+            this.ReceiveMessage<LinkInfoView>(this, info, 0);
             // Messages with this Id must carry PropertyChangedEventArgs in Data, or the cast
             // throws.
             if (info.Id == 57663028)

@@ -29,11 +29,11 @@ namespace WebLinkCollection
                 private_Browser = value;
 
                 BrowserItem browserItem = Browsers.GetBrowser(private_Browser);
-                browser_Choice_DropDown.Image = browserItem.x16;
+                browser_Choice_DropDown.Image = browserItem.Image16;
 
                 // History is told about the new browser only on a real change, because equal
                 // values return early.
-                historyData.ChangeBrowser(private_Browser);
+                historyData.SetBrowser(private_Browser);
             }
         }
 
@@ -61,25 +61,25 @@ namespace WebLinkCollection
         #endregion Fields and propertyes
 
         #region Class creation/destroing
-        internal static void Open(URLServiceInfo urlService, List<Browsers.SubstInfo> substs = null, URLsTraveler traveler = null, Controller controller = null)
+        internal static void Open(URLServiceInfo urlService, List<Browsers.SubstInfo> substs = null, Localization.LinkSettings traveler = null, Controller controller = null)
         {
             try
             {
                 if (traveler == null)
-                    traveler = new URLsTraveler(null);
+                    traveler = new Localization.LinkSettings(null);
 
                 Browsers.BrowsersEnum browser = urlService.Browser;
 
                 // Auto is resolved to the traveler's default before opening; the result may still
                 // be Auto.
-                if (browser == Browsers.BrowsersEnum.Auto)
-                    browser = traveler.GetDefaultBrowser();
+                if (browser == Browsers.BrowsersEnum.None)
+                    browser = traveler.Browser;
 
                 Open(urlService.URL, browser, null, null, substs, traveler, controller);
             }
             catch { }
         }
-        internal static void Open(URLInfo url, Browsers.BrowsersEnum browser, PathInfo file = null, string dir = null, List<Browsers.SubstInfo> substs = null, URLsTraveler traveler = null, Controller controller = null)
+        internal static void Open(URLInfo url, Browsers.BrowsersEnum browser, PathInfo file = null, string dir = null, List<Browsers.SubstInfo> substs = null, Localization.LinkSettings traveler = null, Controller controller = null)
         {
             try
             {
@@ -104,29 +104,29 @@ namespace WebLinkCollection
             catch { }
         }
         
-        internal OpenURL(URLInfo url, URLsTraveler traveler = null, Controller controller = null)
+        internal OpenURL(URLInfo url, Localization.LinkSettings traveler = null, Controller controller = null)
         {
             if (traveler == null)
-                traveler = new URLsTraveler(null);
+                traveler = new Localization.LinkSettings(null);
             
             // History must be loaded before the URL is set, since setting it loads templates that
             // query history through HistoryRequest.
-            historyData.Initialize();
+            historyData.LoadHistory();
 
             InitializeComponent();
 
             if (controller != null)
-                controller.FormsManager.RegisterModalForm(this);
+                controller.Forms.RegisterModalForm(this);
 
             try
             {
                 // The handler is attached before URL is assigned so the fields built by
                 // LoadTemplates can request suggestions.
-                subst_Control.HistoryRequest += historyData.FromEditHistory;
+                subst_Control.HistoryRequest += historyData.GetEntries;
 
                 URL = url;
 
-                url_ChoiceEdit.Properties.Items.AddRange(historyData.LoadedURLs);
+                url_ChoiceEdit.Properties.Items.AddRange(historyData.GetRecentUrls());
             }
             catch { }
 
@@ -139,8 +139,8 @@ namespace WebLinkCollection
                 {
                     DevExpress.XtraBars.BarButtonItem button = new DevExpress.XtraBars.BarButtonItem();
 
-                    button.Caption = item.Title.Text;
-                    button.Glyph = item.x16;
+                    button.Caption = item.Title;
+                    button.Glyph = item.Image16;
                     button.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
                     button.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(browserButton_ItemClick);
 
@@ -154,10 +154,10 @@ namespace WebLinkCollection
 
             // Fallback order: last browser from history, then the traveler's default, then System,
             // so Browser never stays Auto.
-            Browser = historyData.LoadedBrowser;
-            if (Browser == Browsers.BrowsersEnum.Auto)
-                Browser = traveler.GetDefaultBrowser();
-            if (Browser == Browsers.BrowsersEnum.Auto)
+            Browser = historyData.GetBrowser();
+            if (Browser == Browsers.BrowsersEnum.None)
+                Browser = traveler.Browser;
+            if (Browser == Browsers.BrowsersEnum.None)
                 Browser = Browsers.BrowsersEnum.System;
         }
         #endregion Class creation/destroing
@@ -234,7 +234,7 @@ namespace WebLinkCollection
         {
             // Opening goes ahead if the drop-down button itself is focused or every substitution
             // field holds text; otherwise the dialog stays open for the blank fields.
-            bool has_empty_subst = subst_Control.ParentedSubsts.Any(edit => string.IsNullOrWhiteSpace(edit.Text));
+            bool has_empty_subst = subst_Control.combos.Any(edit => string.IsNullOrWhiteSpace(edit.Text));
             
             if (ActiveControl == browser_Choice_DropDown || !has_empty_subst)
             {
@@ -263,12 +263,12 @@ namespace WebLinkCollection
                 // if opening fails.
                 foreach (SubstValueRecord record in subst_Control.SubstValuesBuffer)
                 {
-                    historyData.Update(record);
+                    historyData.AddVisit(record);
 
                     substs.Add(new Browsers.SubstInfo(record.Key, record.Codepage, record.Value));
                 }
                 
-                historyData.Update((string)URL);
+                historyData.AddUrl((string)URL);
                 // Activator runs after both the values and the URL have been recorded.
                 historyData.Activator();
 
@@ -277,7 +277,7 @@ namespace WebLinkCollection
                     string firstSubst = (from s in substs
                                          select s.Value).First();
 
-                    LogHelper.OutputConsole(firstSubst);
+                    System.Diagnostics.Debug.WriteLine(firstSubst);
                 }
 
                 URLHelper urlHelper = new URLHelper((string)URL, Browser, null, substs);
@@ -311,7 +311,7 @@ namespace WebLinkCollection
 
             // Templates Positioning:
             int TabIndex = 2;
-            foreach (ComboBoxEdit c in subst_Control.ParentedSubsts)
+            foreach (ComboBoxEdit c in subst_Control.combos)
             {
                 // Hides the second editor button on every substitution field; indexing Buttons[1]
                 // assumes each field has at least two buttons.

@@ -10,14 +10,14 @@ using Localization;
 namespace WebLinkCollection {
 	public class PageView: DevExpress.XtraTab.XtraTabPage, IMessages {
 		private Controller controller;
-		private LinkBrowserForm messageSource;
+		private CollectionView messageSource;
 		private PageEditorForm selectedBox;
 		private PageEditorForm highlightedBox;
 		private PictureBox LeftDropMarker;
 		private PictureBox RightDropMarker;
 
-		internal PageView(LinkBrowserForm browser, PageItem page) {
-			this.controller = browser.LinkController;
+		internal PageView(CollectionView browser, PageItem page) {
+			this.controller = browser.crController;
 			SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 			DoubleBuffered = true;
 			AllowDrop = false;
@@ -142,11 +142,11 @@ namespace WebLinkCollection {
 			}
 		}
 
-		internal LinkBrowserForm GetMessageSource() {
+		internal CollectionView GetMessageSource() {
 			return messageSource;
 		}
 
-		internal void SetMessageSource(LinkBrowserForm value) {
+		internal void SetMessageSource(CollectionView value) {
 			if(value != messageSource) {
 				var oldSource = messageSource;
 				messageSource = value;

@@ -146,6 +146,22 @@ namespace WebLinkCollection
         #endregion Variables
 
         #region ConstructorandDestructorMethods
+        /// <summary>
+        /// Sets the background colour of the window (see BackgroundColor).
+        /// </summary>
+        internal void SetBackColor(Color color)
+        {
+            BackgroundColor = color;
+        }
+
+        /// <summary>
+        /// Applies the background and glass frame again, after the hosted form has changed them.
+        /// </summary>
+        internal void EndUpdate()
+        {
+            UpdateBackground();
+        }
+
         internal void SetGlassMargins(DwmMargins margins)
         {
             glassMargins = margins;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Xml.Schema;
-using System.Windows.Media;
 using System.ServiceModel;
 
 using DevExpress.XtraEditors; // DevExpress
@@ -333,19 +332,19 @@ namespace WebLinkCollection {
         /// <summary>
         /// Возникает при необходимости вывода истории подстановок
         /// </summary>
-        public event Func<string, Forms.SerializableList<string>> HistoryRequest
+        public event Func<string, SerializableList<string>> HistoryRequest
         {
             // Same compare-and-swap retry. With several handlers attached, invoking this Func
             // returns only the last handler's result.
             add
             {
-                Func<string, Forms.SerializableList<string>> olddel = historyRequest;
-                Func<string, Forms.SerializableList<string>> currentdel;
+                Func<string, SerializableList<string>> olddel = historyRequest;
+                Func<string, SerializableList<string>> currentdel;
 
                 while (true)
                 {
                     currentdel = olddel;
-                    var newdel = (Func<string, Forms.SerializableList<string>>)Delegate.Combine(currentdel, value);
+                    var newdel = (Func<string, SerializableList<string>>)Delegate.Combine(currentdel, value);
                     olddel = Interlocked.CompareExchange(ref historyRequest, newdel, currentdel);
 
                     if (olddel == currentdel)
@@ -356,13 +355,13 @@ namespace WebLinkCollection {
             }
             remove
             {
-                Func<string, Forms.SerializableList<string>> olddel = historyRequest;
-                Func<string, Forms.SerializableList<string>> currentdel;
+                Func<string, SerializableList<string>> olddel = historyRequest;
+                Func<string, SerializableList<string>> currentdel;
 
                 while (true)
                 {
                     currentdel = olddel;
-                    var newdel = (Func<string, Forms.SerializableList<string>>)Delegate.Remove(currentdel, value);
+                    var newdel = (Func<string, SerializableList<string>>)Delegate.Remove(currentdel, value);
                     olddel = Interlocked.CompareExchange(ref historyRequest, newdel, currentdel);
 
                     if (olddel == currentdel)
@@ -372,7 +371,7 @@ namespace WebLinkCollection {
                 }
             }
         }
-        private Func<string, Forms.SerializableList<string>> historyRequest;
+        private Func<string, SerializableList<string>> historyRequest;
 
         int clientRightBound;
         /// <summary>

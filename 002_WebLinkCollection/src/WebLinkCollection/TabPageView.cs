@@ -79,6 +79,15 @@ namespace WebLinkCollection
 		#region IMessages Members
 
 		private IMessages _aggregator;
+		/// <summary>
+		/// The picture on the page's tab.
+		/// </summary>
+		public System.Drawing.Image ImageSource
+		{
+			get { return Image; }
+			set { Image = value; }
+		}
+
 		public IMessages Aggregator
 		{
 			get

@@ -9,6 +9,7 @@ using System.Security.Policy;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using App.Ui;
 
 namespace Utilities
 {

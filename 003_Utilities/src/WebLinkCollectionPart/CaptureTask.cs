@@ -35,7 +35,7 @@ namespace WebLinkCollectionPart
         [System.Security.SecuritySafeCritical]
         static CaptureTask()
         {
-            EmbeddedAssemblyLoader.RegisterAssemblyResolver();
+            CALVETO.Framework.IMessagesExtensions.RegisterAssemblyResolver();
         }
 
         public void Dispose()

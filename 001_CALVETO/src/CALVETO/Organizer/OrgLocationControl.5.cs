@@ -139,6 +139,17 @@ namespace CALVETO.Organizer
         }
 
         /// <summary>
+        /// As high as the row of panels (the control is auto-sized and docked at the top of the
+        /// main window), as wide as it is given.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int width = proposedSize.Width > 0 ? proposedSize.Width : Width;
+            Size panels = layout.GetPreferredSize(new Size(width, 0));
+            return new Size(Math.Max(width, panels.Width), panels.Height + Padding.Vertical);
+        }
+
+        /// <summary>
         /// Opens the index selector popup of the selected panel.
         /// </summary>
         public void ShowPopup()

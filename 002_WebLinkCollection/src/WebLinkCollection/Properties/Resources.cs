@@ -30,5 +30,12 @@ namespace WebLinkCollection.Properties
         internal static Bitmap ico_explorer { get { return (Bitmap)ResourceManager.GetObject(nameof(ico_explorer)); } }
         internal static Bitmap _61_1_Refresh_TB_ico { get { return (Bitmap)ResourceManager.GetObject(nameof(_61_1_Refresh_TB_ico)); } }
         internal static Bitmap ico_Web { get { return (Bitmap)ResourceManager.GetObject(nameof(ico_Web)); } }
+        internal static Bitmap InternetExplorer { get { return (Bitmap)ResourceManager.GetObject(nameof(InternetExplorer)); } }
+        internal static Bitmap Chrome { get { return (Bitmap)ResourceManager.GetObject(nameof(Chrome)); } }
+        internal static Bitmap Opera { get { return (Bitmap)ResourceManager.GetObject(nameof(Opera)); } }
+        internal static Bitmap Firefox { get { return (Bitmap)ResourceManager.GetObject(nameof(Firefox)); } }
+        internal static Bitmap Find { get { return (Bitmap)ResourceManager.GetObject(nameof(Find)); } }
+        internal static Bitmap Drive { get { return (Bitmap)ResourceManager.GetObject(nameof(Drive)); } }
+        internal static Bitmap Folder { get { return (Bitmap)ResourceManager.GetObject(nameof(Folder)); } }
     }
 }

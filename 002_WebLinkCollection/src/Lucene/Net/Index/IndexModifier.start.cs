@@ -1,6 +1,6 @@
 namespace Lucene.Net.Index
 {
-	internal partial class IndexModifier
+	public partial class IndexModifier
 	{
 		/// <summary> The current UI locale (LocalizationHelper.CurrentLocale), or null. </summary>
 		internal static string Ⴐ(uint key1, uint key2)
