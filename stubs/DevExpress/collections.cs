@@ -209,11 +209,147 @@ namespace DevExpress.XtraEditors.Repository
     }
 }
 
+namespace DevExpress.XtraEditors.Repository
+{
+    public partial class RepositoryItemColorPickEdit
+    {
+        /// <summary>The colour that stands for "automatic" (the editor's own colour).</summary>
+        public Color AutomaticColor { get; set; } = Color.Black;
+    }
+}
+
 namespace DevExpress.XtraBars
 {
     public partial class BarItem
     {
         /// <summary>Whether a right click on the item's link in a menu offers the customization menu.</summary>
         public bool AllowRightClickInMenu { get; set; } = true;
+        /// <summary>Whether clicking the item validates the focused control first.</summary>
+        public bool CausesValidation { get; set; }
+    }
+
+    public partial class BarItemLinkCollection
+    {
+        /// <summary>A new link of the item, placed before the given link (at the end when it is not in the list).</summary>
+        public BarItemLink Insert(BarItemLink before, BarItem item)
+        {
+            var link = item.CreateLink(false);
+            int index = before == null ? -1 : list.IndexOf(before);
+            if (index < 0) list.Add(link); else list.Insert(index, link);
+            Changed?.Invoke(this, EventArgs.Empty);
+            return link;
+        }
+    }
+
+    public partial class BarItemLink
+    {
+        /// <summary>Puts the focus on the link's shown control (an editor's box), or selects its tool strip item.</summary>
+        public void Focus()
+        {
+            foreach (var shown in Shown)
+            {
+                if (shown is ToolStripControlHost host) { host.Control.Focus(); return; }
+                if (shown.Owner != null && shown.Owner.Visible) { shown.Select(); return; }
+            }
+        }
+    }
+
+    public partial class Bar
+    {
+        /// <summary>The bar's look (its background colour is the tool strip's).</summary>
+        public DevExpress.Utils.AppearanceObject Appearance => BarAppearance.Normal;
+
+        /// <summary>A link of the item, placed before the given link of this bar.</summary>
+        public BarItemLink InsertItem(BarItemLink before, BarItem item) => ItemLinks.Insert(before, item);
+
+        public void RemoveLink(BarItemLink link) => ItemLinks.Remove(link);
+    }
+
+    public partial class BarManager
+    {
+        /// <summary>Selects the link: its shown control takes the focus.</summary>
+        public void SelectLink(BarItemLink link) => link?.Focus();
+    }
+
+    public partial class BarButtonItem
+    {
+        /// <summary>Whether the item's drop-down part opens its DropDownControl.</summary>
+        public bool DropDownEnabled { get; set; } = true;
+        public BarItemEventFireMode ItemClickFireMode { get; set; }
+    }
+
+    public partial class BarStaticItem
+    {
+        /// <summary>The item's look (font and colours of its label).</summary>
+        public BarItemAppearance ItemAppearance { get; } = new BarItemAppearance();
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
+        public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get => Border; set => Border = value; }
+    }
+
+    public partial class BarItemAppearance
+    {
+        public DevExpress.Utils.AppearanceObject Normal { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject Hovered { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject Pressed { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject Disabled { get; } = new DevExpress.Utils.AppearanceObject();
+    }
+
+    public partial class BarEditItem
+    {
+        /// <summary>Whether the editor stretches over the bar's free width.</summary>
+        public bool AutoFillWidth { get; set; }
+    }
+
+    public partial class BarAndDockingController
+    {
+        public string PaintStyleName { get; set; }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>A key combination that presses an editor button.</summary>
+    public partial class KeyShortcut
+    {
+        public KeyShortcut(Keys key) { Key = key; }
+        public Keys Key { get; }
+        public static readonly KeyShortcut Empty = new KeyShortcut(Keys.None);
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public partial class EditorButton
+    {
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            DevExpress.XtraEditors.ImageLocation imageLocation, Image image, DevExpress.Utils.KeyShortcut shortcut,
+            DevExpress.Utils.AppearanceObject appearance, string toolTip, object tag, object superTip, bool enableImageTransparency)
+        {
+            Kind = kind;
+            Caption = caption;
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            IsLeft = isLeft;
+            Image = image;
+            Shortcut = shortcut;
+            ToolTip = toolTip;
+            Tag = tag;
+        }
+
+        public DevExpress.Utils.KeyShortcut Shortcut { get; set; }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public partial class RepositoryItem
+    {
+        /// <summary>Raised for a key pressed in an editor of this item (sender: the editor).</summary>
+        public event KeyEventHandler KeyDown;
+        /// <summary>Raised when an editor of this item validates its value (sender: the editor).</summary>
+        public event CancelEventHandler Validating;
+        internal void RaiseKeyDown(object editor, KeyEventArgs e) => KeyDown?.Invoke(editor, e);
+        internal void RaiseValidating(object editor, CancelEventArgs e) => Validating?.Invoke(editor, e);
     }
 }

@@ -914,6 +914,46 @@ namespace Localization
             }
         }
         #endregion
+
+        /// <summary>
+        /// True until the intro tip has been shown once.
+        /// </summary>
+        internal bool ShowIntro
+        {
+            get
+            {
+                lock (Sync)
+                {
+                    string value = null;
+                    customSettings.TryGetValue("IntroShown", out value);
+                    return value == null;
+                }
+            }
+            set
+            {
+                lock (Sync)
+                {
+                    customSettings["IntroShown"] = value ? null : "True";
+                    OnPropertyChanged("ShowIntro", true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// True when the intro tip is turned off for good.
+        /// </summary>
+        internal bool IntroDisabled
+        {
+            get
+            {
+                lock (Sync)
+                {
+                    string value = null;
+                    customSettings.TryGetValue("IntroDisabled", out value);
+                    return value != null;
+                }
+            }
+        }
     }
     #endregion
 }

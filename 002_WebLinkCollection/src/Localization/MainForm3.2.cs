@@ -13,10 +13,6 @@ namespace Localization
 {
 	internal sealed partial class MainForm3 : DevExpress.XtraEditors.XtraForm, IComponentsPublisher
 	{
-		private Controller controller;
-
-		private bool isUpdating;
-
 		public ComponentCollection Components
 		{
 			get

@@ -80,13 +80,13 @@ namespace Localization {
 				Lucene.Net.Search.IndexSearcher.AddItemClick(backItem, new ItemClickEventHandler(this.OnLinkItemClicked), 50, 120);
 
 				BarButtonItem defaultItem = new BarButtonItem();
-				defaultItem.Caption = LocalizationHelper.L(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString3(1512833214), 112, 0);
+				defaultItem.Caption = LocalizationHelper.Localize(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString3(1512833214), 112, 0);
 				defaultItem.Glyph = (Image)LocalizedText.GetDefaultGlyph();
 				this.contextMenu.ItemLinks.Add(defaultItem);
 				defaultItem.ItemClick += this.OnOpenDefaultItemClick;
 			}
 			{
-				BarButtonItem popupItem = new BarButtonItem { Caption = LocalizationHelper.L(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetCachedString(329906924), 112, 0) };
+				BarButtonItem popupItem = new BarButtonItem { Caption = LocalizationHelper.Localize(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetCachedString(329906924), 112, 0) };
 				popupItem.ItemClick += this.OnShowPopupItemClick;
 				this.contextMenu.ItemLinks.Add(popupItem).BeginGroup = true;
 			}

@@ -111,7 +111,7 @@ namespace Localization
             {
                 return;
             }
-            BarSubItem moreItem = AddSubMenu(LocalizationHelper.L(PropertySystemCommunication.GetDecodedString(257380267), 112, 0), ref beginGroup, contextMenu.ItemLinks, null);
+            BarSubItem moreItem = AddSubMenu(LocalizationHelper.Localize(PropertySystemCommunication.GetDecodedString(257380267), 112, 0), ref beginGroup, contextMenu.ItemLinks, null);
             foreach (string word in words.Where(filter.IsNotExcluded).Take(40))
             {
                 if (!added.Contains(word))
@@ -151,7 +151,7 @@ namespace Localization
             {
                 return;
             }
-            BarSubItem moreItem = AddSubMenu(LocalizationHelper.L(PropertySystemCommunication.DecryptString(1613836557), 112, 0), ref beginGroup, contextMenu.ItemLinks, null);
+            BarSubItem moreItem = AddSubMenu(LocalizationHelper.Localize(PropertySystemCommunication.DecryptString(1613836557), 112, 0), ref beginGroup, contextMenu.ItemLinks, null);
             foreach (string line in lines.Where(filter.IsNotExcludedName).Take(40))
             {
                 if (!filter.nameSet.Contains(line))
@@ -209,7 +209,7 @@ namespace Localization
                     {
                         // The whole-clipboard entry swaps its handler so that OnPasteItemClick
                         // runs instead of pasting the caption text.
-                        BarItemLink pasteLink = AddMenuItem(LocalizationHelper.L(PropertySystemCommunication.GetDecodedString(257380260), 112, 0), ref beginGroup, contextMenu.ItemLinks);
+                        BarItemLink pasteLink = AddMenuItem(LocalizationHelper.Localize(PropertySystemCommunication.GetDecodedString(257380260), 112, 0), ref beginGroup, contextMenu.ItemLinks);
                         pasteLink.Item.Glyph = LocalizedText.PasteGlyph();
                         pasteLink.Item.ItemClick -= new ItemClickEventHandler(OnMenuItemClick);
                         pasteLink.Item.ItemClick += new ItemClickEventHandler(OnPasteItemClick);
@@ -268,7 +268,7 @@ namespace Localization
                 beginGroup = true;
                 // The closing item always appears, and it is handled by OnMenuItemClick2 instead
                 // of the caption paste.
-                BarItemLink lastLink = AddMenuItem(LocalizationHelper.L(PropertySystemCommunication.GetCachedString(329906924), 112, 0), ref beginGroup, contextMenu.ItemLinks);
+                BarItemLink lastLink = AddMenuItem(LocalizationHelper.Localize(PropertySystemCommunication.GetCachedString(329906924), 112, 0), ref beginGroup, contextMenu.ItemLinks);
                 lastLink.Item.ItemClick -= new ItemClickEventHandler(OnMenuItemClick);
                 lastLink.Item.ItemClick += new ItemClickEventHandler(OnMenuItemClick2);
                 Point position = Control.MousePosition;

@@ -63,6 +63,50 @@ namespace Localization
             }
         }
 
+        private bool tracking;
+        private bool dirty;
+
+        /// <summary>
+        /// Whether the box is the selected one of its page.
+        /// </summary>
+        public bool Tracking
+        {
+            get { return tracking; }
+        }
+
+        /// <summary>
+        /// Whether the box is the highlighted (last selected) one of its page.
+        /// </summary>
+        public bool Dirty
+        {
+            get { return dirty; }
+        }
+
+        /// <summary>
+        /// Marks the box as the selected one of its page (or not); becoming selected is told to
+        /// the page's listeners.
+        /// </summary>
+        internal void SetTracking(bool value)
+        {
+            if (value == tracking)
+                return;
+            tracking = value;
+            if (tracking)
+                RaiseMessage(new MessageInfo { Id = BaseBoxView.EventID_Select, Object = this });
+            Invalidate();
+        }
+
+        /// <summary>
+        /// Marks the box as the highlighted one of its page (or not).
+        /// </summary>
+        internal void SetDirty(bool value)
+        {
+            if (value == dirty)
+                return;
+            dirty = value;
+            Invalidate();
+        }
+
         /// <summary>
         /// Gives the box the width its page allots; returns the width it took.
         /// </summary>

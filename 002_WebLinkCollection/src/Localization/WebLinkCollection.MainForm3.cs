@@ -8,7 +8,7 @@ namespace Localization
     using DevExpress.XtraEditors;
     using DevExpress.XtraTab;
     using API;
-    using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
+    using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
     using CALVETO;
     using CALVETO.Framework;
 

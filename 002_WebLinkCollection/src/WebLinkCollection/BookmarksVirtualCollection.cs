@@ -173,7 +173,7 @@ namespace WebLinkCollection
 			// search glyph when it has changed.
 			get
 			{
-				var autoBrowser = controller.Settings.SelectedBrowser;
+				var autoBrowser = controller.GetSettings().Browser;
 				if (activeBrowser != autoBrowser)
 					BrowserSelected = autoBrowser;
 				return autoBrowser;
@@ -197,7 +197,7 @@ namespace WebLinkCollection
 			case 502260000: // Customized Browser
 				var a1 = (PropertyChangedEventArgs)info.Data;
 				if (a1.PropertyName == "CustomizedBrowserId")
-					BrowserSelected = controller.Settings.SelectedBrowser;
+					BrowserSelected = controller.GetSettings().Browser;
 				break;
 			}
 		}
@@ -273,10 +273,10 @@ namespace WebLinkCollection
 			barLargeButtonItemChrome.Visibility = Browsers.Found.Contains(Browsers.BrowsersEnum.Chrome) ? BarItemVisibility.Always : BarItemVisibility.Never;
 
 			// The search glyph must be set before the form is shown.
-			BrowserSelected = controller.Settings.SelectedBrowser;
+			BrowserSelected = controller.GetSettings().Browser;
 
 			controller.Forms.RegisterForm(this);
-			persistentWindow1.Attach(controller.Settings.GetWindowPosition(persistentWindow1.PositionId));
+			persistentWindow1.Attach(controller.GetSettings().GetSetting(persistentWindow1.PositionId));
 			persistentWindow1.SavePosition += PersistentWindow1SavePosition;
 			// Set after InitializeComponent because the field starts out as its default, so the
 			// setter runs and the first adapter is built.
@@ -294,7 +294,7 @@ namespace WebLinkCollection
 
 		void OnBrowserClick(object sender, ItemClickEventArgs e)
 		{
-			controller.Settings.SelectedBrowser = (Browsers.BrowsersEnum)((BarButtonItem)e.Item).Tag;
+			controller.GetSettings().Browser = (Browsers.BrowsersEnum)((BarButtonItem)e.Item).Tag;
 		}
 
 		void XtraTabControlSelectedPageChanged(object sender, TabPageChangedEventArgs e)
@@ -336,7 +336,7 @@ namespace WebLinkCollection
 
 		void PersistentWindow1SavePosition(string state, string id)
 		{
-			controller.Settings.SetWindowPosition(state, id, null);
+			controller.GetSettings().SetSetting(state, id, null);
 		}
 	}
 }

@@ -13,7 +13,7 @@ using DevExpress.Utils.Menu;
 namespace WebLinkCollection    
 {
     /// <summary>
-    /// Declares no members; only its usings tie it to DevExpress and Windows Forms.
+    /// The folder picker of the shortcut wizard.
     /// </summary>
     public class ClipboardHelper2
     {

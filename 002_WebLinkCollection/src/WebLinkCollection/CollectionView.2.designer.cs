@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using Microsoft.DwayneNeed.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using DevExpress.Utils;
@@ -14,19 +13,12 @@ using DevExpress.XtraEditors.Repository;
 using System.Runtime.InteropServices;
 using System.Security;
 using global::Ⴗ;
-using CALVETO.DI;
-using CALVETO.VS;
 using CALVETO;
-using CALVETO.Modularity;
-using CALVETO.Communication;
 using System.ServiceModel;
-using CALVETO.Utilities;
 using System.Xml.Linq;
-using CALVETO.Windows;
 using System.Reflection;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraBars.Alerter;
-using WLC.Plugin;
 
 namespace WebLinkCollection
 {
@@ -85,7 +77,7 @@ namespace WebLinkCollection
         }
         private void ႨႼ(string name, string value)
         {
-            crController.ႥႤ().Ⴓ(name, value, null);
+            crController.Settings.SetWindowPosition(name, value, null);
         }
         private void ႳႥ()
         {
@@ -116,7 +108,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Bold;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.aps = true;
+                linkView1.m_write_pending = true;
             }
             catch
             {
@@ -151,7 +143,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Italic;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.aps = true;
+                linkView1.m_write_pending = true;
             }
             catch
             {
@@ -186,7 +178,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Underline;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.aps = true;
+                linkView1.m_write_pending = true;
             }
             catch
             {
@@ -221,7 +213,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Strikeout;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.aps = true;
+                linkView1.m_write_pending = true;
             }
             catch
             {
@@ -238,7 +230,7 @@ namespace WebLinkCollection
                     if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(m_ShowImageCheckEdit, 564, 520) != null)
                     {
                         global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(richTextBox1, (Color)global::Ⴗ.ႳႨႳ.Ⴐ(m_ShowImageCheckEdit, 612, 600), 591, 611);
-                        linkView1.aps = true;
+                        linkView1.m_write_pending = true;
                     }
                 }
                 m_ShowImageCheckEdit.EditValue = null;
@@ -265,7 +257,7 @@ namespace WebLinkCollection
                         {
                             richTextBox1.SelectionBackColor = (Color)m_BackColorEdit.EditValue;
                         }
-                        linkView1.aps = true;
+                        linkView1.m_write_pending = true;
                     }
                 }
                 m_BackColorEdit.EditValue = null;
@@ -288,10 +280,10 @@ namespace WebLinkCollection
                 {
                     return;
                 }
-                global::Ⴗ.ႳႨႰ.Ⴍ(linkView1.aql, crController.ႥႤ().ႰႨ(), 507, 475);
-                global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(linkView1.aql, Lucene.Net.Search.BooleanScorer.ႤႼႳ.Ⴀ(linkView1.aql, 49, 118), 460, 480);
-                linkView1.aql.SelectionBackColor = linkView1.aql.BackColor;
-                linkView1.aps = true;
+                global::Ⴗ.ႳႨႰ.Ⴍ(linkView1.RTB, crController.GetSettings().GetBaseFont(), 507, 475);
+                global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(linkView1.RTB, Lucene.Net.Search.BooleanScorer.ႤႼႳ.Ⴀ(linkView1.RTB, 49, 118), 460, 480);
+                linkView1.RTB.SelectionBackColor = linkView1.RTB.BackColor;
+                linkView1.m_write_pending = true;
             }
             catch
             {
@@ -312,7 +304,7 @@ namespace WebLinkCollection
                     return;
                 }
                 Lucene.Net.Search.Filter.Ⴓ(richTextBox1, 732, 747);
-                linkView1.aps = true;
+                linkView1.m_write_pending = true;
             }
             catch
             {
@@ -333,7 +325,7 @@ namespace WebLinkCollection
                     return;
                 }
                 global::Ⴗ.ႳႭႼ.Ⴐ(richTextBox1, 131, 128);
-                linkView1.aps = true;
+                linkView1.m_write_pending = true;
             }
             catch
             {
@@ -350,14 +342,14 @@ namespace WebLinkCollection
             {
                 Point point1 = BookmarksAdapterChrome.JSon_Bookmarks.Ⴄ(currentPageView, new Point(Lucene.Net.Search.FuzzyQuery.Ⴄ(currentPageView, 939, 918), 0), 737, 706);
                 this.Ⴈ(point1.X);
-                ႤႣ();
+                ႳႰ();
             }
         }
         private void ႰႥ()
         {
-            if (ႤႨ() != null)
+            if (SelectedBox != null)
             {
-                ႤႨ().Focus();
+                SelectedBox.Focus();
             }
         }
         private static bool ႤႥ(XtraTabPage page)
@@ -374,7 +366,7 @@ namespace WebLinkCollection
         }
         private void ႷႭ(string name, string value)
         {
-            crController.ႥႤ().Ⴓ(name, value, null);
+            crController.Settings.SetWindowPosition(name, value, null);
         }
         private static IEnumerable<Control> ႤႨ(Control control)
         {
@@ -384,7 +376,7 @@ namespace WebLinkCollection
                 view1.GetCurrentLink().Dock = DockEnum.None;
                 System.Action action1 = delegate
                 {
-                    view1.Dock = DockEnum.Fill;
+                    view1.Dock = DockStyle.Fill;
                 };
                 Defer.BeginInvoke(action1);
             }

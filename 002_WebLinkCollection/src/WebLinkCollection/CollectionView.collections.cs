@@ -641,12 +641,83 @@ namespace WebLinkCollection
         /// </summary>
         private void DefaultBrowser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Localization.PageEditorForm box = SelectedBox;
+            Localization.PageEditorForm box = TargetEditor ?? SelectedBox;
             if (box != null && !box.IsDisposed && box.CurrentLink != null)
                 box.CurrentLink.PreferredBrowser = (Browsers.BrowsersEnum)e.Item.Tag;
         }
 
         #endregion
+
+        /// <summary>
+        /// Moves the overlay over the pages (se) so that its left edge is at the given screen
+        /// position.
+        /// </summary>
+        private void Ⴈ(int screenX)
+        {
+            if (se == null || se.Parent == null)
+                return;
+            se.Left = se.Parent.PointToClient(new System.Drawing.Point(screenX, 0)).X;
+        }
+
+        /// <summary>
+        /// The box whose browser button opened the browsers menu: the menu's choice is for its
+        /// link.
+        /// </summary>
+        internal Localization.PageEditorForm TargetEditor { get; set; }
+
+        /// <summary>
+        /// The menu of browsers a link can be given as its preferred one.
+        /// </summary>
+        internal DevExpress.XtraBars.PopupMenu BrowserMenu
+        {
+            get { return popupMenu4; }
+        }
+
+        /// <summary>
+        /// Shows the page that holds the link and puts the focus into the link's box.
+        /// </summary>
+        internal void NavigateToLink(LinkItem link)
+        {
+            if (link == null || link.PageItem == null)
+                return;
+            PageView view = documentsTab.TabPages.OfType<PageView>().FirstOrDefault(p => p.PageItem == link.PageItem);
+            if (view == null)
+                return;
+            documentsTab.SelectedTabPage = view;
+            Control box = link.View;
+            if (box != null && !box.IsDisposed)
+            {
+                view.ScrollControlIntoView(box);
+                box.Focus();
+            }
+        }
+
+        /// <summary>
+        /// The text boxes of the current page, in the order of the boxes (tab order); with
+        /// noChilds a text box's own inner controls are left out.
+        /// </summary>
+        private IEnumerable<Control> ႤႰ(bool noChilds)
+        {
+            PageView view = CurrentPageView();
+            if (view == null)
+                yield break;
+            Stack<Control> pending = new Stack<Control>();
+            foreach (Control child in view.Controls.Cast<Control>().OrderBy(c => c.Top).ThenBy(c => c.TabIndex).Reverse())
+                pending.Push(child);
+            while (pending.Count > 0)
+            {
+                Control control = pending.Pop();
+                if (!control.Visible)
+                    continue;
+                bool text = control is RichTextBox || control is TextBox || control is DevExpress.XtraEditors.TextEdit;
+                if (text)
+                    yield return control;
+                if (text && noChilds)
+                    continue;
+                foreach (Control child in control.Controls.Cast<Control>().OrderBy(c => c.TabIndex).Reverse())
+                    pending.Push(child);
+            }
+        }
 
         #region IMessages
 

@@ -97,6 +97,38 @@ namespace WebLinkCollection
             return mainForm;
         }
 
+        [NonSerialized]
+        CollectionView browserForm;
+
+        /// <summary>
+        /// The window that shows collections; made when first needed, and again after it was closed.
+        /// </summary>
+        public CollectionView BrowserForm
+        {
+            get
+            {
+                if (browserForm == null || browserForm.IsDisposed)
+                    browserForm = new CollectionView(this);
+                return browserForm;
+            }
+        }
+
+        [NonSerialized]
+        ToolboxDaemon watcher;
+
+        /// <summary>
+        /// Watches the hotkeys and mouse gestures that open the toolbox window.
+        /// </summary>
+        public ToolboxDaemon Watcher
+        {
+            get
+            {
+                if (watcher == null || watcher.disposed)
+                    watcher = new ToolboxDaemon(this);
+                return watcher;
+            }
+        }
+
         /// <summary>
         /// The location chosen in the main window's location selector.
         /// </summary>

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
+using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 using CALVETO;
 using CALVETO.Framework;
 using Localization;

@@ -89,7 +89,7 @@ namespace WebLinkCollection
             this.DoubleBuffered = true;
             this.FooterMode = footer_mode;
 
-            this.browser_BarButtonItem.DropDownControl = pageview.CollectionView.browsers_popup_menu;
+            this.browser_BarButtonItem.DropDownControl = pageview.GetMessageSource().BrowserMenu;
             this.substs_control.HistoryRequest += this.SessionHistoryRequest;
             this.TB_Header.BackColor = LinkViewPaint.HeaderBackColor;
             this.TB_Header.GotFocus += TB_Header_GotFocus;
@@ -947,7 +947,7 @@ namespace WebLinkCollection
 
         void browser_BarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            this.PageView.CollectionView.linkview_browser_menu_activated = this;
+            this.PageView.GetMessageSource().linkview_browser_menu_activated = this;
         }
 
         public ComponentCollection Components

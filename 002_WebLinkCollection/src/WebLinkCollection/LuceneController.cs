@@ -41,13 +41,13 @@ namespace WebLinkCollection
 		/// </summary>
 		public LuceneController( ShellPathInfo folder_path, bool initialize = false )
 		{
-			if( !folder_path.IsFolder() )
+			if( !folder_path.IsDirectory() )
 				throw new ArgumentException();
 			this.sourcePath = new ShellPathInfo( folder_path );
 			this.folderPath = sourcePath.Combine( ShellProperties.PropertySystemCommunication.GetDecodedString(257379891));
-			if( !folderPath.IsFolder() )
+			if( !folderPath.IsDirectory() )
 			{
-				folderPath.Create();
+				folderPath.CreateDirectory();
 				System.IO.DirectoryInfo di = new System.IO.DirectoryInfo( folderPath );
 				di.Attributes |= FileAttributes.Hidden;
 			}

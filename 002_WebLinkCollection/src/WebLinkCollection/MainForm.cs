@@ -112,7 +112,7 @@ namespace WebLinkCollection
       // Saved window position is attached only after layout resumes, so the restored bounds are
       // not overwritten by the designer layout.
       controller.Forms.RegisterForm(this);
-      persistentWindow.Attach(controller.Settings.GetWindowPosition(persistentWindow.PositionId));
+      persistentWindow.Attach(controller.GetSettings().GetSetting(persistentWindow.PositionId));
       persistentWindow.SavePosition += persistentWindow_SavePosition;
     }
 
@@ -477,9 +477,9 @@ namespace WebLinkCollection
           this.ReceiveMessage<Controller>(controller, info, 0);
         }
 
-        if (controller != null && controller.Settings != null)
+        if (controller != null && controller.GetSettings() != null)
         {
-          this.ReceiveMessage<object>(controller.Settings, info, 0);
+          this.ReceiveMessage<object>(controller.GetSettings(), info, 0);
         }
 
         this.ReceiveMessage<BarAndDockingController>(this.BarAndDockingController, info, 0);
@@ -571,10 +571,10 @@ namespace WebLinkCollection
     /// </summary>
     void ShowIntroTip()
     {
-      if (!controller.Settings.IntroDisabled && controller.Settings.ShowIntro)
+      if (!controller.GetSettings().IntroDisabled && controller.GetSettings().ShowIntro)
       {
-        controller.Settings.ShowIntro = false;
-        introTip = new IntroTip(this, controller.Settings);
+        controller.GetSettings().ShowIntro = false;
+        introTip = new IntroTip(this, controller.GetSettings());
       }
     }
 
@@ -743,7 +743,7 @@ namespace WebLinkCollection
       orgLocationControl.SelectedLocation = index;
       IndexItem xitem = ((Index)index).FindItem(links_file_path.Path);
       if (xitem != null)
-        controller.CollectionView.ShowCollection(xitem);
+        controller.BrowserForm.ShowCollection(xitem);
     }
 
     /// <summary>
@@ -1103,7 +1103,7 @@ namespace WebLinkCollection
 
     void persistentWindow_SavePosition(string positionId, string position)
     {
-      controller.Settings.SetWindowPosition(positionId, position, null);
+      controller.GetSettings().SetSetting(positionId, position, null);
     }
 
     void DeferredSetFormsPosition()

@@ -116,7 +116,7 @@ namespace WebLinkCollection
 			int maxWidth = 0;
 			using( var g = this.parentNode.CreateGraphics() ) {
 				foreach(var controllerIndex in controller ) {
-					SizeF size = g.MeasureString(controllerIndex.Text, this.parentNode.Font);
+					SizeF size = g.MeasureString(((Index)controllerIndex).Name, this.parentNode.Font);
 					int width = (int) size.Width;
 					if( width > maxWidth )
 						maxWidth = width;
@@ -250,7 +250,7 @@ namespace WebLinkCollection
 						return null;
 					// Returns null when nothing is selected or the path cannot be built, for
 					// example from an invalid name.
-					return ShellPathInfo.FromString(index.LinkDirectoryFullName).Combine(this.nodeName.Text);
+					return ((ShellPathInfo)index.LinkDirectoryFullName).Combine(this.nodeName.Text);
 				}
 				catch {
 					return null;

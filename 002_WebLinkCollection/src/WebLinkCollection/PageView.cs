@@ -512,9 +512,9 @@ namespace WebLinkCollection {
 				ScrollControlIntoView(selectedBox);
 				return;
 			}
-			var active = selectedBox.ResourceBootstrap();
+			var active = selectedBox.FocusedControl;
 			if(active == selectedBox.contentEditor) {
-				var editor = (RichTextBox)selectedBox.ResourceBootstrap();
+				var editor = (RichTextBox)selectedBox.FocusedControl;
 				if(editor == null) return;
 				var caretIndex = editor.SelectionStart;
 				var visibleArea = RectangleToScreen(ClientRectangle);

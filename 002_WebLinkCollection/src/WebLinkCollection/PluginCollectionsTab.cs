@@ -269,7 +269,7 @@ namespace WebLinkCollection
             try {
                 IndexItem item = gridView.GetRow(rowHandle) as IndexItem;
                 if(item!=null)
-                    Plugin.Host.CollectionView.ShowCollection(item);
+                    Plugin.Host.BrowserForm.ShowCollection(item);
             }
             catch {
             }
@@ -578,7 +578,7 @@ namespace WebLinkCollection
                 foreach(IndexItem item in items) {
                     item.Favorite = !item.Favorite;
                 }
-                this.controller.Storage.Save(this.controller);
+                this.controller.Activator();
             }
             catch {
             }

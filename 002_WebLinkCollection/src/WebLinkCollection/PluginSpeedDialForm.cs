@@ -514,7 +514,7 @@ namespace WebLinkCollection
 
         private void Panel_DoubleClick(object sender, EventArgs e)
         {
-            ((Controller)(object)this.GetLinkList().IndexItem.Index.Controller).CollectionView.ShowCollection(this.GetLinkList().IndexItem);
+            ((Controller)(object)this.GetLinkList().IndexItem.Index.Controller).BrowserForm.ShowCollection(this.GetLinkList().IndexItem);
         }
 
         private void ClearCaptureItem_ItemClick(object sender, ItemClickEventArgs e)

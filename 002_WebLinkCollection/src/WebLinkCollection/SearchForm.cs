@@ -258,7 +258,7 @@ namespace WebLinkCollection
                     {
                         if (!PluginTab.Id.Equals(tr)) continue;
 
-                        CollectionView UrlPlugin = pi.GetBrowserForm();
+                        CollectionView UrlPlugin = pi.BrowserForm;
                         // Without a browser form there is nowhere to show the collection, and that
                         // match does not count as found.
                         if (UrlPlugin == null) continue;

@@ -219,7 +219,7 @@ namespace WebLinkCollection
             this.controller.Forms.RegisterForm(this);
             // The saved size is read using the persistent window's PositionId. Because
             // SizeOnlyMode is set, only the size is restored.
-            persistentWindow.Attach(this.controller.Settings.GetWindowPosition(persistentWindow.PositionId));
+            persistentWindow.Attach(this.controller.GetSettings().GetSetting(persistentWindow.PositionId));
             persistentWindow.SavePosition += OnSavePosition;
 
             this.MainForm.AddOwnedForm(this);
@@ -444,7 +444,7 @@ namespace WebLinkCollection
 
         private void OnSavePosition(string positionId, string position)
         {
-            controller.Settings.SetWindowPosition(positionId, position, null);
+            controller.GetSettings().SetSetting(positionId, position, null);
         }
 
         private void RestoreOpacity()

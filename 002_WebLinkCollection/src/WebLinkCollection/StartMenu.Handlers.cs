@@ -23,7 +23,7 @@ namespace WebLinkCollection
             // OpenURL.Open.
             m_Site.HidePopup();
             var URL_Item = m_Bookmarks.SelectedItem as URLServiceInfo;
-            OpenURL.Open(URL_Item, null, m_controller.Settings, m_controller);
+            OpenURL.Open(URL_Item, null, m_controller.GetSettings(), m_controller);
         }
 
         private void imageListBoxControl_Doubleclick(object sender, EventArgs e)
@@ -33,7 +33,7 @@ namespace WebLinkCollection
                     return;
             var browserItem = imageListBoxControl.SelectedItem as BrowserItem;
             if (browserItem != null)
-                m_controller.Settings.SelectedBrowser = browserItem.Browser;
+                m_controller.GetSettings().Browser = browserItem.Browser;
         }
 
         private void m_linkHelp_Click(object sender, EventArgs e)
@@ -90,7 +90,7 @@ namespace WebLinkCollection
                 // The service is stored only on OK; the main bar's first link reopens its popup
                 // either way.
                 if (new Localization.EditLinkForm(URL_Item, m_controller).ShowDialog(m_Bookmarks) == System.Windows.Forms.DialogResult.OK)
-                    m_controller.Settings.URLServices.InsertItem(URL_Item);
+                    m_controller.GetSettings().Items.InsertItem(URL_Item);
                 (m_controller.GetMainForm().startMenuButton.Links[0] as DevExpress.XtraBars.BarButtonItemLink).ShowPopup();
             }
             catch{ }

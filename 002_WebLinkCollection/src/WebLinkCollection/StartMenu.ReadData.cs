@@ -16,8 +16,8 @@ namespace WebLinkCollection
         public void ReadData()
         {
             m_Bookmarks.Items.Clear();
-            m_Bookmarks.Items.AddRange(m_controller.Settings.URLServices.ToArray());
-            var browserType = m_controller.Settings.SelectedBrowser;
+            m_Bookmarks.Items.AddRange(m_controller.GetSettings().Items.ToArray());
+            var browserType = m_controller.GetSettings().Browser;
             imageListBoxControl.SelectedItem =
                 m_Browsers.Find(browser => browser.Browser == browserType);
 

@@ -66,7 +66,7 @@ namespace WebLinkCollection
                     // Scrolling follows the visible list, and the browser selection is resynced
                     // from settings on each visit.
                     ScrollHelper.Subscribe(imageListBoxControl);
-                    var selectedBrowser = m_controller.Settings.SelectedBrowser;
+                    var selectedBrowser = m_controller.GetSettings().Browser;
                     imageListBoxControl.SelectedItem = m_Browsers.Find(browser => browser.Browser == selectedBrowser);
                     break;
             }

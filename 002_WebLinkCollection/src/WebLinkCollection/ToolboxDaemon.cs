@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using API;
 using CALVETO;
 using CALVETO.Framework;
+using Localization;
 
 namespace WebLinkCollection
 {
@@ -30,22 +31,22 @@ namespace WebLinkCollection
 
 		internal static int SuspendCount {get{return suspendCount;} set{suspendCount = value;}}
 
-		private ToolboxPad toolboxPad;
-		internal ToolboxPad ToolboxPad {get{return toolboxPad;} private set{toolboxPad = value;}}
+		private MainForm3 toolboxPad;
+		internal MainForm3 ToolboxPad {get{return toolboxPad;} private set{toolboxPad = value;}}
 
-		internal ToolboxPad GetToolbox()
+		internal MainForm3 GetToolbox()
 		{
 			if (ToolboxPad == null || ToolboxPad.IsDisposed) {
-				ToolboxPad = new ToolboxPad(Owner);
+				ToolboxPad = new MainForm3(Owner);
 				ToolboxPad.VisibleChanged += ToolboxPad_VisibleChanged;
 			}
 
 			if (!ToolboxPad.Visible) {
 				// visInPlace is set only around Show so the pad can tell a reuse show from other
 				// showings.
-				ToolboxPad.visInPlace = true;
+				ToolboxPad.isActiveLoaded = true;
 				ToolboxPad.Show();
-				ToolboxPad.visInPlace = false;
+				ToolboxPad.isActiveLoaded = false;
 			}
 
 			return ToolboxPad;
@@ -118,7 +119,7 @@ namespace WebLinkCollection
 
 		private void ToolboxPad_VisibleChanged(object sender, EventArgs e)
 		{
-			var p = (ToolboxPad) sender;
+			var p = (MainForm3) sender;
 			activityTimerTick = p.Visible;
 			if (activityTimerTick) return;
 			// Sets the release deadline, for example hidden at 10:00:00 gives 10:02:00.
@@ -138,7 +139,7 @@ namespace WebLinkCollection
 			}
 
 			if (ToolboxPad != null && ToolboxPad.Visible)
-				ToolboxPad.UpdateShift(Control.ModifierKeys.HasFlag(Keys.Shift));
+				ToolboxPad.SetShiftState(Control.ModifierKeys.HasFlag(Keys.Shift));
 
 			counter++;
 			try {
@@ -158,7 +159,7 @@ namespace WebLinkCollection
 							uint procId = 0;
 							API.User32.GetWindowThreadProcessId(foregroundWindow, out procId);
 							if (procId != processId) API.User32.AttachThreadInput(processId, (int)procId, true);
-							if (ToolboxPad != null && activityTimerTick) ToolboxPad.ForegroundChanged();
+							if (ToolboxPad != null && activityTimerTick) ToolboxPad.ClosePopupMenu();
 						}
 					}
 
@@ -214,10 +215,10 @@ namespace WebLinkCollection
 					}
 
 					if (action > 0) {
-						ToolboxPad.PrepareActivation();
+						MainForm3.CaptureForegroundWindow();
 						if (action == 1) {
-							if (ToolboxPad.CanActivate(ToolboxPad)) GetToolbox().ActivateHot();
-						} else GetToolbox().ActivateNotHot();
+							if (MainForm3.WaitForClipboardText()) GetToolbox().StartRefreshTimer();
+						} else GetToolbox().ShowMenuOrFallback();
 					}
 
 					// A hidden toolbox is freed once 120 seconds have passed since it was hidden;

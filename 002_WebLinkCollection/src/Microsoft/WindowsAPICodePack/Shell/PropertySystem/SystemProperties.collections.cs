@@ -7,6 +7,20 @@ namespace Microsoft.WindowsAPICodePack.Shell.PropertySystem
     {
         public static partial class System
         {
+            public static partial class AppUserModel
+            {
+                /// <summary>
+                /// The colour the colour editor stands for "automatic" (no colour of its own).
+                /// </summary>
+                internal static global::System.Drawing.Color Ⴄ(global::DevExpress.XtraEditors.Repository.RepositoryItemColorPickEdit edit, int key1, int key2)
+                {
+                    while ((key2 ^ key1) != 10)
+                    {
+                    }
+                    return edit.AutomaticColor;
+                }
+            }
+
             public static partial class Devices
             {
                 public static partial class Notifications
