@@ -8,7 +8,7 @@ using Extenders;
 
 namespace CALVETO
 {
-	public class PersistentWindow : Component
+	public partial class PersistentWindow : Component
 	{
 		public delegate void Action<in T1, in T2>(T1 p1, T2 p2);
 

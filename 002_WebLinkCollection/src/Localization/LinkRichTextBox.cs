@@ -11,7 +11,7 @@ using DevExpress.XtraBars;
 using CALVETO;
 
 using WebLinkCollection;
-using WebLinkCollection.Browsers;
+using static WebLinkCollection.Browsers;
 
 using StringDecoder = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication;
 
@@ -294,12 +294,12 @@ namespace Localization
 					// With a link item its preferred browser and cached page data are used;
 					// without one, the default browser is used and no cache path or substitutions
 					// are passed.
-					BrowsersEnum browser = (linkItem != null) ? linkItem.GetPreferredBrowser() : controller.GetSettings().GetDefaultBrowser();
+					BrowsersEnum browser = (linkItem != null) ? linkItem.GetPreferredBrowser() : controller.GetSettings().Browser;
 					string cachePath = null;
 					if (linkItem != null)
 					{
 						IndexItem indexItem = linkItem.PageItem.Collection.GetIndexItem();
-						cachePath = (string)((Index)indexItem.Collection).CacheFolder.Combine(((CALVETO.Framework.PathInfo)Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetItemFile(indexItem, 451, 488)).FileName + StringDecoder.GetDecodedString(257379852));
+						cachePath = (string)((Index)indexItem.Index).CacheFolder.Combine(((CALVETO.Framework.PathInfo)Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetItemFile(indexItem, 451, 488)).FileName + StringDecoder.GetDecodedString(257379852));
 					}
 					List<SubstInfo> substInfos = (linkItem != null) ? linkItem.GetSubstInfos() : null;
 					OpenUrlForm.OpenUrl((URLInfo)fragment.Link, browser, (CALVETO.Framework.PathInfo)cachePath, substInfos, controller.GetSettings(), controller);
@@ -334,12 +334,12 @@ namespace Localization
 			// substitutions.
 			if (linkItem == null)
 			{
-				OpenUrlForm.OpenUrl((URLInfo)link, controller.GetSettings().GetDefaultBrowser(), null, null, controller.GetSettings(), controller);
+				OpenUrlForm.OpenUrl((URLInfo)link, controller.GetSettings().Browser, null, null, controller.GetSettings(), controller);
 				return;
 			}
 			BrowsersEnum browser = linkItem.GetPreferredBrowser();
 			IndexItem indexItem = linkItem.PageItem.Collection.GetIndexItem();
-			string cachePath = (string)((Index)indexItem.Collection).CacheFolder.Combine(((CALVETO.Framework.PathInfo)Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetItemFile(indexItem, 975, 996)).FileName + StringDecoder.DecodeString4(1169477244));
+			string cachePath = (string)((Index)indexItem.Index).CacheFolder.Combine(((CALVETO.Framework.PathInfo)Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetItemFile(indexItem, 975, 996)).FileName + StringDecoder.DecodeString4(1169477244));
 			List<SubstInfo> substInfos = linkItem.GetSubstInfos();
 			OpenUrlForm.OpenUrl((URLInfo)link, browser, (CALVETO.Framework.PathInfo)cachePath, substInfos, controller.GetSettings(), controller);
 		}
@@ -415,7 +415,7 @@ namespace Localization
 				LinkTextFragment fragment = fragments.GetSelectedFragment(this);
 				// The wizard is opened even when no link is under the caret, with a null link.
 				string link = (fragment == null) ? null : fragment.Link;
-				ShortcutWizardForm.Open(link, controller.GetHostControl(), controller);
+				ShortcutWizard.OpenWizard(link, controller.GetMainForm(), controller);
 			}
 			catch
 			{
@@ -444,7 +444,7 @@ namespace Localization
 						text = fragment.GetAfterLinkText();
 					if (String.IsNullOrEmpty(text) == true)
 						text = fragment.GetAllText();
-					WebLinkEditor.Export(text, fragment.Link, controller);
+					WebLinkEditor.Show(text, fragment.Link, controller);
 				}
 			}
 			catch

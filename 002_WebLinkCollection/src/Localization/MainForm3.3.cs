@@ -5,8 +5,8 @@ using System.Text;
 using CALVETO;
 using DevExpress.XtraEditors;
 using WebLinkCollection;
-using WebLinkCollection.Browsers;
 using DevExpress.XtraBars;
+using SubstInfo = WebLinkCollection.Browsers.SubstInfo;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 
 namespace Localization
@@ -18,7 +18,7 @@ namespace Localization
         {
             // Reads the saved ratio of the footer panel height to the links tab height. A missing
             // or unparsable value leaves 0, which falls back to 0.33, about a third of the tab.
-            string str = this.controller.MactchInfo.GetSetting("LinkListHeight");
+            string str = this.controller.GetSettings().GetSetting("LinkListHeight");
             this.fillRatio = 0.0;
             double.TryParse(str, out this.fillRatio);
             if (this.fillRatio == 0.0)
@@ -34,7 +34,7 @@ namespace Localization
 
         private void SaveListHeight()
         {
-            LinkSettings settings = this.controller.MactchInfo;
+            LinkSettings settings = this.controller.GetSettings();
             // Stored as a ratio, not in pixels, so the split keeps its proportion at another
             // window size. For example, a 120 px footer in a 400 px tab is saved as 0.3.
             this.fillRatio = ((double)this.footerPanel.Height) / ((double)this.linksTab.Height);
@@ -158,7 +158,7 @@ namespace Localization
             {
                 substList.Add(new SubstInfo(info.TemplateMatches[0].Value, 0, text));
             }
-            OpenUrlForm.OpenFromService(service, substList, this.controller.MactchInfo, this.controller);
+            OpenUrlForm.OpenFromService(service, substList, this.controller.GetSettings(), this.controller);
         }
 
         private void RemoveEmptyRecords()

@@ -19,7 +19,7 @@ namespace Localization {
 		/// </summary>
 		private void BuildContextMenu() {
 			Lucene.Net.Store.MMapDirectory.ClearItemLinks(this.contextMenu, 765, 671);
-			BaseDataList<URLServiceInfo> services = this.controller.GetSettings().OtherItems();
+			BaseDataList<URLServiceInfo> services = this.controller.GetSettings().OtherItems;
 			if(services.Count != 0) {
 				foreach(URLServiceInfo i in services) {
 					// The hint holds the clipboard text from the moment the menu is built, and
@@ -39,15 +39,15 @@ namespace Localization {
 				BarButtonItem webItem = new BarButtonItem();
 				Microsoft.WindowsAPICodePack.Taskbar.JumpListCustomCategory.SetCaption(webItem, MatchExtractor.ErrorReporter.GetDisplayText(webService, 877, 806), 628, 612);
 				Lucene.Net.Search.Spans.NearSpansOrdered.SetTag(webItem, webService, 67, 50);
-				WebLinkCollection.XLinqExtender.SetHint(webItem, MainForm3.clipboardText, 44, 4);
+				App.Ui.UiHelpers2.SetItemHint(webItem, MainForm3.clipboardText, 44, 4);
 				EditHelper.AddItemLink(WebLinkCollection.Index.GetItemLinks(this.contextMenu, 113, 124), webItem, 436, 454);
-				Lucene.Net.Search.IndexSearcher.AddItemClick(webItem, new ItemClickEventHandler(this.OnLinkItemClicked), 54, 124);
+				Lucene.Net.Search.Searcher.AddItemClick(webItem, new ItemClickEventHandler(this.OnLinkItemClicked), 54, 124);
 
 				string fromLanguage = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeLiteral(703277436);
 				string toLanguage = LocaleHelper.GetLanguageName(Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetCurrentLocale(973, 998), 568, 637);
 				// If the user's language is the same as the source language, the target switches
 				// to another language, so the item never translates a language into itself.
-				if(Lucene.Net.Search.FilteredTermEnum.TextEquals(toLanguage, fromLanguage, 916, 973))
+				if(Lucene.Net.Search.FilteredTermEnum.Ⴗ(toLanguage, fromLanguage, 916, 973))
 					toLanguage = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeLiteral(703277437);
 
 				URLServiceInfo forwardTranslation = new URLServiceInfo();
@@ -58,15 +58,15 @@ namespace Localization {
 				BarButtonItem forwardItem = new BarButtonItem();
 				Microsoft.WindowsAPICodePack.Taskbar.JumpListCustomCategory.SetCaption(forwardItem, MatchExtractor.ErrorReporter.GetDisplayText(forwardTranslation, 552, 611), 964, 980);
 				Lucene.Net.Search.Spans.NearSpansOrdered.SetTag(forwardItem, forwardTranslation, 443, 458);
-				WebLinkCollection.XLinqExtender.SetHint(forwardItem, MainForm3.clipboardText, 63, 23);
+				App.Ui.UiHelpers2.SetItemHint(forwardItem, MainForm3.clipboardText, 63, 23);
 				EditHelper.AddItemLink(WebLinkCollection.Index.GetItemLinks(this.contextMenu, 144, 157), forwardItem, 547, 593);
-				Lucene.Net.Search.IndexSearcher.AddItemClick(forwardItem, new ItemClickEventHandler(this.OnLinkItemClicked), 272, 346);
+				Lucene.Net.Search.Searcher.AddItemClick(forwardItem, new ItemClickEventHandler(this.OnLinkItemClicked), 272, 346);
 
 				// The reverse item translates from the user's language; if that equals the fixed
 				// target, the source is replaced so the two still differ.
 				fromLanguage = LocaleHelper.GetLanguageName(Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetCurrentLocale(810, 769), 1014, 947);
 				toLanguage = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetCachedString2(1875512558);
-				if(Lucene.Net.Search.FilteredTermEnum.TextEquals(toLanguage, fromLanguage, 324, 285))
+				if(Lucene.Net.Search.FilteredTermEnum.Ⴗ(toLanguage, fromLanguage, 324, 285))
 					fromLanguage = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetDecodedString(257380265);
 
 				URLServiceInfo backTranslation = new URLServiceInfo();
@@ -75,9 +75,9 @@ namespace Localization {
 				BarButtonItem backItem = new BarButtonItem();
 				Microsoft.WindowsAPICodePack.Taskbar.JumpListCustomCategory.SetCaption(backItem, MatchExtractor.ErrorReporter.GetDisplayText(backTranslation, 875, 800), 965, 981);
 				Lucene.Net.Search.Spans.NearSpansOrdered.SetTag(backItem, backTranslation, 956, 973);
-				WebLinkCollection.XLinqExtender.SetHint(backItem, MainForm3.clipboardText, 741, 717);
+				App.Ui.UiHelpers2.SetItemHint(backItem, MainForm3.clipboardText, 741, 717);
 				EditHelper.AddItemLink(WebLinkCollection.Index.GetItemLinks(this.contextMenu, 352, 365), backItem, 811, 857);
-				Lucene.Net.Search.IndexSearcher.AddItemClick(backItem, new ItemClickEventHandler(this.OnLinkItemClicked), 50, 120);
+				Lucene.Net.Search.Searcher.AddItemClick(backItem, new ItemClickEventHandler(this.OnLinkItemClicked), 50, 120);
 
 				BarButtonItem defaultItem = new BarButtonItem();
 				defaultItem.Caption = LocalizationHelper.Localize(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString3(1512833214), 112, 0);
@@ -121,7 +121,7 @@ namespace Localization {
 			// is still holding are processed before the copy keys are sent to the other window.
 			for(int attempt = 0; attempt < 30 && Microsoft.WindowsAPICodePack.Shell.ShellObjectRenamedEventArgs.IsInputPending(975, 1020); attempt++) {
 				CALVETO.PersistentWindow.ProcessPendingEvents(381, 352);
-				Lucene.Net.Search.SortComparator.Pause(20, 316, 299);
+				App.Ui.UiHelpers2.SleepThread(20, 316, 299);
 			}
 
 			CALVETO.PersistentWindow.ProcessPendingEvents(703, 674);
@@ -167,7 +167,7 @@ namespace Localization {
 				// built instead.
 				MainForm3.hasClipboardText = StringChecks.HasText(MainForm3.clipboardText, 766, 743);
 				if(MainForm3.hasClipboardText) {
-					LinkEditorForm.SetControlVisible(this.countLabel, true, 56, 11);
+					MessageControl.SetControlVisible(this.countLabel, true, 56, 11);
 					CALVETO.Defer.TimerScan(new System.Action(this.UpdateStatusLabel), TimeSpan.FromMilliseconds(2000), TimeSpan.FromMilliseconds(2000), 0L);
 				} else
 					this.BuildContextMenu();
@@ -184,10 +184,10 @@ namespace Localization {
 			try {
 				// The service comes from the clicked item's tag; the cast yields null for items
 				// whose tag is not a URLServiceInfo.
-				URLServiceInfo service = Lucene.Net.Search.FieldComparatorSource.GetTag(MainForm2.GetClickedItem(e, 203, 194), 7, 27) as URLServiceInfo;
+				URLServiceInfo service = Lucene.Net.Search.FieldComparatorSource.GetTag(BookmarksVirtualCollection.GetClickedItem(e, 203, 194), 7, 27) as URLServiceInfo;
 				this.TryPasteClipboardUrl();
 				if(MainForm3.hasClipboardText)
-					MainForm3.clipboardText = MainForm2.GetClickedItem(e, 693, 700).Hint;
+					MainForm3.clipboardText = BookmarksVirtualCollection.GetClickedItem(e, 693, 700).Hint;
 				this.OpenServiceLink(service, MainForm3.clipboardText);
 			} catch {}
 		}
@@ -200,11 +200,11 @@ namespace Localization {
 				if(value == isListEnabled) return;
 				if(value) {
 					WebLinkCollection.TextTask.SuspendFormLayout(this, 851, 832);
-					DockHelper.SetDock(this.rightPanel, DockStyle.Bottom, 563, 527);
-					LinkEditorForm.SetControlVisible(this.bottomLabel, true, 576, 627);
-					LinkEditorForm.SetControlVisible(this.leftPanel, true, 592, 611);
-					LinkEditorForm.SetControlVisible(this.statusLabel, true, 669, 686);
-					LinkEditorForm.SetControlVisible(this.listPanel, true, 382, 333);
+					App.Ui.UiHelpers2.SetControlDock(this.rightPanel, DockStyle.Bottom, 563, 527);
+					MessageControl.SetControlVisible(this.bottomLabel, true, 576, 627);
+					MessageControl.SetControlVisible(this.leftPanel, true, 592, 611);
+					MessageControl.SetControlVisible(this.statusLabel, true, 669, 686);
+					MessageControl.SetControlVisible(this.listPanel, true, 382, 333);
 					// The flag is set before LayoutPanels runs, so the layout sees the expanded
 					// state.
 					isListEnabled = true;

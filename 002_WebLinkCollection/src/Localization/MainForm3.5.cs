@@ -14,7 +14,7 @@ namespace Localization
 		{
 			double scale;
 
-			if(!this.GetIsExpanded())
+			if(!this.IsExpanded)
 				return;
 
 			// Each ratio is clamped to the range 0.05 to 0.75 before the pair is scaled, so
@@ -76,9 +76,9 @@ namespace Localization
 		}
 
 
-		internal void SetCurrentSource(LinkBrowserForm source)
+		internal void SetCurrentSource(CollectionView source)
 		{
-			LinkBrowserForm previous;
+			CollectionView previous;
 
 			if(source != currentPage)
 			{
@@ -104,7 +104,7 @@ namespace Localization
 
 			// This runs even when the page is unchanged, so a null source always collapses the
 			// form.
-			this.SetIsExpanded(currentPage != null);
+			this.IsExpanded = currentPage != null;
 		}
 
 
@@ -305,7 +305,7 @@ namespace Localization
 			WebLinkCollection.LinkItem item;
 			PageEditorForm editor;
 
-			if(this.controller.aov == null || this.controller.aov.IsDockedView)
+			if(this.controller.BrowserForm == null || this.controller.BrowserForm.ActiveForm_CollectionViewVsFormFiller)
 				return;
 
 			// A nonzero retryCount means RemoveFragment is changing the selection, so the page

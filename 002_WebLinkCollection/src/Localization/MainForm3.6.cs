@@ -164,7 +164,7 @@ namespace Localization
 
         private void RefreshCustomizeMode()
         {
-            customizeMenu = controller.GetSettings().GetCustomizeMenu();
+            customizeMenu = controller.GetSettings().CustomizeMenuMode;
             // A stored value of 0 means nothing was configured, and every clipboard and link
             // section is then shown.
             if (customizeMenu == 0)

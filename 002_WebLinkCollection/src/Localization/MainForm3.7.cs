@@ -47,7 +47,7 @@ namespace Localization
 		private void AddLinkEntry(string title, string url)
 		{
 			// The null third argument adds the link without the optional value.
-			controller.GetLinkCollection().Add(title, url, null);
+			controller.GetSettings().SetSetting(title, url, null);
 		}
 
 		private void UpdateOpacity()
@@ -85,7 +85,7 @@ namespace Localization
 
 		private void OnFormLoad(object sender, EventArgs e)
 		{
-			InitializeView();
+			ApplyListHeight();
 		}
 
 		private void RefreshToggleItemState()
@@ -118,6 +118,24 @@ namespace Localization
 			Lucene.Net.Search.FieldComparator.StringOrdValComparator.HidePopup(contextMenu, 898, 926);
 		}
 
+		/// <summary>
+		/// When the paste menu closes, the window the text was grabbed from gets the focus back,
+		/// so a chosen entry is typed there.
+		/// </summary>
+		private void OnMenuCloseUp(object sender, EventArgs e)
+		{
+			ActivateCapturedWindow();
+		}
+
+		/// <summary>
+		/// ToolboxDaemon reports on each timer tick, while this window is shown, whether Shift is
+		/// held.
+		/// </summary>
+		internal void SetShiftState(bool shift)
+		{
+			shiftState = shift;
+		}
+
 		private static void DecrementActiveInstances()
 		{
 			// This decrement has no lower bound, so unbalanced calls can drive activeInstances
@@ -132,11 +150,11 @@ namespace Localization
 		{
 			// The early return makes this method act once per time the label is shown. A second
 			// call finds countLabel hidden and leaves the form visible.
-			if (!Lucene.Net.Index.LogDocMergePolicy.IsVisible(countLabel, 820, 857))
+			if (!Lucene.Net.Index.LogDocMergePolicy.Ⴄ(countLabel, 820, 857))
 			{
 				return;
 			}
-			LinkEditorForm.SetControlVisible(countLabel, false, 305, 258);
+			MessageControl.SetControlVisible(countLabel, false, 305, 258);
 			// The form hides only after initialization and only while the first tab page is
 			// selected. Any other selected page keeps it on screen.
 			if (isInitialized && tabControl.SelectedTabPageIndex == 0)
@@ -239,7 +257,7 @@ namespace Localization
 				}
 				// Only the head of linkGrabList is ever compared. If the record's location matches
 				// any later entry instead, nothing is removed.
-				if (!Lucene.Net.Search.FilteredTermEnum.AreEqual(form.linkGrabList[0].GetLocation(), record.GetLocation(), 47, 118))
+				if (!Lucene.Net.Search.FilteredTermEnum.Ⴗ(form.linkGrabList[0].GetLocation(), record.GetLocation(), 47, 118))
 				{
 					return;
 				}
@@ -337,7 +355,7 @@ namespace Localization
 				// shows a message box. OnPasteItemClick passes false and ignores the result.
 				if (!SendInput.SendKeys(TargetWindowHandle, text, true, null))
 				{
-					XtraMessageBox.Show(Lucene.Net.Search.FilteredTermEnum.FormatMessage(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString4(1169477400), 112, 0, 7, 94));
+					XtraMessageBox.Show(Lucene.Net.Search.FilteredTermEnum.Localize(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString4(1169477400), 112, 0, 7, 94));
 				}
 			}
 		}
@@ -358,7 +376,7 @@ namespace Localization
 			{
 				return;
 			}
-			if (Lucene.Net.Search.FilteredTermEnum.AreEqual(locale, Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString2(2134921546), 36, 125))
+			if (Lucene.Net.Search.FilteredTermEnum.Ⴗ(locale, Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString2(2134921546), 36, 125))
 			{
 				BaseDictionary = new Dictionary<string, string>
 				{
@@ -401,7 +419,7 @@ namespace Localization
 			}
 			// Any locale that is neither of the two supported ones returns here without setting a
 			// dictionary.
-			if (!Lucene.Net.Search.FilteredTermEnum.AreEqual(locale, Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString3(1512833462), 416, 505))
+			if (!Lucene.Net.Search.FilteredTermEnum.Ⴗ(locale, Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecodeString3(1512833462), 416, 505))
 			{
 				return;
 			}

@@ -48,7 +48,7 @@ namespace Localization {
 				CALVETO.Framework.WinForms.ScrollHelper.Subscribe(fragmentListBox, null, false, System.IntPtr.Zero);
 				CALVETO.Framework.WinForms.ScrollHelper.Subscribe(editorLeft, null, false, System.IntPtr.Zero);
 				CALVETO.Framework.WinForms.ScrollHelper.Subscribe(inputBox, null, false, System.IntPtr.Zero);
-				if (GetIsExpanded()) {
+				if (IsExpanded) {
 					fragmentListBox.Visible = true;
 					statusLabel.Visible = true;
 					editorLeft.Visible = true;
@@ -139,7 +139,7 @@ namespace Localization {
 		/// </summary>
 		private void OnPreviewTick(object sender, System.EventArgs e) {
 			try {
-				PreviewRecord(linkListBox.SelectedItem as WebLinkCollection.ToolboxListRecord);
+				SetSelectedRecord(linkListBox.SelectedItem as WebLinkCollection.ToolboxListRecord);
 			} catch {
 			}
 		}
@@ -156,7 +156,7 @@ namespace Localization {
 						form = this,
 						record = (WebLinkCollection.ToolboxListRecord) linkListBox.SelectedItem
 					};
-					SendRecord(remover.record);
+					CopyRecordLocation(remover.record);
 					remover.isRemoved = false;
 					CALVETO.Defer.TimerScan(
 						remover.RemoveFirstRecord,
@@ -171,7 +171,7 @@ namespace Localization {
 		private void OnAddRecordClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
 			if (linkListBox.SelectedIndex >= 0) {
 				try {
-					SendRecord((WebLinkCollection.ToolboxListRecord) linkListBox.SelectedItem);
+					CopyRecordLocation((WebLinkCollection.ToolboxListRecord) linkListBox.SelectedItem);
 				} catch {
 				}
 			}
@@ -181,7 +181,7 @@ namespace Localization {
 			try {
 				var record = new WebLinkCollection.ToolboxListRecord();
 				record.SetLocation(Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetClipboardOrHostName(251, 135));
-				InsertRecord(record, false, false, false);
+				AddRecord(record, false, false, false);
 			} catch {
 			}
 		}
@@ -190,7 +190,7 @@ namespace Localization {
 			try {
 				var record = new WebLinkCollection.ToolboxListRecord();
 				record.SetLocation(Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.GetClipboardOrHostName(371, 271));
-				InsertRecord(record, true, false, true);
+				AddRecord(record, true, false, true);
 			} catch {
 			}
 		}
@@ -212,7 +212,7 @@ namespace Localization {
 			isDirty = false;
 			var record = new WebLinkCollection.ToolboxListRecord();
 			record.SetLocation(editorRight.Text);
-			InsertRecord(record, false, false, false);
+			AddRecord(record, false, false, false);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -237,7 +237,7 @@ namespace Localization {
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
 					busyLabel.Capture = false;
 					busyLabel.BackColor = System.Drawing.SystemColors.Window;
-					SaveFooterHeight();
+					SaveListHeight();
 				}
 			}
 		}
@@ -325,9 +325,9 @@ namespace Localization {
 			try {
 				WebLinkCollection.LinkTextFragment fragment = GetSelectedFragment();
 				if (fragment == null) {
-					WebLinkCollection.FormOperations.ShowForm(controller.GetMainWindow(), 1);
+					WebLinkCollection.FormOperations.ShowForm(controller.GetMainForm(), 1);
 				} else {
-					LinkBrowserForm browser = controller.ActiveBrowser;
+					WebLinkCollection.CollectionView browser = controller.BrowserForm;
 					if (browser != null && !TaskDialogContext.ReadControlFlag(browser, 493, 486)) {
 						WebLinkCollection.FormOperations.ShowForm(browser, 1);
 					}
@@ -406,7 +406,7 @@ namespace Localization {
 		}
 
 		private void OnTabRecordSaved(object sender, System.EventArgs e) {
-			controller.GetInputStore().SetText(inputBox.Text);
+			controller.GetSettings().ExtraArguments = inputBox.Text;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]

@@ -10,7 +10,7 @@ namespace Localization
     /// that takes them (IMessages) and tells it when its height changes, so the page lays the
     /// boxes out again.
     /// </summary>
-    public class MessageControl : DevExpress.XtraEditors.XtraUserControl, IMessages
+    public partial class MessageControl : DevExpress.XtraEditors.XtraUserControl, IMessages
     {
         /// <summary>
         /// Raised (Object = the box) when SetHeight changed the box's height.

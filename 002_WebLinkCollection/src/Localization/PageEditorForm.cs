@@ -484,7 +484,7 @@ namespace Localization
             WebLinkCollection.Browsers.BrowsersEnum browser = CurrentLink.PreferredBrowser;
             // When the link has no preferred browser, the application default is passed as the
             // fallback.
-            SetBrowsers(browser, browser != WebLinkCollection.Browsers.BrowsersEnum.None ? WebLinkCollection.Browsers.BrowsersEnum.None : controller.GetSettings().GetDefaultBrowser());
+            SetBrowsers(browser, browser != WebLinkCollection.Browsers.BrowsersEnum.None ? WebLinkCollection.Browsers.BrowsersEnum.None : controller.GetSettings().Browser);
             substitutionPanel.RebuildEditors(CurrentLink.LocalSubsts, CurrentLink.SessionSubstValues);
             pendingUpdate = false;
         }

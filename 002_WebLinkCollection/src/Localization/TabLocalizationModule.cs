@@ -5,7 +5,7 @@ using Strings = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellPropertie
 
 namespace Localization
 {
-    internal sealed class TabLocalizationModule : WinFormsDevExpressLocalizationModule
+    internal sealed partial class TabLocalizationModule : WinFormsDevExpressLocalizationModule
     {
         public TabLocalizationModule()
         {

@@ -101,11 +101,15 @@ namespace Localization
         private static int activeInstances;
         private double leftRatio;
         private double firstRatio;
-        private LinkBrowserForm currentPage;
+        private WebLinkCollection.CollectionView currentPage;
         private WebLinkCollection.LinkTextFragment primaryFragment;
         private WebLinkCollection.LinkTextFragment previousFragment;
         private int retryCount;
-        private WebLinkCollection.FormFillerCustomizeMenuEnum customizeMenu;
+        private FormFillerCustomizeMenuEnum customizeMenu;
+        private Func<string, string> lineMapper;
+        private Func<string, bool> lineFilter;
+        private static Action deferredPaste;
+        private bool shiftState;
 
         public MainForm3(WebLinkCollection.Controller DL)
         {
@@ -113,7 +117,7 @@ namespace Localization
             // constructor, otherwise the first clipboard notification would be treated as a fresh
             // copy.
             isWndProcReady = true; isActiveLoaded = true; linkGrabList = WebLinkCollection.GrabList.Load(); isListEnabled = true;
-            linkFragments = new BaseDataList<WebLinkCollection.LinkTextFragment> { UpdatingMode = BaseDataList<WebLinkCollection.LinkTextFragment>.TUpdatingMode.SingleRoot };
+            linkFragments = new BaseDataList<WebLinkCollection.LinkTextFragment> { UpdatingMode = 0 };
             controller = DL;
             // Layout stays suspended through control building, data binding and positioning. It is
             // resumed through Defer rather than directly, so it happens after the constructor has
@@ -125,15 +129,15 @@ namespace Localization
             controller.EventRaiseMessage += HandleMessage;
             RefreshCustomizeMode();
             linkListBox.DataSource = linkGrabList; fragmentListBox.DataSource = linkFragments;
-            inputBox.Text = controller.Settings.ExtraArguments;
+            inputBox.Text = controller.GetSettings().ExtraArguments;
             // DSTR is the stored position for this window. A null value means none was saved,
             // which is what triggers the default placement below.
-            controller.FormManager.RegisterForm(this); string DSTR = controller.Settings.GetSetting(persistentWindow.PositionId); persistentWindow.Attach(DSTR);
+            controller.Forms.RegisterForm(this); string DSTR = controller.GetSettings().GetSetting(persistentWindow.PositionId); persistentWindow.Attach(DSTR);
             persistentWindow.SavePosition += AddLinkEntry;
             // With no saved position, the window goes five eighths across and one tenth down the
             // current screen. On a 1920x1080 screen that puts it at (1200, 108).
             if (DSTR == null) { System.Drawing.Rectangle R = Screen.FromControl(this).Bounds; base.Location = new Point(5 * R.Width / 8, R.Height / 10); }
-            RedefineSearchCategoryItems();
+            LoadListHeight();
             InitializePanels();
             CALVETO.Defer.BeginInvoke(this.ResumeLayout);
             // Registering as a clipboard viewer comes last, once the handle, bindings and settings
@@ -179,13 +183,13 @@ namespace Localization
             {
                 if (mf != null)
                 {
-                    var MMS = mf.GetCurrentPage(); if (MMS != null) RemoveFragment(MMS.GetCurrentFragment());
+                    var MMS = mf.SelectedBox; if (MMS != null) RemoveFragment(MMS.GetCurrentFragment());
                 }
                 UpdateButtonVisibility();
             }
             // Every visibility change, whether shown or hidden, ends editing and sets
             // isActiveLoaded, so the next activation runs the one-time reset in OnActivated.
-            isActiveLoaded = true; SetEditing(false);
+            isActiveLoaded = true; SetHasPendingUrl(false);
             isInitialized = true; CALVETO.Defer.BeginInvoke(new System.Action(this.UpdateOpacity));
         }
         /// <summary>
@@ -201,7 +205,7 @@ namespace Localization
             // activates the captured window. Later activations clear isInitialized instead.
             if (isActiveLoaded)
             {
-                isActiveLoaded = false; controller.FormManager.ResetState(); ActivateCapturedWindow();
+                isActiveLoaded = false; controller.Forms.ResetState(); ActivateCapturedWindow();
             }
             else isInitialized = false;
         }
@@ -255,7 +259,7 @@ namespace Localization
                 case 1586665850:
                     // Uses the same visibility rule as OnVisibleChanged, so the current source
                     // follows the browser form being shown or hidden.
-                    LinkBrowserForm R = controller.BrowserForm;
+                    WebLinkCollection.CollectionView R = controller.BrowserForm;
                     if (R != null && Visible && R.Visible) SetCurrentSource(R);
                     else SetCurrentSource(null);
                     break;
@@ -279,7 +283,7 @@ namespace Localization
                 Q.record = (WebLinkCollection.ToolboxListRecord)linkListBox.SelectedItem;
                 SetSelectedRecord(Q.record);
                 linkContextMenu.ItemLinks.Clear();
-                var Services = controller.Settings.OtherItems;
+                var Services = controller.GetSettings().OtherItems;
                 // With no services configured, a single open-in-browser entry takes their place,
                 // so the menu is never empty.
                 if (Services.Count == 0)
@@ -315,7 +319,7 @@ namespace Localization
 
         private void OnToggleEditingClick(object sender, ItemClickEventArgs e)
         {
-            SetEditing(!IsEditing());
+            SetHasPendingUrl(!GetHasPendingUrl());
         }
         private void OnOptionsClick(object sender, ItemClickEventArgs e)
         {

@@ -131,7 +131,7 @@ namespace WebLinkCollection
             DevExpress.XtraBars.BarEditItemLink barEditItemLink = e.Link as DevExpress.XtraBars.BarEditItemLink;
             // This assumes the clicked link is an edit link with an active editor. Otherwise it
             // throws a NullReferenceException.
-            barEditItemLink.ActiveEditor.SelectAll();
+            ((DevExpress.XtraEditors.TextEdit)barEditItemLink.ActiveEditor).SelectAll();
         }
 
         private void FindTextEditKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

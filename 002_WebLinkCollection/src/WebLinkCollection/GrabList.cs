@@ -26,7 +26,7 @@ namespace WebLinkCollection {
         internal void SaveChanges()
         {
             if (!ReadOnly && Modified)
-                if (ErrorState.LastError == null)
+                if (ErrorState.CurrentFailure == null)
                     try
                     {
                         using (var stream = new MemoryStream())
@@ -107,7 +107,7 @@ namespace WebLinkCollection {
         [SecuritySafeCritical]
         static GrabList()
         {
-            Bootstrap.Initialize();
+            IMessagesExtensions.RegisterAssemblyResolver();
             FileName = AppSettings.DataFolder.Combine(ShellProperties.PropertySystemCommunication.GetCachedString2(1875512371));
         }
     }

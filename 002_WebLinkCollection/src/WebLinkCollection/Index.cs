@@ -10,7 +10,7 @@ namespace WebLinkCollection
     /// One location of the organizer: a folder that holds collection files (".links"), one
     /// IndexItem per file. Update brings the items in line with the files on disk.
     /// </summary>
-    public class Index : OrgIndex
+    public partial class Index : OrgIndex
     {
         /// <summary>
         /// Extension of the collection files (as MainForm.CommandOpenFile tests it).

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using CALVETO;
 using CALVETO.Framework;
 using CALVETO.Localization;
-using CALVETO.Extenders;
+using Extenders;
 using DevExpress.XtraEditors;
 using Localization;
 
@@ -71,7 +71,7 @@ namespace WebLinkCollection
 		/// <summary>
 		/// Local folder receiving downloaded versions
 		/// </summary>
-		private PathInfo updateFolder = PathInfo.Combine(AppSettings.DataFolder, new string[] { "LiveUpdate" });
+		private PathInfo updateFolder = AppSettings.DataFolder.Combine(new string[] { "LiveUpdate" });
 
 		/// <summary>
 		/// Check thread entry point
@@ -141,10 +141,10 @@ namespace WebLinkCollection
 			{
 				updateState = UpdateState.Downloading;
 				Defer.BeginInvoke(1, new Action(() => ShowUpdateForm(source, owner)));
-				PathInfo target = PathInfo.Combine(updateFolder, new string[] { TextHelper.Fmt("WebLinkCollection-{0}.exe", new object[] { LatestVersion.ToString() }) });
-				target.CreateParent();
+				PathInfo target = updateFolder.Combine(new string[] { TextHelper.Fmt("WebLinkCollection-{0}.exe", new object[] { LatestVersion.ToString() }) });
+				target.TryCreateParentDirectory();
 				foreach (PathInfo child in updateFolder.Childs((string)null))
-					child.TryDelete();
+					child.TryFileDelete();
 				if (WebHelper.DownloadFile(DownloadLocation, (string)target, -1, ref IsDisposed))
 				{
 					updateState = UpdateState.Downloaded;

@@ -26,7 +26,7 @@ namespace WebLinkCollection
             public FormLocalizationModule() : base()
             {
                 // The strings object is created once and shared by every instance of the module.
-                if (ls == null) ls = new CALVETO.Framework.LocalizationStrings(CALVETO.Framework.SystemExtensions.GetFileName(System.Reflection.Assembly.GetExecutingAssembly().Location));
+                if (ls == null) ls = new CALVETO.Framework.LocalizationStrings(CALVETO.Framework.PathExtensions.FileName(System.Reflection.Assembly.GetExecutingAssembly().Location));
                 // Any language other than "ru" or "en" leaves BaseDictionary unset by this module.
                 switch (ls.Language)
                 {
@@ -119,7 +119,7 @@ namespace WebLinkCollection
             }
             else
             {
-                errorProvider.SetError(textBoxH1, Application.Current.App.Localization.Lang("NodeNotFound"), ErrorType.Critical);
+                errorProvider.SetError(textBoxH1, LocalizationHelper.Localize("NodeNotFound"), ErrorType.Critical);
             } /*IF*/
         }
 

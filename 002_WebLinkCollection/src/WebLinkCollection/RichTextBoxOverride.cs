@@ -11,7 +11,6 @@ using System.Text.RegularExpressions ;
 using System.Linq ;
 using System.Xml.Linq;
 
-using System.Windows.Automation ;
 
 using CALVETO;
 using CALVETO.Framework;
@@ -468,17 +467,17 @@ namespace WebLinkCollection
                     Browsers.BrowsersEnum browser = (link_item != null) ?
                         link_item.GetPreferredBrowser()
                         :
-                        controller.GetSettings().GetDefaultBrowser();
+                        controller.GetSettings().Browser;
 
                     // (2) шаблон кэша для навигации:
                     PathInfo cache_template = null;
                     if (link_item != null)
                     {
-                        IndexItem index_item = link_item.PageItem.Collection.IndexItem;
+                        IndexItem index_item = link_item.PageItem.Collection.GetIndexItem();
                         // Cache template path: the index file name without extension plus a fixed
                         // postfix, inside the index cache folder; for example "links.xml" gives
                         // "links" plus the postfix.
-                        cache_template = index_item.Index.CacheFolder.Combine(new string[] { Path.GetFileNameWithoutExtension(index_item.FileToSave) + AppConstants.global_local_adapter_xsl_file_name_postfix });
+                        cache_template = ((Index)index_item.Index).CacheFolder.Combine(new string[] { Path.GetFileNameWithoutExtension(index_item.File.Path) + AppConstants.global_local_adapter_xsl_file_name_postfix });
                     }
 
                     // (3) кодировка источника страницы:
@@ -534,15 +533,15 @@ namespace WebLinkCollection
             // если LinkItem не указан в параметрах функции:
             if (link_item == null)
             {
-                OpenURL.Open((URLInfo)link_text , controller.GetSettings().GetDefaultBrowser() , null , null , null , controller.GetSettings() , controller);
+                OpenURL.Open((URLInfo)link_text , controller.GetSettings().Browser , null , null , null , controller.GetSettings() , controller);
                 return;
             }
 
             Browsers.BrowsersEnum browser = link_item.GetPreferredBrowser();
 
             // кэш директория:
-            IndexItem index_item = link_item.PageItem.Collection.IndexItem;
-            PathInfo cache_template = index_item.Index.CacheFolder.Combine(new string[] { Path.GetFileNameWithoutExtension(index_item.FileToSave) + AppConstants.global_local_adapter_xsl_file_name_postfix });
+            IndexItem index_item = link_item.PageItem.Collection.GetIndexItem();
+            PathInfo cache_template = ((Index)index_item.Index).CacheFolder.Combine(new string[] { Path.GetFileNameWithoutExtension(index_item.File.Path) + AppConstants.global_local_adapter_xsl_file_name_postfix });
 
             // кодировка страницы:
             string encoding = link_item.Encoding;
@@ -721,7 +720,7 @@ namespace WebLinkCollection
                 }
 
                 // запускаем мастер создания сервисов:
-                ServiceWizard.OpenWizard(text , selected_fragment.Link , controller);
+                Localization.WebLinkEditor.Show(text , selected_fragment.Link , controller);
             }
             catch
             {
@@ -772,7 +771,7 @@ namespace WebLinkCollection
                 }
 
                 // запускаем мастер создания элементов меню "Пуск":
-                StartMenuWizard.OpenWizard(text , selected_fragment.Link , controller);
+                ShortcutWizard.OpenWizard(selected_fragment.Link , controller.GetMainForm() , controller);
             }
             catch
             {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CALVETO;
-using CALVETO.Data;
 using CALVETO.Framework;
 using CALVETO.Localization;
 using API;
@@ -14,7 +13,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraWizard;
 using Extenders;
-using WebLinkCollection.Resources;
 
 namespace WebLinkCollection
 {
@@ -65,7 +63,7 @@ namespace WebLinkCollection
 		{
 			instance = this;
 			this.InitializeComponent();
-			this.SetSizeAndLocation(108);
+			LocalizationHelper.TranslateForm(this, 108);
 			// When an address is passed in, it takes precedence, and choosing an existing shortcut
 			// will not overwrite it until Reload is pressed.
 			if (url != null)
@@ -78,7 +76,7 @@ namespace WebLinkCollection
 			// Called directly so that the initial folder and the controls are set before the form
 			// is shown.
 			this.LocationCombo_SelectedIndexChanged(null, null);
-			controller.akp.RegisterForm(this);
+			controller.Forms.RegisterForm(this);
 		}
 
 		private void ShowMessage(string text, MessageBoxIcon icon)
@@ -120,11 +118,11 @@ namespace WebLinkCollection
 					{
 						text = text + ".lnk";
 					}
-					shortcutPath = SafePath.CombinePaths(this.SelectedFolder, new string[]{text});
+					shortcutPath = this.SelectedFolder.Combine(new string[]{text});
 				}
 				else
 				{
-					shortcutPath = SafePath.CombinePaths(this.SelectedFolder, new string[]{existingShortcutCombo.Text});
+					shortcutPath = this.SelectedFolder.Combine(new string[]{existingShortcutCombo.Text});
 				}
 				// The target is rejected if it names a directory.
 				if (Directory.Exists(shortcutPath.WindowsPath))
@@ -171,7 +169,7 @@ namespace WebLinkCollection
 				{
 					// Only the first character of the box is turned into a key code.
 					char c = hotKeyTextBox.Text.First<char>();
-					num |= (short)Extensions.ToKeys(c);
+					num |= (short)ShellLinkFile.VkKeyScan(c);
 				}
 				shellLinkFile.ShellLinkHotKey = num;
 				shellLinkFile.Close(true);
@@ -294,7 +292,7 @@ namespace WebLinkCollection
 			this.updating++;
 			try
 			{
-				ShellLinkFile shellLinkFile = new ShellLinkFile(SafePath.CombinePaths(this.SelectedFolder, new string[]{existingShortcutCombo.Text}).LocalPath);
+				ShellLinkFile shellLinkFile = new ShellLinkFile(this.SelectedFolder.Combine(new string[]{existingShortcutCombo.Text}).LocalPath);
 				shellLinkFile.Load();
 				PathInfo applicationPath = (PathInfo)Assembly.GetEntryAssembly().Location;
 				if (string.Equals(shellLinkFile.ShellLinkPath, applicationPath.WindowsPath, StringComparison.OrdinalIgnoreCase))

@@ -6,7 +6,7 @@ namespace WebLinkCollection {
     /// Attempts and Done start at zero and false; Records is fixed at construction and may be
     /// lazily enumerated.
     /// </summary>
-    public class TextTask {
+    public partial class TextTask {
         public TextTask(TextTaskType type, string task_id, IEnumerable<TextRecord> records) {
             this.Type=type;
             this.TaskId=task_id;

@@ -23,11 +23,11 @@ namespace CALVETO.Framework
             ShowNormal = 1
         }
 
-        [StructLayout(LayoutKind.Explicit, Size = 264)]
+        [StructLayout(LayoutKind.Explicit, Size = 272)]
         public struct DisplayNameBuffer
         {
             [FieldOffset(0)] public uint uType;
-            [FieldOffset(4)] public IntPtr pOleStr;
+            [FieldOffset(8)] public IntPtr pOleStr;
         }
 
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]

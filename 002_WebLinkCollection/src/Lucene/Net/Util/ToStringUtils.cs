@@ -4,7 +4,7 @@ using System.Globalization;
 namespace Lucene.Net.Util
 {
 	/// <summary>Helper methods to ease implementing {@link Object#toString()}.</summary>
-	public class ToStringUtils
+	public partial class ToStringUtils
 	{
 		/// <summary> for printing boost only if not 1.0 </summary>
 		public static System.String Boost(float boost)

@@ -1,0 +1,143 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Text;
+using System.Windows.Forms;
+
+namespace WebLinkCollection
+{
+    /// <summary>
+    /// A Windows shortcut (.lnk) file, read and written through the shell's ShellLink COM class:
+    /// target, arguments, description and hotkey.
+    /// </summary>
+    internal sealed class ShellLinkFile : IDisposable
+    {
+        [ComImport, Guid("00021401-0000-0000-C000-000000000046")]
+        private class ShellLinkCoClass
+        {
+        }
+
+        [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("000214F9-0000-0000-C000-000000000046")]
+        private interface IShellLinkW
+        {
+            void GetPath([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszFile, int cchMaxPath, IntPtr pfd, uint fFlags);
+            void GetIDList(out IntPtr ppidl);
+            void SetIDList(IntPtr pidl);
+            void GetDescription([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszName, int cchMaxName);
+            void SetDescription([MarshalAs(UnmanagedType.LPWStr)] string pszName);
+            void GetWorkingDirectory([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszDir, int cchMaxPath);
+            void SetWorkingDirectory([MarshalAs(UnmanagedType.LPWStr)] string pszDir);
+            void GetArguments([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszArgs, int cchMaxPath);
+            void SetArguments([MarshalAs(UnmanagedType.LPWStr)] string pszArgs);
+            void GetHotkey(out short pwHotkey);
+            void SetHotkey(short wHotkey);
+            void GetShowCmd(out int piShowCmd);
+            void SetShowCmd(int iShowCmd);
+            void GetIconLocation([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszIconPath, int cchIconPath, out int piIcon);
+            void SetIconLocation([MarshalAs(UnmanagedType.LPWStr)] string pszIconPath, int iIcon);
+            void SetRelativePath([MarshalAs(UnmanagedType.LPWStr)] string pszPathRel, uint dwReserved);
+            void Resolve(IntPtr hwnd, uint fFlags);
+            void SetPath([MarshalAs(UnmanagedType.LPWStr)] string pszFile);
+        }
+
+        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+        private static extern short VkKeyScanW(char ch);
+
+        private const int MaxPath = 260 * 4;
+
+        private readonly string fileName;
+        private IShellLinkW link;
+
+        /// <summary>
+        /// The shortcut file at the path (it is read by Load and written by Close(true)).
+        /// </summary>
+        public ShellLinkFile(string fileName)
+        {
+            this.fileName = fileName;
+            link = (IShellLinkW)new ShellLinkCoClass();
+        }
+
+        public string ShellLinkPath
+        {
+            get { var sb = new StringBuilder(MaxPath); link.GetPath(sb, sb.Capacity, IntPtr.Zero, 0); return sb.ToString(); }
+            set { link.SetPath(value); }
+        }
+
+        public string ShellLinkArguments
+        {
+            get { var sb = new StringBuilder(MaxPath); link.GetArguments(sb, sb.Capacity); return sb.ToString(); }
+            set { link.SetArguments(value); }
+        }
+
+        public string ShellLinkDescription
+        {
+            get { var sb = new StringBuilder(MaxPath); link.GetDescription(sb, sb.Capacity); return sb.ToString(); }
+            set { link.SetDescription(value); }
+        }
+
+        /// <summary>
+        /// Hotkey: the key code in the low byte, modifier flags above (256 Shift, 512 Ctrl,
+        /// 1024 Alt).
+        /// </summary>
+        public short ShellLinkHotKey
+        {
+            get { short key; link.GetHotkey(out key); return key; }
+            set { link.SetHotkey(value); }
+        }
+
+        /// <summary>
+        /// Reads the shortcut file.
+        /// </summary>
+        public void Load()
+        {
+            ((IPersistFile)link).Load(fileName, 0);
+        }
+
+        /// <summary>
+        /// Writes the shortcut file when save is true, then releases the shell object.
+        /// </summary>
+        public void Close(bool save)
+        {
+            try
+            {
+                if (save)
+                    ((IPersistFile)link).Save(fileName, true);
+            }
+            finally
+            {
+                Dispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            if (link != null)
+            {
+                Marshal.ReleaseComObject(link);
+                link = null;
+            }
+        }
+
+        /// <summary>
+        /// The key code (with shift state in the high byte) that types the character on the
+        /// current keyboard layout.
+        /// </summary>
+        public static short VkKeyScan(char c)
+        {
+            return (short)(VkKeyScanW(c) & 0xff);
+        }
+
+        /// <summary>
+        /// The key's name as shown in the hotkey box, with "Ctrl+"/"Alt+" in front when asked.
+        /// </summary>
+        public static string GetKeyString(Keys key, bool control, bool alt)
+        {
+            if (key == Keys.None)
+                return string.Empty;
+            string name = key >= Keys.D0 && key <= Keys.D9 ? ((char)('0' + (key - Keys.D0))).ToString()
+                : key >= Keys.A && key <= Keys.Z ? ((char)key).ToString()
+                : new KeysConverter().ConvertToString(key);
+            return (control ? "Ctrl+" : string.Empty) + (alt ? "Alt+" : string.Empty) + name;
+        }
+    }
+}
