@@ -172,40 +172,14 @@ intptr_t SHGetFileInfo(const void *item, uint32_t attributes, SHFILEINFOW *info,
     return 1;
 }
 
-/* A folder object that names the items of one folder: IShellFolder with GetDisplayNameOf. */
-typedef struct { void **vtbl; int32_t refs; } Folder;
 typedef struct { uint32_t uType; uint32_t pad; wchar16 *pOleStr; } STRRET;
 
-static int32_t f_query(Folder *f, const void *iid, void **ppv) { *ppv = NULL; return E_NOINTERFACE; }
-static uint32_t f_addref(Folder *f) { return ++f->refs; }
-static uint32_t f_release(Folder *f) { uint32_t r = --f->refs; if (!r) free(f); return r; }
-static int32_t f_notimpl(void) { return E_NOTIMPL; }
-static int32_t f_displayname(Folder *f, const uint8_t *item, uint32_t flags, STRRET *name)
-{
-    uint16_t cb;
-    memcpy(&cb, item, 2);
-    if (!cb) return E_INVALIDARG;
-    name->uType = 0;
-    name->pOleStr = malloc((cb + 1) * sizeof(wchar16));
-    utf8_to_utf16((const char *)item + 2, cb - 2, name->pOleStr, cb + 1);
-    return S_OK;
-}
-static void *folder_vtbl[] = {
-    f_query, f_addref, f_release,
-    f_notimpl, f_notimpl, f_notimpl, f_notimpl, f_notimpl, f_notimpl, f_notimpl, f_notimpl,
-    f_displayname, f_notimpl
-};
-
+/* Mono's COM interop cannot host a folder object here (casting its proxy recurses), so the parent folder
+ * of an item cannot be bound and shell display names stay unknown; file-system paths do not need them. */
 int32_t SHBindToParent(const uint8_t *pidl, const void *riid, void **ppv, const uint8_t **last)
 {
-    const uint8_t *item = pidl ? last_item(pidl) : NULL;
     *ppv = NULL;
-    if (!item) return E_INVALIDARG;
-    Folder *f = malloc(sizeof *f);
-    f->vtbl = folder_vtbl; f->refs = 1;
-    *ppv = f;
-    if (last) *last = item;
-    return S_OK;
+    return E_NOTIMPL;
 }
 
 int32_t StrRetToBuf(STRRET *name, const void *pidl, wchar16 *buffer, uint32_t size)

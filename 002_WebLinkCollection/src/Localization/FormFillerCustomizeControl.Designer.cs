@@ -30,7 +30,7 @@ namespace Localization
 
         protected override void Dispose(bool disposing)
         {
-            HotkeyWatcher.Depth--;
+            WebLinkCollection.ToolboxDaemon.SuspendCount--;
 
             if (disposing && (this.components != null))
             {

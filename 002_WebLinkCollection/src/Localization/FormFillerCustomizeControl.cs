@@ -7,14 +7,14 @@ namespace Localization
     sealed partial class FormFillerCustomizeControl
     {
         /// <summary>
-        /// Each instance raises HotkeyWatcher.Depth by one, and Dispose lowers it by one, so the
+        /// Each instance raises ToolboxDaemon.SuspendCount by one, and Dispose lowers it by one, so the
         /// count stays balanced only if every created control is disposed.
         /// </summary>
         public FormFillerCustomizeControl()
         {
             InitializeComponent();
 
-            HotkeyWatcher.Depth++;
+            WebLinkCollection.ToolboxDaemon.SuspendCount++;
         }
 
         void OnShortcutKeyUp(object sender, KeyEventArgs e)

@@ -85,18 +85,16 @@ namespace Localization
 				previous = currentPage;
 				currentPage = source;
 
-				// Only the current page gets message events and an enabled new-tab item. The
+				// Only the current page gets message events. The
 				// previous page is unhooked first so a handler is never attached twice.
 				if(previous != null)
 				{
-					previous.LargeNewTabItem.Enabled = false;
 					previous.EventRaiseMessage -= this.HandleMessage2;
 				}
 
 				if(currentPage != null)
 				{
 					currentPage.EventRaiseMessage += this.HandleMessage2;
-					currentPage.LargeNewTabItem.Enabled = true;
 				}
 
 				this.RebuildFragmentList();
@@ -317,11 +315,11 @@ namespace Localization
 				return;
 
 			item = (WebLinkCollection.LinkItem)fragment.FragmentsCollection.Owner;
-			editor = (PageEditorForm)(object)item.Tag;
+			editor = (PageEditorForm)item.View;
 
 			if(editor != null)
 			{
-				editor.Activate();
+				editor.FindForm().Activate();
 				editor.contentEditor.Select();
 				editor.SelectFragment(fragment);
 			}

@@ -133,5 +133,13 @@ namespace Localization
             }
             return this.Height;
         }
+
+        /// <summary>
+        /// The control of the box that has the focus, where the caret is.
+        /// </summary>
+        public Control GetPrimaryControl()
+        {
+            return ActiveControl;
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace Localization
             substitutionPanel.Resolver += ResolveHistory;
             EditorStyler.Apply(titleEdit, AppSettings.TitleEditorStyle, 507, 493);
             titleEdit.GotFocus += titleEdit_GotFocus;
-            contentEditor.Font = this.controller.GetSettings().GetEditorFont();
+            contentEditor.Font = this.controller.GetSettings().DisplayFont;
             // The title always uses the editor font's family at 2 points larger, in bold.
             // RefreshContent repeats this rule.
             titleEdit.Font = new Font(contentEditor.Font.FontFamily, contentEditor.Font.Size + 2f, FontStyle.Bold);
@@ -108,7 +108,7 @@ namespace Localization
             contentEditor.DragOver += WebLinkCollection.DragDropHelper.RichTextBox_DragEnter;
             contentEditor.DragDrop += WebLinkCollection.DragDropHelper.RichTextBox_DragDrop;
             contentEditor.GotFocus += richTextBox1_GotFocus;
-            this.controller.MainForm.BarManager.SetPopupContextMenu(contentEditor, this.controller.MainForm.EditorMenu);
+            this.controller.BrowserForm.bs.SetPopupContextMenu(contentEditor, this.controller.BrowserForm.popupMenu2);
             // Loads the title, text, browsers and substitutions from the link. The two flags are
             // then cleared, because the load itself raises change events.
             ReloadFromLink();
@@ -260,7 +260,7 @@ namespace Localization
             {
                 dockableView = new WebLinkCollection.DockableLinkView(
                     (WebLinkCollection.Controller)Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.Notifications.GetOwnerObject(
-                        Lucene.Net.Search.TopScoreDocCollector.GetIndexOwner(CurrentLink.PageItem.Collection.GetIndexItem(), 407, 416), 942, 1010),
+                        CurrentLink.PageItem.Collection.GetIndexItem().Index, 942, 1010),
                     this, style);
             }
             else
@@ -403,7 +403,7 @@ namespace Localization
         {
             if (contentEditor.TextLength == 0)
             {
-                contentEditor.Font = controller.GetSettings().GetEditorFont();
+                contentEditor.Font = controller.GetSettings().DisplayFont;
                 return;
             }
             bool mixedFonts = false;
@@ -422,13 +422,13 @@ namespace Localization
             if (mixedFonts)
             {
                 string rtf = contentEditor.Rtf;
-                contentEditor.Font = controller.GetSettings().GetEditorFont();
+                contentEditor.Font = controller.GetSettings().DisplayFont;
                 titleEdit.Font = new Font(contentEditor.Font.FontFamily, contentEditor.Font.Size + 2f, FontStyle.Bold);
                 contentEditor.Rtf = rtf;
             }
             else
             {
-                contentEditor.Font = controller.GetSettings().GetEditorFont();
+                contentEditor.Font = controller.GetSettings().DisplayFont;
                 titleEdit.Font = new Font(contentEditor.Font.FontFamily, contentEditor.Font.Size + 2f, FontStyle.Bold);
             }
             // Marks the link as modified in every case except empty text, even when the font did

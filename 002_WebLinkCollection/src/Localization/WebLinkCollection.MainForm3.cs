@@ -205,7 +205,7 @@ namespace Localization
             // activates the captured window. Later activations clear isInitialized instead.
             if (isActiveLoaded)
             {
-                isActiveLoaded = false; controller.Forms.ResetState(); ActivateCapturedWindow();
+                isActiveLoaded = false; controller.Forms.CheckModalForm(); ActivateCapturedWindow();
             }
             else isInitialized = false;
         }

@@ -45,7 +45,7 @@ namespace Localization
 		private BaseDataList<URLServiceInfo> data;
 		protected override void Dispose(bool disposing)
 		{
-			HotkeyWatcher.Depth--;
+			WebLinkCollection.ToolboxDaemon.SuspendCount--;
 			if (disposing && (components != null)) {
 				components.Dispose();
 			}

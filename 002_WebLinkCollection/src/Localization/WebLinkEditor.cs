@@ -17,7 +17,7 @@ internal sealed partial class WebLinkEditor : XtraUserControl
 		InitializeComponent();
 		// Raised for as long as this editor lives; Dispose lowers it again, so each construction
 		// must be matched by one disposal.
-		HotkeyWatcher.Depth++;
+		WebLinkCollection.ToolboxDaemon.SuspendCount++;
 	}
 
 	internal static void Show (string name, string url, Controller controller)

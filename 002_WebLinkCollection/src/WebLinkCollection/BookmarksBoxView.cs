@@ -496,11 +496,11 @@ namespace WebLinkCollection
             this.Refresh();
         }
 
-        public void ReceiveFocusOnFirstLineKeyUp(LinkView prev_linkview)
+        public void ReceiveFocusOnFirstLineKeyUp(BookmarksBoxView prev_linkview)
         {
             int prev_linkview_relative_col = 0;
             if (prev_linkview!=null)
-                prev_linkview_relative_col = prev_linkview.RTB.SelectionStart - prev_linkview.RTB.GetFirstCharIndexOfCurrentLine();
+                prev_linkview_relative_col = prev_linkview.richTextBoxOverrideBody.SelectionStart - prev_linkview.richTextBoxOverrideBody.GetFirstCharIndexOfCurrentLine();
             // Coming up from the next entry, the caret goes to the last line at the same column it
             // had there. A column past the end of the line spills forward in the text.
             int new_row_pos = richTextBoxOverrideBody.GetFirstCharIndexFromLine(last_row);
@@ -508,11 +508,11 @@ namespace WebLinkCollection
             richTextBoxOverrideBody.Focus();
         }
 
-        public void ReceiveFocusOnLastLineKeyDown(LinkView prev_linkview)
+        public void ReceiveFocusOnLastLineKeyDown(BookmarksBoxView prev_linkview)
         {
             int prev_linkview_relative_col = 0;
             if (prev_linkview!=null)
-                prev_linkview_relative_col = prev_linkview.RTB.SelectionStart - prev_linkview.RTB.GetFirstCharIndexOfCurrentLine();
+                prev_linkview_relative_col = prev_linkview.richTextBoxOverrideBody.SelectionStart - prev_linkview.richTextBoxOverrideBody.GetFirstCharIndexOfCurrentLine();
             // Coming down from the previous entry, the caret goes to the first line at the same
             // column.
             richTextBoxOverrideBody.Select(prev_linkview_relative_col, 0);

@@ -65,11 +65,11 @@ namespace WebLinkCollection
 					// Marked handled even when there is no previous view, so the up key at the
 					// first view goes no further.
 					info.Handled = true;
-					var view = (LinkView)info.Object;
-					var item = view.LinkItem;
+					var view = (BookmarksBoxView)info.Object;
+					var item = view;
 					if (item != null)
 					{
-						var page = item.PageItem;
+						var page = view.Parent == null ? null : view.Parent.Controls;
 						if (page != null)
 						{
 							int index = page.IndexOf(item);
@@ -77,7 +77,7 @@ namespace WebLinkCollection
 							// here.
 							if (index > 0)
 							{
-								var previous = (LinkView)page[index - 1].View;
+								var previous = page[index - 1] as BookmarksBoxView;
 								if (previous != null)
 									previous.ReceiveFocusOnFirstLineKeyUp(view);
 							}
@@ -87,11 +87,11 @@ namespace WebLinkCollection
 				break;
 			case 191899289:
 				{
-					var view = (LinkView)info.Object;
-					var item = view.LinkItem;
+					var view = (BookmarksBoxView)info.Object;
+					var item = view;
 					if (item != null)
 					{
-						var page = item.PageItem;
+						var page = view.Parent == null ? null : view.Parent.Controls;
 						if (page != null)
 						{
 							int index = page.IndexOf(item);
@@ -99,7 +99,7 @@ namespace WebLinkCollection
 							// still reaches outside listeners.
 							if (index < page.Count - 1)
 							{
-								var next = (LinkView)page[index + 1].View;
+								var next = page[index + 1] as BookmarksBoxView;
 								if (next != null)
 									next.ReceiveFocusOnLastLineKeyDown(view);
 								info.Handled = true;

@@ -57,7 +57,7 @@ namespace WebLinkCollection {
 				if (e.PropertyName == "OrgModel") {
 					// Re-reads the UI state so the window follows a change of the organizer model
 					// made elsewhere.
-					ChangeSetup(crController.GetSession().GetUIState());
+					ChangeSetup(crController.GetSettings());
 				}
 			}
 		}
@@ -110,7 +110,7 @@ namespace WebLinkCollection {
 				popupMenu4.ItemLinks.Add(item);
 			}
 			// Runs after the bar items exist so the first setup can reach them.
-			ChangeSetup(crController.GetSession().GetUIState());
+			ChangeSetup(crController.GetSettings());
 
 
 			// Activator runs on every tick of the shared deferred timer, not just once.
@@ -127,7 +127,7 @@ namespace WebLinkCollection {
 			// position works on a registered form.
 			this.crController.Forms.RegisterForm(this);
 
-			_persistentWindow.Attach(crController.Settings.GetWindowPosition(_persistentWindow.PositionId));
+			_persistentWindow.Attach(crController.GetSettings().GetSetting(_persistentWindow.PositionId));
 			// Position changes are saved back to the session under PositionId.
 			_persistentWindow.SavePosition += new PersistentWindow.Action<string, string>(PersistentWindow_SavePosition);
 		}
@@ -140,7 +140,6 @@ namespace WebLinkCollection {
 		protected override void OnActivated(EventArgs e) {
 			base.OnActivated(e);
 			SelectedForm = this;
-			this.wbForm.UpdateActiveForm();
 			if (this.CurrentPageView() != null) {
 				// Scroll handling follows the page view that is current at activation; nothing is
 				// subscribed when no page is shown.
@@ -161,7 +160,7 @@ namespace WebLinkCollection {
 			HelpInfo.ShowHelp(this, "AutoHistory");
 		}
 		private void OpenInBrowser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			crController.GetSession().OpenInBrowser((Browsers.BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)e.Item).Tag);
+			OpenInBrowser((Browsers.BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)e.Item).Tag);
 		}
 		private void ShowMainWindow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
 			FormOperations.ShowForm(this.wbForm, 1);
@@ -200,8 +199,7 @@ namespace WebLinkCollection {
 		}
 
 		private void NewWindow_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			var form = this.crController.Shell.Windows.CreateWindow();
-			form.CommandActivateForm();
+			var form = new CollectionView(this.crController);
 			FormOperations.ShowForm(form, 1);
 		}
 		private void Settings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -43,7 +43,7 @@ namespace WebLinkCollection
                 Control control1 = null;
                 if (LastSelectedLinkView != null)
                 {
-                    control1 = LastSelectedLinkView.SelectedControl;
+                    control1 = LastSelectedLinkView.FocusedControl;
                 }
                 IEnumerable<Control> candidates = GetAllControls(control1, false);
                 foreach (Control control2 in candidates)
@@ -77,18 +77,18 @@ namespace WebLinkCollection
         }
         private void ႨႼ(string name, string value)
         {
-            crController.Settings.SetWindowPosition(name, value, null);
+            crController.GetSettings().SetSetting(name, value, null);
         }
         private void ႳႥ()
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 == null)
                 {
                     return;
                 }
-                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                 if (richTextBox1 == null)
                 {
                     return;
@@ -108,7 +108,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Bold;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.m_write_pending = true;
+                linkView1.pendingUpdate = true;
             }
             catch
             {
@@ -118,12 +118,12 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 == null)
                 {
                     return;
                 }
-                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                 if (richTextBox1 == null)
                 {
                     return;
@@ -143,7 +143,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Italic;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.m_write_pending = true;
+                linkView1.pendingUpdate = true;
             }
             catch
             {
@@ -153,12 +153,12 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 == null)
                 {
                     return;
                 }
-                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                 if (richTextBox1 == null)
                 {
                     return;
@@ -178,7 +178,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Underline;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.m_write_pending = true;
+                linkView1.pendingUpdate = true;
             }
             catch
             {
@@ -188,12 +188,12 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 == null)
                 {
                     return;
                 }
-                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                 if (richTextBox1 == null)
                 {
                     return;
@@ -213,7 +213,7 @@ namespace WebLinkCollection
                     style1 |= FontStyle.Strikeout;
                 }
                 richTextBox1.SelectionFont = new Font(font1, style1);
-                linkView1.m_write_pending = true;
+                linkView1.pendingUpdate = true;
             }
             catch
             {
@@ -223,14 +223,14 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 != null)
                 {
-                    RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                    RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                     if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(m_ShowImageCheckEdit, 564, 520) != null)
                     {
                         global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(richTextBox1, (Color)global::Ⴗ.ႳႨႳ.Ⴐ(m_ShowImageCheckEdit, 612, 600), 591, 611);
-                        linkView1.m_write_pending = true;
+                        linkView1.pendingUpdate = true;
                     }
                 }
                 m_ShowImageCheckEdit.EditValue = null;
@@ -243,10 +243,10 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 != null)
                 {
-                    RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                    RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                     if (richTextBox1 != null && global::Ⴗ.ႳႨႳ.Ⴐ(m_BackColorEdit, 176, 140) != null)
                     {
                         if (Plugin.Ⴓ((Color)global::Ⴗ.ႳႨႳ.Ⴐ(m_BackColorEdit, 208, 236), Microsoft.WindowsAPICodePack.Shell.PropertySystem.SystemProperties.System.AppUserModel.Ⴄ(m_ShowImageCheck, 64, 74), 520, 593))
@@ -257,7 +257,7 @@ namespace WebLinkCollection
                         {
                             richTextBox1.SelectionBackColor = (Color)m_BackColorEdit.EditValue;
                         }
-                        linkView1.m_write_pending = true;
+                        linkView1.pendingUpdate = true;
                     }
                 }
                 m_BackColorEdit.EditValue = null;
@@ -270,20 +270,20 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 == null)
                 {
                     return;
                 }
-                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                 if (richTextBox1 == null)
                 {
                     return;
                 }
-                global::Ⴗ.ႳႨႰ.Ⴍ(linkView1.RTB, crController.GetSettings().GetBaseFont(), 507, 475);
-                global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(linkView1.RTB, Lucene.Net.Search.BooleanScorer.ႤႼႳ.Ⴀ(linkView1.RTB, 49, 118), 460, 480);
-                linkView1.RTB.SelectionBackColor = linkView1.RTB.BackColor;
-                linkView1.m_write_pending = true;
+                global::Ⴗ.ႳႨႰ.Ⴍ(linkView1.contentEditor, crController.GetSettings().DisplayFont, 507, 475);
+                global::Ⴗ.ႳႭႼ.ႳႼႭ.Ⴓ(linkView1.contentEditor, Lucene.Net.Search.BooleanScorer.ႤႼႳ.Ⴀ(linkView1.contentEditor, 49, 118), 460, 480);
+                linkView1.contentEditor.SelectionBackColor = linkView1.contentEditor.BackColor;
+                linkView1.pendingUpdate = true;
             }
             catch
             {
@@ -293,18 +293,18 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 == null)
                 {
                     return;
                 }
-                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                 if (richTextBox1 == null)
                 {
                     return;
                 }
                 Lucene.Net.Search.Filter.Ⴓ(richTextBox1, 732, 747);
-                linkView1.m_write_pending = true;
+                linkView1.pendingUpdate = true;
             }
             catch
             {
@@ -314,18 +314,18 @@ namespace WebLinkCollection
         {
             try
             {
-                LinkView linkView1 = SelectedLinkView;
+                Localization.PageEditorForm linkView1 = SelectedLinkView;
                 if (linkView1 == null)
                 {
                     return;
                 }
-                RichTextBox richTextBox1 = linkView1.SelectedControl as RichTextBox;
+                RichTextBox richTextBox1 = linkView1.FocusedControl as RichTextBox;
                 if (richTextBox1 == null)
                 {
                     return;
                 }
                 global::Ⴗ.ႳႭႼ.Ⴐ(richTextBox1, 131, 128);
-                linkView1.m_write_pending = true;
+                linkView1.pendingUpdate = true;
             }
             catch
             {
@@ -340,7 +340,7 @@ namespace WebLinkCollection
             }
             if (!CALVETO.ScriptPad.Ⴄ(pageView1, 923, 931))
             {
-                Point point1 = BookmarksAdapterChrome.JSon_Bookmarks.Ⴄ(currentPageView, new Point(Lucene.Net.Search.FuzzyQuery.Ⴄ(currentPageView, 939, 918), 0), 737, 706);
+                Point point1 = currentPageView.PointToScreen(new Point(Lucene.Net.Search.FuzzyQuery.Ⴄ(currentPageView, 939, 918), 0));
                 this.Ⴈ(point1.X);
                 ႳႰ();
             }
@@ -366,7 +366,7 @@ namespace WebLinkCollection
         }
         private void ႷႭ(string name, string value)
         {
-            crController.Settings.SetWindowPosition(name, value, null);
+            crController.GetSettings().SetSetting(name, value, null);
         }
         private static IEnumerable<Control> ႤႨ(Control control)
         {

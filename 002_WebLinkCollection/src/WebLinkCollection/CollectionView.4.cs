@@ -127,7 +127,7 @@ namespace WebLinkCollection
                     {
                         // The read can return null when nothing was saved yet. The default
                         // placement below handles that case.
-                        strWindowPosition = crController.Settings.GetWindowPosition(pw2.PositionId);
+                        strWindowPosition = crController.GetSettings().GetSetting(pw2.PositionId);
                     }
                     pw2.Attach(strWindowPosition);
                     pw2.Enabled = false;    //AVOID POSITION SAVING ON WINDOW CLOSE.
@@ -206,7 +206,7 @@ namespace WebLinkCollection
             if (linkview_browser_menu_activated != null && !linkview_browser_menu_activated.IsDisposed)
             {
                 // Each browser button's Tag must hold a BrowsersEnum, or this cast throws.
-                linkview_browser_menu_activated.LinkItem.PreferredBrowser = (Browsers.BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)ev.Item).Tag;
+                linkview_browser_menu_activated.CurrentLink.PreferredBrowser = (Browsers.BrowsersEnum)((DevExpress.XtraBars.BarButtonItem)ev.Item).Tag;
             }
             #endregion
 
@@ -225,7 +225,7 @@ namespace WebLinkCollection
                 if (browser_current_richtextbox != null)
                 {
                     browser_current_richtextbox.QueryShowPopupMenu(e);
-                    var dkLinkView = browser_current_richtextbox.Parent as LinkView;
+                    var dkLinkView = browser_current_richtextbox.Parent as Localization.PageEditorForm;
                     // The rh item is hidden inside a plain LinkView and shown for any other
                     // parent, such as a DockableLinkView.
                     this.rh.Visibility = dkLinkView != null ? DevExpress.XtraBars.BarItemVisibility.Never : DevExpress.XtraBars.BarItemVisibility.Always;
@@ -241,13 +241,13 @@ namespace WebLinkCollection
                 {
                     // The text box sits either directly in a LinkView or in a DockableLinkView
                     // that wraps one. Any other parent makes the click do nothing.
-                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
+                    Localization.PageEditorForm lvw = browser_current_richtextbox.Parent as Localization.PageEditorForm;
                     if (lvw != null)
                     {
                         // Validate is called before LinkItem is read, so pending edits in the view
                         // are taken into account.
                         lvw.Validate();
-                        browser_current_richtextbox.OpenSelectedLinks(e, this.crController, lvw.LinkItem, null);
+                        browser_current_richtextbox.OpenSelectedLinks(e, this.crController, lvw.CurrentLink, null);
                     }
                     else
                     {
@@ -278,11 +278,11 @@ namespace WebLinkCollection
             {
                 try
                 {
-                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
+                    Localization.PageEditorForm lvw = browser_current_richtextbox.Parent as Localization.PageEditorForm;
                     // Copy passes the link fragments without validating the view first, unlike the
                     // create and item handlers.
                     if (lvw != null)
-                        browser_current_richtextbox.context_menu_Copy_ItemClick(e, lvw.LinkItem.Fragments);
+                        browser_current_richtextbox.context_menu_Copy_ItemClick(e, lvw.CurrentLink.Fragments);
                     else
                     {
                         DockableLinkView llvw = browser_current_richtextbox.Parent as DockableLinkView;
@@ -304,11 +304,11 @@ namespace WebLinkCollection
             {
                 try
                 {
-                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
+                    Localization.PageEditorForm lvw = browser_current_richtextbox.Parent as Localization.PageEditorForm;
                     if (lvw != null)
                     {
                         lvw.Validate();
-                        browser_current_richtextbox.context_menu_create_shortcut_to_url_item_ItemClick(lvw.LinkItem.Fragments, crController);
+                        browser_current_richtextbox.context_menu_create_shortcut_to_url_item_ItemClick(lvw.CurrentLink.Fragments, crController);
                     }
                     else
                     {
@@ -332,11 +332,11 @@ namespace WebLinkCollection
             {
                 try
                 {
-                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
+                    Localization.PageEditorForm lvw = browser_current_richtextbox.Parent as Localization.PageEditorForm;
                     if (lvw != null)
                     {
                         lvw.Validate();
-                        browser_current_richtextbox.context_menu_create_startmenu_item_ItemClick(lvw.LinkItem.Fragments, crController);
+                        browser_current_richtextbox.context_menu_create_startmenu_item_ItemClick(lvw.CurrentLink.Fragments, crController);
                     }
                     else
                     {
@@ -358,11 +358,11 @@ namespace WebLinkCollection
             {
                 try
                 {
-                    LinkView lvw = browser_current_richtextbox.Parent as LinkView;
+                    Localization.PageEditorForm lvw = browser_current_richtextbox.Parent as Localization.PageEditorForm;
                     if (lvw != null)
                     {
                         lvw.Validate();
-                        browser_current_richtextbox.context_menu_create_service_item_ItemClick(lvw.LinkItem.Fragments, crController);
+                        browser_current_richtextbox.context_menu_create_service_item_ItemClick(lvw.CurrentLink.Fragments, crController);
                     }
                     else
                     {

@@ -32,7 +32,7 @@ namespace WebLinkCollection
         {
             var linkview = SelectedLinkView;
             if (linkview != null)
-                linkview.WriteData();
+                linkview.CommitChanges();
         }
 
         bool GoToCtrl(Control current, string text, Control elem, bool forward)
@@ -232,7 +232,7 @@ namespace WebLinkCollection
                 var initpage = this.LastSelectedLinkView;
 
                 if (initpage != null)
-                    initctrl = initpage.SelectedControl;
+                    initctrl = initpage.FocusedControl;
 
                 // The first pass starts at the selected control itself, so the search continues
                 // inside it before moving to later controls.

@@ -88,9 +88,14 @@ namespace WebLinkCollection
         /// <summary>
         /// The link view last selected in this window, while it still exists.
         /// </summary>
-        public LinkView SelectedLinkView
+        internal Localization.PageEditorForm SelectedLinkView
         {
-            get { return LastSelectedLinkView != null && !LastSelectedLinkView.IsDisposed ? LastSelectedLinkView : null; }
+            get
+            {
+                if (LastSelectedLinkView != null && !LastSelectedLinkView.IsDisposed)
+                    return LastSelectedLinkView;
+                return SelectedBox != null && !SelectedBox.IsDisposed ? SelectedBox : null;
+            }
         }
 
         /// <summary>
@@ -347,12 +352,12 @@ namespace WebLinkCollection
 
         private void PersistentWindow_SavePosition(string positionId, string position)
         {
-            crController.Settings.SetWindowPosition(positionId, position, null);
+            crController.GetSettings().SetSetting(positionId, position, null);
         }
 
         private void pw2_SavePosition(string positionId, string position)
         {
-            crController.Settings.SetWindowPosition(positionId, position, null);
+            crController.GetSettings().SetSetting(positionId, position, null);
         }
 
         #endregion
@@ -773,5 +778,27 @@ namespace WebLinkCollection
         }
 
         #endregion
+
+        /// <summary>
+        /// Notes which window the user works in: this one, or the toolbox window that follows it.
+        /// </summary>
+        public void TrackActiveForm(Form form)
+        {
+            if (form is Localization.MainForm3)
+                ActiveForm_CollectionViewVsFormFiller = false;
+            else if (form == this)
+                ActiveForm_CollectionViewVsFormFiller = true;
+        }
+
+        /// <summary>
+        /// Opens the link at the caret of the selected box in the given browser.
+        /// </summary>
+        private void OpenInBrowser(Browsers.BrowsersEnum browser)
+        {
+            LinkTextFragment fragment = SelectedBox == null ? null : SelectedBox.GetCurrentFragment();
+            if (fragment == null || fragment.Link == null)
+                return;
+            Localization.OpenUrlForm.OpenUrl((URLInfo)fragment.Link, browser, null, null, crController.GetSettings(), crController);
+        }
     }
 }

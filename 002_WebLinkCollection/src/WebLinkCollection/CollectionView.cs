@@ -127,8 +127,8 @@ namespace WebLinkCollection
         private int currentIndex;
         private PageView currentPageView;
         private PageItem currentPageItem;
-        private LinkView currentLinkView;
-        public LinkView LastSelectedLinkView;
+        private Localization.PageEditorForm currentLinkView;
+        internal Localization.PageEditorForm LastSelectedLinkView;
         private Action<MessageInfo> messageHandler;
 
 
@@ -159,7 +159,7 @@ namespace WebLinkCollection
         /// The link view from which the browser popup menu was opened, so menu items act on that
         /// view even if focus moves elsewhere.
         /// </summary>
-        public LinkView linkview_browser_menu_activated;
+        internal Localization.PageEditorForm linkview_browser_menu_activated;
 
         string url_of_current_index;
         IndexItem index_of_current_index;

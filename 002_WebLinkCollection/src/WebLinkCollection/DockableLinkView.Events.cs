@@ -279,7 +279,7 @@ namespace WebLinkCollection
         {
             if (this.contentBox.TextLength == 0)
             {
-                this.contentBox.Font = this.controller.GetSettings().GetBaseFont();
+                this.contentBox.Font = this.controller.GetSettings().DisplayFont;
                 return;
             }
 
@@ -304,13 +304,13 @@ namespace WebLinkCollection
             if (mixedFonts == true)
             {
                 string rtf = this.contentBox.Rtf;
-                this.contentBox.Font = this.controller.GetSettings().GetBaseFont();
+                this.contentBox.Font = this.controller.GetSettings().DisplayFont;
                 this.contentBox.Rtf = rtf;
                 this.GetCurrentLink().Modified = true;
             }
             else
             {
-                this.contentBox.Font = this.controller.GetSettings().GetBaseFont();
+                this.contentBox.Font = this.controller.GetSettings().DisplayFont;
                 this.GetCurrentLink().Modified = true;
             }
         }
@@ -441,7 +441,7 @@ namespace WebLinkCollection
 
         internal DockableLinkView(Controller controller, PageEditorForm session, DockingStyle style)
         {
-            this.browserForm = controller.CollectionView;
+            this.browserForm = controller.BrowserForm;
             this.controller = controller;
             this.SuspendLayout();
             // The session, and with it the link, is set before InitializeComponent. This ordering
@@ -457,7 +457,7 @@ namespace WebLinkCollection
             this.headerEditItem.Edit.EditValueChanged += new EventHandler(this.OnHeaderEditValueChanged);
             this.headerEditItem.Edit.Validating += new CancelEventHandler(this.OnHeaderValidating);
             // The header font follows the content font, 2 points larger and bold.
-            this.contentBox.Font = this.controller.GetSettings().GetBaseFont();
+            this.contentBox.Font = this.controller.GetSettings().DisplayFont;
             this.headerEditItem.Edit.Appearance.Font = new Font(this.contentBox.Font.FontFamily, this.contentBox.Font.Size + 2f, FontStyle.Bold);
             this.contentBox.AllowDrop = true;
             this.contentBox.DragEnter += new DragEventHandler(DragDropHelper.RichTextBox_DragEnter);
@@ -470,7 +470,7 @@ namespace WebLinkCollection
             this.headerDirty = false;
             this.DockLinkView(style);
             this.ResumeLayout();
-            this.controller.CollectionView.bs.SetPopupContextMenu(this.contentBox, this.controller.CollectionView.popupMenu2);
+            this.controller.BrowserForm.bs.SetPopupContextMenu(this.contentBox, this.controller.BrowserForm.popupMenu2);
         }
 
         private void OnAncestorParentChanged(object sender, EventArgs e)

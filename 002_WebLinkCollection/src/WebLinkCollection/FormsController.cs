@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using Localization;
 using Lucene.Net.Index;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
+using ShellProperties = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 
 namespace WebLinkCollection
 {
@@ -79,7 +80,7 @@ namespace WebLinkCollection
             // Registration alone does not add the form to _forms; it enters the list on its first
             // activation.
             form.Activated += OnApplicationFormActivated;
-            FieldsReader.FieldForMerge.AddFormHandler(form, OnApplicationFormClosed, 295, 300);
+            form.HandleDestroyed += OnApplicationFormClosed;
             form.Closed += OnRegisteredFormClosed;
         }
 

@@ -78,6 +78,14 @@ namespace WebLinkCollection {
         }
         internal GrabList() {}
 
+        /// <summary>
+        /// Reads a list written by GetObjectData; ReloadItems then puts the records into the list.
+        /// </summary>
+        GrabList(SerializationInfo info, StreamingContext context)
+        {
+            loadedItems = (ToolboxListRecord[])info.GetValue(ShellProperties.PropertySystemCommunication.GetCachedString(329907044), typeof(ToolboxListRecord[]));
+        }
+
         public void ReloadItems()
         {
             UpdatingMode++;

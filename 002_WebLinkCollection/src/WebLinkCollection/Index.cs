@@ -17,11 +17,6 @@ namespace WebLinkCollection
         /// </summary>
         public const string CollectionFileExtension = ".links";
 
-        /// <summary>
-        /// Name of the sub-folder that keeps the location's derived data (search index, page
-        /// caches). The program's own name for it is not known; this one is the stand-in.
-        /// </summary>
-        public const string CacheFolderName = ".cache";
 
         /// <summary>
         /// The controller this location belongs to.
@@ -52,7 +47,7 @@ namespace WebLinkCollection
         /// </summary>
         public ShellPathInfo CacheFolder
         {
-            get { return FolderPath == null ? null : FolderPath.Combine(CacheFolderName); }
+            get { return FolderPath == null ? null : FolderPath.Combine(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetDecodedString(257379891)); }
         }
 
         /// <summary>
@@ -114,6 +109,28 @@ namespace WebLinkCollection
         public void Refresh()
         {
             Update();
+        }
+
+        LuceneController luceneController;
+
+        /// <summary>
+        /// The search index of the location's collections; made when first needed.
+        /// </summary>
+        public LuceneController ForceLuceneController()
+        {
+            if (luceneController == null && FolderPath != null && FolderPath.IsDirectory())
+                luceneController = new LuceneController(FolderPath);
+            return luceneController;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && luceneController != null)
+            {
+                luceneController.Dispose();
+                luceneController = null;
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -213,10 +213,10 @@ namespace WebLinkCollection
                         PayloadCodec.WriteEncryptedArchive(data, stream);
                         if (fileName == null)
                             fileName = PropertySystemCommunication.DecodeString2(2134921507);
-                        saved = WriteToFile(stream, fileName, GetShellPath().FullPath, System.IO.Path.Combine(GetShellPath().FullPath, PropertySystemCommunication.DecryptString(1613836411)), 1731716983);
+                        saved = WriteToFile(stream, fileName, GetShellPath().Path, System.IO.Path.Combine(GetShellPath().Path, PropertySystemCommunication.DecryptString(1613836411)), 1731716983);
                     }
                     else
-                        saved = WriteToFile(stream, null, GetShellPath().FullPath, System.IO.Path.Combine(GetShellPath().FullPath, PropertySystemCommunication.DecryptString2(1569802128)), 1731716983);
+                        saved = WriteToFile(stream, null, GetShellPath().Path, System.IO.Path.Combine(GetShellPath().Path, PropertySystemCommunication.DecryptString2(1569802128)), 1731716983);
 
                     // Modified is cleared only after a successful write; a false result or an
                     // exception leaves it set, so a later call tries the backup again.
@@ -247,8 +247,8 @@ namespace WebLinkCollection
                     foreach (var link in page)
                         Data.Add(new TextRecord
                             {
-                                ShellPath = new ShellPathInfo(GetShellPath().SuperParentPath),
-                                CollectionName = GetShellPath().Text,
+                                ShellPath = new ShellPathInfo(GetShellPath().Parent),
+                                CollectionName = GetShellPath().Name,
                                 CollectionId = GetName(),
                                 Page = page.Text,
                                 LinkItemId = link.Id,

@@ -72,10 +72,10 @@ namespace WebLinkCollection
                 _LinkInfo = value;
                 // Detach the previous LinkInfo so its change messages stop reaching this tile.
                 if (oldInfo != null)
-                    oldInfo.MessageTarget = null;
+                    oldInfo.View = null;
                 if (_LinkInfo != null)
                 {
-                    _LinkInfo.MessageTarget = this;
+                    _LinkInfo.View = this;
                     // Thumbnail and caption are refreshed only for a non-null link; setting null
                     // leaves the last ones shown.
                     this.Thumbnail = _LinkInfo.GetThumbnail();

@@ -501,7 +501,7 @@ namespace WebLinkCollection
       }
       else if (info.Id == 38021139 && info.Command == 263551113)
       {
-        Alert(((LinkCollection)info.Object).ErrorMessage);
+        Alert(((LinkCollection)info.Object).ErrorState.CurrentFailure?.Text);
       }
 
       if (EventRaiseMessage != null)
@@ -1025,11 +1025,11 @@ namespace WebLinkCollection
 
     void scriptButton_ItemClick(object sender, ItemClickEventArgs e)
     {
-      ScriptForm form = controller.Tools.ScriptPad.FindForm();
+      Localization.MainForm3 form = controller.Watcher.ToolboxPad;
       if (form == null || !form.Created)
       {
-        form = controller.Tools.ScriptPad.CreateForm();
-        form.Prepare();
+        form = controller.Watcher.GetToolbox();
+        form.ResetTabSelection();
       }
       FormOperations.ShowForm(form, 1);
     }

@@ -401,7 +401,7 @@ namespace WebLinkCollection
         {
             try
             {
-                SetLinkList(focused == null ? null : focused.ႣႨ());
+                SetLinkList(focused == null ? null : focused.LinkInfoList);
             }
             catch
             {

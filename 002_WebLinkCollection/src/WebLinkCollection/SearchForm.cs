@@ -263,7 +263,7 @@ namespace WebLinkCollection
                         // match does not count as found.
                         if (UrlPlugin == null) continue;
 
-                        UrlPlugin.ShowItem((IndexItem)PluginTab);
+                        UrlPlugin.ShowCollection((IndexItem)PluginTab);
                         found = true;
 
                         LinkCollection tools = ((IndexItem)PluginTab).GetLinkCollection(false);

@@ -94,7 +94,7 @@ namespace WebLinkCollection
 		{
 			try
 			{
-				if (this.SelectedFolder == null || !Directory.Exists(this.SelectedFolder.WindowsPath))
+				if (this.SelectedFolder == null || !Directory.Exists(this.SelectedFolder.Path))
 				{
 					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.ShortcutLocationNotSelected, 108, 0), MessageBoxIcon.Hand);
 					return false;
@@ -125,12 +125,12 @@ namespace WebLinkCollection
 					shortcutPath = this.SelectedFolder.Combine(new string[]{existingShortcutCombo.Text});
 				}
 				// The target is rejected if it names a directory.
-				if (Directory.Exists(shortcutPath.WindowsPath))
+				if (Directory.Exists(shortcutPath.Path))
 				{
 					this.ShowMessage(LocalizationHelper.Localize(WebLinkCollectionStrings.InvalidShortcutLocation, 108, 0), MessageBoxIcon.Hand);
 					return false;
 				}
-				if (File.Exists(shortcutPath.WindowsPath))
+				if (File.Exists(shortcutPath.Path))
 				{
 					DialogResult answer = XtraMessageBox.Show(this, LocalizationHelper.Localize(WebLinkCollectionStrings.OverwriteShortcutQuestion, 108, 0), LocalizationHelper.Localize(WebLinkCollectionStrings.Title, 0, 0), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 					if (answer != DialogResult.Yes)
@@ -143,8 +143,8 @@ namespace WebLinkCollection
 				// argument. LoadExistingShortcut only reads the arguments back when the target
 				// matches this path.
 				PathInfo applicationPath = (PathInfo)Assembly.GetEntryAssembly().Location;
-				ShellLinkFile shellLinkFile = new ShellLinkFile(shortcutPath.WindowsPath);
-				shellLinkFile.ShellLinkPath = applicationPath.WindowsPath;
+				ShellLinkFile shellLinkFile = new ShellLinkFile(shortcutPath.Path);
+				shellLinkFile.ShellLinkPath = applicationPath.Path;
 				// Double quotes become %22 so that the address stays one argument on the command
 				// line. The description keeps the text as entered.
 				shellLinkFile.ShellLinkArguments = urlEdit.Text.Replace("\"", "%22");
@@ -251,9 +251,9 @@ namespace WebLinkCollection
 			try
 			{
 				items.Clear();
-				if (this.SelectedFolder != null && Directory.Exists(this.SelectedFolder.WindowsPath))
+				if (this.SelectedFolder != null && Directory.Exists(this.SelectedFolder.Path))
 				{
-					string[] names = new DirectoryInfo(this.SelectedFolder.WindowsPath).EnumerateFiles("*.lnk").Select(file => file.Name).ToArray();
+					string[] names = new DirectoryInfo(this.SelectedFolder.Path).EnumerateFiles("*.lnk").Select(file => file.Name).ToArray();
 					items.AddRange(names);
 					if (!items.Contains(existingShortcutCombo.Text) && items.Count > 0)
 					{
@@ -292,10 +292,10 @@ namespace WebLinkCollection
 			this.updating++;
 			try
 			{
-				ShellLinkFile shellLinkFile = new ShellLinkFile(this.SelectedFolder.Combine(new string[]{existingShortcutCombo.Text}).LocalPath);
+				ShellLinkFile shellLinkFile = new ShellLinkFile(this.SelectedFolder.Combine(new string[]{existingShortcutCombo.Text}).Path);
 				shellLinkFile.Load();
 				PathInfo applicationPath = (PathInfo)Assembly.GetEntryAssembly().Location;
-				if (string.Equals(shellLinkFile.ShellLinkPath, applicationPath.WindowsPath, StringComparison.OrdinalIgnoreCase))
+				if (string.Equals(shellLinkFile.ShellLinkPath, applicationPath.Path, StringComparison.OrdinalIgnoreCase))
 				{
 					urlEdit.Text = shellLinkFile.ShellLinkArguments;
 				}

@@ -54,16 +54,16 @@ namespace WebLinkCollection
 
 		internal void SetHotKey()
 		{
-			hotMouse = Owner.HotKeys().HotMouse;
-			Keys hotKey = KeyboardHelper.ShortcutCodeToKeys(Owner.HotKeys().HotKey);
+			hotMouse = Owner.GetSettings().SecondaryMouseAction;
+			Keys hotKey = KeyboardHelper.ShortcutCodeToKeys(Owner.GetSettings().LinkTitle);
 			// The low 16 bits hold the virtual key code and Keys.Modifiers holds Shift, Ctrl and
 			// Alt, so the two are compared separately against GetKeyState and
 			// Control.ModifierKeys.
 			hotKeyCode = (int)hotKey & 0xFFFF;
 			hotKeyModifier = hotKey & Keys.Modifiers;
 
-			notHotMouse = Owner.HotKeys().NotHotMouse;
-			Keys notHot = KeyboardHelper.ShortcutCodeToKeys(Owner.HotKeys().NotHotKey);
+			notHotMouse = Owner.GetSettings().MouseAction;
+			Keys notHot = KeyboardHelper.ShortcutCodeToKeys(Owner.GetSettings().DisplayTitle);
 			notHotKeyCode = (int)notHot & 0xFFFF;
 			notHotKeyModifier = notHot & Keys.Modifiers;
 		}

@@ -37,5 +37,9 @@ namespace WebLinkCollection.Properties
         internal static Bitmap Find { get { return (Bitmap)ResourceManager.GetObject(nameof(Find)); } }
         internal static Bitmap Drive { get { return (Bitmap)ResourceManager.GetObject(nameof(Drive)); } }
         internal static Bitmap Folder { get { return (Bitmap)ResourceManager.GetObject(nameof(Folder)); } }
+        internal static Bitmap Back { get { return (Bitmap)ResourceManager.GetObject(nameof(Back)); } }
+        internal static Bitmap Forward { get { return (Bitmap)ResourceManager.GetObject(nameof(Forward)); } }
+        internal static Bitmap Revert { get { return (Bitmap)ResourceManager.GetObject(nameof(Revert)); } }
+        internal static Bitmap Options { get { return (Bitmap)ResourceManager.GetObject(nameof(Options)); } }
     }
 }

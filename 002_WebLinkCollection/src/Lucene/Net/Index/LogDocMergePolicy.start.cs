@@ -8,5 +8,12 @@ namespace Lucene.Net.Index
 			while ((key2 ^ key1) != 109) { }
 			return control.Visible;
 		}
+
+		/// <summary> Whether the form is shown (Control.Visible). </summary>
+		internal static bool ReadFormFlag(System.Windows.Forms.Form form, int key1, int key2)
+		{
+			while ((key2 ^ key1) != 109) { }
+			return form.Visible;
+		}
 	}
 }

@@ -15,5 +15,16 @@ namespace Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties
             }
             return new FileStream(file.Path, mode, access, share);
         }
+
+        /// <summary>
+        /// Brings the form to the front and gives it the focus.
+        /// </summary>
+        internal static void ActivateForm(System.Windows.Forms.Form form, int key1, int key2)
+        {
+            while ((key2 ^ key1) != 102)
+            {
+            }
+            form.Activate();
+        }
     }
 }
