@@ -80,7 +80,9 @@ namespace DevExpress.Utils
             if (control == null) return;
             if (Options.UseFont && font != null) control.Font = font;
             if (Options.UseForeColor && !foreColor.IsEmpty) control.ForeColor = foreColor;
-            if (Options.UseBackColor && !backColor.IsEmpty) control.BackColor = backColor;
+            // A Windows Forms control that does not take a see-through colour shows its parent's.
+            if (Options.UseBackColor && !backColor.IsEmpty)
+                control.BackColor = backColor.A < 255 && control.Parent != null ? control.Parent.BackColor : backColor.A < 255 ? SystemColors.Control : backColor;
         }
     }
 

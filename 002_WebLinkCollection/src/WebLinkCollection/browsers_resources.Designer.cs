@@ -9,7 +9,7 @@ namespace WebLinkCollection {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class browsers_resources {
+    public partial class browsers_resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

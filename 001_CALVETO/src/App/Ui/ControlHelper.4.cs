@@ -246,15 +246,16 @@ namespace App.Ui
 		}
 
 		/// <summary>
-		/// True when the strings differ, as the name says. Its one caller chain,
-		/// UiHelpers2.AreNamesEqual from LocalizationHelper.cs:174, retries with a fallback locale.
+		/// True when the strings are equal. Its one caller, UiHelpers2.AreNamesEqual, is named for
+		/// equality, and LocalizationHelper.SetCurrentLocale's fallback retry ends only when it
+		/// tests equality.
 		/// </summary>
 		internal static bool NotEqualStrings(string first, string second, int key1, int key2)
 		{
 			while ((key2 ^ key1) != 58)
 			{
 			}
-			return first != second;
+			return first == second;
 		}
 
 		internal static void RaisePropertyChanged(PropertyChangedEventHandler handler, object sender, PropertyChangedEventArgs args, int key1, int key2)
