@@ -169,7 +169,7 @@ namespace CALVETO.Framework
 		public ShellPathInfo(SerializationInfo info, StreamingContext context)
 		{
 			// Reads the Alias and DisplayPath keys first. If either lookup throws, it falls back
-			// to the PP, DP and P keys.
+			// to the ParsePath, DisplayPath and Path keys, set as they are.
 			try
 			{
 				alias = (string)info.GetValue("Alias", typeof(string));
@@ -177,9 +177,9 @@ namespace CALVETO.Framework
 			}
 			catch
 			{
-				parsePathValue = (string)info.GetValue("PP", typeof(string));
-				displayPathText = (string)info.GetValue("DP", typeof(string));
-				Path = (string)info.GetValue("P", typeof(string));
+				parsePathValue = (string)info.GetValue("ParsePath", typeof(string));
+				displayPathText = (string)info.GetValue("DisplayPath", typeof(string));
+				Path = (string)info.GetValue("Path", typeof(string));
 			}
 		}
 
