@@ -41,6 +41,7 @@ namespace WebLinkCollection.Tests
         {
             // The locations a previous run saved: one folder, selected in the location selector.
             string links = Directory.CreateDirectory(Path.Combine(folder, "Links")).FullName;
+            File.WriteAllText(Path.Combine(links, "news.links"), "");
             var saved = new Controller(null);
             saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
             saved.Vault.Set(678635976 + 1, 0);
@@ -52,6 +53,7 @@ namespace WebLinkCollection.Tests
                 Controller controller = main.LoadController();
                 Assert.Equal(new[] { links }, controller.Select(index => index.FolderPath.Path).ToArray());
                 Assert.Same(controller.Single(), controller.MainFormSelectedIndex);
+                Assert.Equal(new[] { Path.Combine(links, "news.links") }, controller.MainFormSelectedIndex.Select(item => item.File.Path).ToArray());
 
                 PluginsController plugins = main.Plugins;
                 Assert.Contains(plugins.collections, plugins);

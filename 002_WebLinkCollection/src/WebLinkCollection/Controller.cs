@@ -129,10 +129,23 @@ namespace WebLinkCollection
             }
         }
 
+        [NonSerialized]
+        Index mainFormSelectedIndex;
+
         /// <summary>
-        /// The location chosen in the main window's location selector.
+        /// The location chosen in the main window's location selector; choosing it reads its folder's
+        /// collection files.
         /// </summary>
-        public Index MainFormSelectedIndex { get; set; }
+        public Index MainFormSelectedIndex
+        {
+            get { return mainFormSelectedIndex; }
+            set
+            {
+                mainFormSelectedIndex = value;
+                if (value != null)
+                    value.Update();
+            }
+        }
 
         /// <summary>
         /// Saves what changed: the settings, and the locations with their stored values.
