@@ -17,6 +17,13 @@ namespace DevExpress.XtraEditors
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        // Mono sizes an AutoSize form without its MinimumSize, so a form whose children are all
+        // docked shrinks to nothing there; the form keeps its MinimumSize, as under .NET.
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height), specified);
+        }
     }
 
     public partial class XtraUserControl : UserControl

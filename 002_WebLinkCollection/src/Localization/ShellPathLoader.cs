@@ -251,7 +251,8 @@ namespace Localization
 										{
 											languageFound = key.Length == 2 || key.Length == 3;
 											// Longer tags of up to 7 characters count only with a
-											// hyphen at index 3 or 4 and a length of at least 5.
+											// hyphen at position 3 or 4 (counted from 1) and a
+											// length of at least 5.
 											if (!languageFound && key.Length <= 7)
 											{
 												int delimiter = DelimiterScanner.Ⴄ(key, '-', 205, 153);

@@ -86,7 +86,16 @@ namespace Localization
             {
                 return;
             }
-            oldClient.Close();
+            // A client whose channel could never be made (no server, or a runtime without the
+            // client side of the binding) throws on Close too; disposing must not, or a second
+            // start ends in the crash dialog instead of ending.
+            try
+            {
+                oldClient.Close();
+            }
+            catch
+            {
+            }
         }
         
         private void RecreateClient()
