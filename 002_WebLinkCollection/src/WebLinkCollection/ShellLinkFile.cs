@@ -12,41 +12,13 @@ namespace WebLinkCollection
     /// </summary>
     internal sealed class ShellLinkFile : IDisposable
     {
-        [ComImport, Guid("00021401-0000-0000-C000-000000000046")]
-        private class ShellLinkCoClass
-        {
-        }
-
-        [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("000214F9-0000-0000-C000-000000000046")]
-        private interface IShellLinkW
-        {
-            void GetPath([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszFile, int cchMaxPath, IntPtr pfd, uint fFlags);
-            void GetIDList(out IntPtr ppidl);
-            void SetIDList(IntPtr pidl);
-            void GetDescription([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszName, int cchMaxName);
-            void SetDescription([MarshalAs(UnmanagedType.LPWStr)] string pszName);
-            void GetWorkingDirectory([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszDir, int cchMaxPath);
-            void SetWorkingDirectory([MarshalAs(UnmanagedType.LPWStr)] string pszDir);
-            void GetArguments([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszArgs, int cchMaxPath);
-            void SetArguments([MarshalAs(UnmanagedType.LPWStr)] string pszArgs);
-            void GetHotkey(out short pwHotkey);
-            void SetHotkey(short wHotkey);
-            void GetShowCmd(out int piShowCmd);
-            void SetShowCmd(int iShowCmd);
-            void GetIconLocation([Out, MarshalAs(UnmanagedType.LPWStr)] StringBuilder pszIconPath, int cchIconPath, out int piIcon);
-            void SetIconLocation([MarshalAs(UnmanagedType.LPWStr)] string pszIconPath, int iIcon);
-            void SetRelativePath([MarshalAs(UnmanagedType.LPWStr)] string pszPathRel, uint dwReserved);
-            void Resolve(IntPtr hwnd, uint fFlags);
-            void SetPath([MarshalAs(UnmanagedType.LPWStr)] string pszFile);
-        }
-
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern short VkKeyScanW(char ch);
 
         private const int MaxPath = 260 * 4;
 
         private readonly string fileName;
-        private IShellLinkW link;
+        private API.Shell32.IShellLinkW link;
 
         /// <summary>
         /// The shortcut file at the path (it is read by Load and written by Close(true)).
@@ -54,7 +26,7 @@ namespace WebLinkCollection
         public ShellLinkFile(string fileName)
         {
             this.fileName = fileName;
-            link = (IShellLinkW)new ShellLinkCoClass();
+            link = (API.Shell32.IShellLinkW)new API.Shell32.CShellLink();
         }
 
         public string ShellLinkPath
