@@ -586,7 +586,7 @@ namespace DevExpress.XtraBars
     /// Owns the bars, items and dock controls of a form. Bars are placed as ToolStrips in the dock controls,
     /// item shortcuts work while the form has focus, and SetPopupContextMenu gives controls a PopupMenu.
     /// </summary>
-    public partial class BarManager : Component, ISupportInitialize
+    public partial class BarManager : Component, ISupportInitialize, IMessageFilter
     {
         private Control form;
         private Bar mainMenu;
@@ -634,17 +634,41 @@ namespace DevExpress.XtraBars
             get => form;
             set
             {
-                if (form is System.Windows.Forms.Form oldForm) oldForm.KeyDown -= OnFormKeyDown;
                 form = value;
-                if (form is System.Windows.Forms.Form f) { f.KeyPreview = true; f.KeyDown += OnFormKeyDown; }
+                if (form != null && !filtering) { Application.AddMessageFilter(this); filtering = true; }
                 Arrange();
             }
         }
 
-        private void OnFormKeyDown(object sender, KeyEventArgs e)
+        private bool filtering;
+
+        /// <summary>
+        /// Key presses in the manager's form reach the item shortcuts before the focused control and
+        /// the form's own navigation (Tab, Ctrl+Tab) see them.
+        /// </summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
         {
+            const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
+            if ((m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) || form == null || form.IsDisposed)
+                return false;
+            System.Windows.Forms.Form owner = form as System.Windows.Forms.Form ?? form.FindForm();
+            Control target = Control.FromChildHandle(m.HWnd);
+            if (owner == null || target == null || target.FindForm() != owner)
+                return false;
+            Keys keyData = (Keys)(m.WParam.ToInt64() & 0xFFFF) | Control.ModifierKeys;
             foreach (BarItem item in Items)
-                if (item.ProcessShortcut(e.KeyData)) { e.Handled = true; return; }
+                if (item.ProcessShortcut(keyData)) return true;
+            return false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (filtering)
+            {
+                Application.RemoveMessageFilter(this);
+                filtering = false;
+            }
+            base.Dispose(disposing);
         }
 
         internal void RaiseItemClick(ItemClickEventArgs e)
