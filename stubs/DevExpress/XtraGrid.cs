@@ -191,7 +191,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public partial class GridOptionsBehavior
     {
-        public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AllowIncrementalSearch { get; set; }
         public bool Editable { get; set; } = true;

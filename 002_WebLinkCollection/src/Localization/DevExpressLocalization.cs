@@ -14,14 +14,14 @@ namespace Localization {
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.Grid;
-    using ShellShortcuts.Localization;
-    using ShellShortcuts.Framework;
+    using CALVETO.Localization;
+    using CALVETO.Framework;
     using DevExpress.XtraEditors.Container;
     using DevExpress.XtraTab;
     using DevExpress.XtraEditors.Popup;
     using DevExpress.XtraEditors.DXErrorProvider;
     using Strings = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication;
-    using LocaleHelper = Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy;
+    using LocalePolicy = Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy;
 
     /// <summary>
     /// Captions are keyed by screen element, and the texts depend on the interface language read
@@ -37,7 +37,7 @@ namespace Localization {
         public DevExpressLocalization() {
             // A null language means no replacement dictionary is assigned, so whatever
             // BaseDictionary already holds stays in place for the group methods below.
-            string language = LocaleHelper.GetCurrentLocale(367, 324);
+            string language = LocalePolicy.GetCurrentLocale(367, 324);
             if (language != null) {
                 // Only one of these two branches can run. If the language matches neither,
                 // BaseDictionary is not replaced here.
@@ -100,7 +100,7 @@ namespace Localization {
         /// written here wins.
         /// </summary>
         private void SetLanguageGroup1() {
-            string language = LocaleHelper.GetCurrentLocale(141, 166);
+            string language = LocalePolicy.GetCurrentLocale(141, 166);
             // An unknown language is not an error here. The method returns early and the existing
             // captions stay as they are.
             if (language == null)
@@ -133,7 +133,7 @@ namespace Localization {
         /// when the language matches one of its two branches.
         /// </summary>
         private void SetLanguageGroup2() {
-            string language = LocaleHelper.GetCurrentLocale(16, 59);
+            string language = LocalePolicy.GetCurrentLocale(16, 59);
             if (language == null)
                 return;
 
@@ -157,7 +157,7 @@ namespace Localization {
         /// stored under the same key.
         /// </summary>
         private void SetLanguageGroup3() {
-            string language = LocaleHelper.GetCurrentLocale(61, 22);
+            string language = LocalePolicy.GetCurrentLocale(61, 22);
             if (language == null)
                 return;
 

@@ -16,7 +16,7 @@ namespace Localization
 
 			// A null culture leaves BaseDictionary unset; any culture other than "ru-ru" or
 			// "uk-ua" does the same.
-			string currentCulture = ApplicationHost.Environment.InterfaceCultureName;
+			string currentCulture = WebLinkCollection.WebHelper.CurrentCulture;
 
 			if (currentCulture == null)
 			{
@@ -58,7 +58,7 @@ namespace Localization
 
 		public override string TranslateText(string message, int index = 0, int count = 0)
 		{
-			string currentCulture = ApplicationHost.Environment.InterfaceCultureName;
+			string currentCulture = WebLinkCollection.WebHelper.CurrentCulture;
 
 			// A count of zero skips the plural forms and falls through to the base translation.
 			if (currentCulture == "ru-ru" && count != 0 && message != null)

@@ -17,7 +17,7 @@ namespace Localization
         /// any static member is used.
         /// </summary>
         [System.Security.SecuritySafeCritical]
-        static DevExpressLocalizer3() { ModuleBootstrap.Initialize(); }
+        static DevExpressLocalizer3() { CALVETO.Framework.IMessagesExtensions.RegisterAssemblyResolver(); }
 
         public DevExpressLocalizer3()
         {
@@ -29,7 +29,7 @@ namespace Localization
                 // The first matching language wins, so a locale is never checked against the
                 // second set. Both sets use the same six keys and differ only in their values,
                 // except the fifth entry, which is identical in both.
-                if (Lucene.Net.Search.FilteredTermEnum.MatchStrings(client, PropertySystemCommunication.DecodeString2(2134921546), 19, 74))
+                if (Lucene.Net.Search.FilteredTermEnum.Ⴗ(client, PropertySystemCommunication.DecodeString2(2134921546), 19, 74))
                 {
                     this.BaseDictionary = new Dictionary<string, string>()
                     {
@@ -42,7 +42,7 @@ namespace Localization
                     };
                 }
 
-                else if (Lucene.Net.Search.FilteredTermEnum.MatchStrings(client, PropertySystemCommunication.DecodeString3(1512833462), 610, 571))
+                else if (Lucene.Net.Search.FilteredTermEnum.Ⴗ(client, PropertySystemCommunication.DecodeString3(1512833462), 610, 571))
                 {
                     // This set must keep the same keys as the first set, so either language covers
                     // the same texts.

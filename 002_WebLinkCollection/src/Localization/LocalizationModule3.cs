@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CALVETO.Localization;
+using WebLinkCollection;
 
 namespace Localization
 {

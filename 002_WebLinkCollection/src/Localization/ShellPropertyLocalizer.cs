@@ -23,7 +23,7 @@ namespace Localization
 			// it, so the default texts stay in use.
 			if (text != null)
 			{
-				if (FilteredTermEnum.StringsEqual(text, PropertySystemCommunication.DecodeString2(2134921546), 653, 724))
+				if (FilteredTermEnum.Ⴗ(text, PropertySystemCommunication.DecodeString2(2134921546), 653, 724))
 				{
 					// Each table must list every key at most once, because the collection
 					// initializer calls Add and a duplicate key throws while the localizer is
@@ -52,7 +52,7 @@ namespace Localization
 				}
 				// This is reached only when the first language did not match. An unmatched
 				// language falls through both branches and also keeps the defaults.
-				if (FilteredTermEnum.StringsEqual(text, PropertySystemCommunication.DecodeString3(1512833462), 551, 638))
+				if (FilteredTermEnum.Ⴗ(text, PropertySystemCommunication.DecodeString3(1512833462), 551, 638))
 				{
 					// The two tables use the same pattern, but their keys are looked up
 					// separately. A text added to one table is not added to the other.
@@ -85,7 +85,7 @@ namespace Localization
 			// The static constructor runs once per AppDomain, before the first instance is
 			// created. This means initialization happens before the locale lookup in the instance
 			// constructor.
-			Bootstrap.Initialize();
+			CALVETO.Framework.IMessagesExtensions.RegisterAssemblyResolver();
 		}
 
 		/// <summary>

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using ShellShortcuts;
-using ShellShortcuts.Framework;
+using CALVETO;
+using CALVETO.Framework;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties;
 using System.ComponentModel;
 using System.Runtime.Serialization;
@@ -13,7 +13,7 @@ namespace WebLinkCollection
 	[Serializable]
 	internal sealed class Cluster : BaseDataList<FileType>, ISerializable
 	{
-		private static PathInfo fileTypeClusterPath = PathInfo.Combine(Localization.AppSettings.DataPath, new string[] { PropertySystemCommunication.GetDecodedString(257380238) });
+		private static PathInfo fileTypeClusterPath = Localization.AppSettings.DataPath.Combine(new string[] { PropertySystemCommunication.GetDecodedString(257380238) });
 
 		internal Cluster()
 		{
@@ -38,7 +38,7 @@ namespace WebLinkCollection
 			// A save is skipped when the list is read-only, unchanged, or an earlier failure is
 			// recorded.
 			if (ReadOnly || !Modified) return;
-			if (ErrorState.FailInfo != null) return;
+			if (ErrorState.CurrentFailure != null) return;
 			try
 			{
 				using (var ms = new MemoryStream())

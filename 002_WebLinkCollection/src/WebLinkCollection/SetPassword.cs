@@ -474,13 +474,13 @@ namespace WebLinkCollection
             // in the weak range.
             progress.Properties.StartColor = ticks > 33 ? Color.FromArgb(77, 192, 77) : Color.Empty;
             if (ticks <= 33) {
-                labelProgressStats.Text = LocalizationHelper.L("SetPass.LabelDotsWeak", 117, 0);
+                labelProgressStats.Text = LocalizationHelper.Localize("SetPass.LabelDotsWeak", 117, 0);
             }
             else if (ticks <= 66) {
-                labelProgressStats.Text = TextHelper.Fmt(LocalizationHelper.L("SetPass.LabelDotsCount", 117, 0), new object[] { ticks.ToString() });
+                labelProgressStats.Text = TextHelper.Fmt(LocalizationHelper.Localize("SetPass.LabelDotsCount", 117, 0), new object[] { ticks.ToString() });
             }
             else {
-                labelProgressStats.Text = TextHelper.Fmt(LocalizationHelper.L("SetPass.LabelDotsLimitedCount", 117, 0), new object[] { ticks.ToString() });
+                labelProgressStats.Text = TextHelper.Fmt(LocalizationHelper.Localize("SetPass.LabelDotsLimitedCount", 117, 0), new object[] { ticks.ToString() });
             }
         }
 
@@ -535,7 +535,7 @@ namespace WebLinkCollection
             SuspendLayout();
             InitializeComponent();
             Lucene.Net.Index.KeepOnlyLastCommitDeletionPolicy.ApplyFormTranslation(this, 117, 376, 339);
-            controller.form.RegisterModalForm(this);
+            controller.Forms.RegisterModalForm(this);
             // Widths only grow, to fit translated captions plus 8 pixels of padding.
             buttonAction.Width = System.Math.Max(buttonAction.Width, buttonAction.CalcBestSize().Width + 8);
             buttonConfirm.Width = System.Math.Max(buttonConfirm.Width, buttonConfirm.CalcBestSize().Width + 8);
@@ -553,7 +553,7 @@ namespace WebLinkCollection
             // An empty password on an entry that already has one is effectively a removal, so the
             // user must confirm it first.
             if (string.IsNullOrEmpty(et_password1.Text) && item.hasIcon) {
-                if (XtraMessageBox.Show(this, LocalizationHelper.L("SetPass.ConfirmWithoutPassword", 117, 0), item.FullName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) != DialogResult.Yes) {
+                if (XtraMessageBox.Show(this, LocalizationHelper.Localize("SetPass.ConfirmWithoutPassword", 117, 0), item.Name, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) != DialogResult.Yes) {
                     // Setting None cancels the OK result the button assigns, keeping the dialog
                     // open.
                     DialogResult = DialogResult.None;

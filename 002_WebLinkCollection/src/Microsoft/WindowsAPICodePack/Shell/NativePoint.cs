@@ -12,7 +12,7 @@ namespace Microsoft.WindowsAPICodePack.Shell
         [SecuritySafeCritical]
         static NativePoint()
         {
-            global::Localization.Bootstrap.Initialize();
+            global::CALVETO.Framework.IMessagesExtensions.RegisterAssemblyResolver();
         }
 
         /// <summary>
