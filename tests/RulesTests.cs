@@ -23,6 +23,18 @@ namespace WebLinkCollection.Tests
         }
 
         [Fact]
+        public void AFolderHasOneLocationAndNoneIsMadeWithoutAsking()
+        {
+            string folder = Path.GetTempPath().TrimEnd('/');
+            var controller = new CALVETO.Organizer.OrgController();
+
+            var first = controller.GetIndex(new ShellPathInfo(folder, null, null, null), true);
+            Assert.Same(first, controller.GetIndex(new ShellPathInfo(folder, null, null, null), true));
+            Assert.Null(controller.GetIndex(new ShellPathInfo("/", null, null, null), false));
+            Assert.Equal(new[] { first }, controller);
+        }
+
+        [Fact]
         public void ASavedShellPathIsReadBackWithItsPath()
         {
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wlc-path-" + Guid.NewGuid().ToString("N"))).FullName;
