@@ -19,14 +19,6 @@ namespace WebLinkCollection
 
 
         /// <summary>
-        /// The controller this location belongs to.
-        /// </summary>
-        public OrgController Owner
-        {
-            get { return Controller; }
-        }
-
-        /// <summary>
         /// The folder's name, as shown for the location.
         /// </summary>
         public string Name
@@ -101,14 +93,6 @@ namespace WebLinkCollection
                     }
                 }
             }
-        }
-
-        /// <summary>
-        /// Same as Update.
-        /// </summary>
-        public void Refresh()
-        {
-            Update();
         }
 
         LuceneController luceneController;

@@ -871,7 +871,7 @@ namespace WebLinkCollection
     public void Controller_ListChanged(ListChangedEventArgs e)
     {
       var prev = controller.MainFormSelectedIndex;
-      if (prev != null && object.ReferenceEquals(prev.Owner, controller))
+      if (prev != null && object.ReferenceEquals(prev.Controller, controller))
       {
         return;
       }

@@ -257,7 +257,7 @@ namespace WebLinkCollection
         public void Controller_ListChanged(ListChangedEventArgs e)
         {
             Index parent = Plugin.Host.MainFormSelectedIndex;
-            if(parent!=null && (object)parent.Owner==(object)Plugin.Host)
+            if(parent!=null && (object)parent.Controller==(object)Plugin.Host)
                 return;
 
             OrgIndex sibling = parent!=null ? Plugin.Host.FirstOrDefault(i=>i.ID==parent.ParentID) : null;
@@ -312,7 +312,7 @@ namespace WebLinkCollection
                         .ToArray();
                     if(paths.Count()>0) {
                         if(!FileOperations.TryShellFileOperation(this.Plugin.MainForm, paths, API.ShellOperations.FILEOP_FLAGS.FOF_ALLOWUNDO))
-                            this.Plugin.Host.MainFormSelectedIndex.Refresh();
+                            this.Plugin.Host.MainFormSelectedIndex.Update();
                     }
                 }
                 catch {
