@@ -9,6 +9,7 @@ namespace DevExpress.XtraEditors.Mask
     public partial class MaskProperties
     {
         public bool BeepOnError { get; set; }
+        public bool SaveLiteral { get; set; }
     }
 }
 

@@ -9,7 +9,7 @@ namespace CALVETO
     /// </summary>
     public class UrlFile
     {
-        public string FileName { get; private set; }
+        public string FileName { get; protected set; }
         public string Name { get; private set; }
         public string URL { get; private set; }
 
@@ -18,7 +18,8 @@ namespace CALVETO
             FileName = file_name;
             Name = Path.GetFileNameWithoutExtension(file_name);
             bool inSection = false;
-            foreach (string raw in File.ReadAllLines(file_name))
+            // A folder (UrlFileVNode's folder nodes) has no address.
+            foreach (string raw in File.Exists(file_name) ? File.ReadAllLines(file_name) : new string[0])
             {
                 string line = raw.Trim();
                 if (line.StartsWith("[", StringComparison.Ordinal))

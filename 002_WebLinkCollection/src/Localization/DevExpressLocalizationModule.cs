@@ -17,7 +17,7 @@ namespace Localization
         /// </summary>
         public DevExpressLocalizationModule()
         {
-            string key = KeepOnlyLastCommitDeletionPolicy.GetCurrentLocale();
+            string key = KeepOnlyLastCommitDeletionPolicy.GetCurrentLocale(84, 127);
             if (key != null)
             {
                 // Locale names are compared ignoring case, so differently cased names select the

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CALVETO.Localization;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 namespace Localization {
@@ -12,14 +13,14 @@ namespace Localization {
         public DevExpressLocalizationTable() {
             // Matches the full culture name exactly, so a culture whose name differs from these
             // constants gets no translated captions.
-            if(CurrentCulture.Name == LocalizationConsts.LanguageNames.Chinese) {
+            if(Application.CurrentCulture.Name == LocalizationConsts.LanguageNames.Chinese) {
                 BaseDictionary = new Dictionary<string, string>
                                      {{XtraMessageBoxFormLocalizer.Abort," 终止"}, {XtraMessageBoxFormLocalizer.Ignore, "忽略"},
                                       {XtraMessageBoxFormLocalizer.No, "否"}, {XtraMessageBoxFormLocalizer.Ok, "好"},
                                       {XtraMessageBoxFormLocalizer.Retry, "重试"}, {XtraMessageBoxFormLocalizer.Yes, "是"},
                                       {XtraMessageBoxFormLocalizer.Cancel, "取消"}};
             }
-            else if(CurrentCulture.Name == LocalizationConsts.LanguageNames.English) {
+            else if(Application.CurrentCulture.Name == LocalizationConsts.LanguageNames.English) {
                 // The ampersand marks the following letter as the button's keyboard mnemonic, so
                 // Alt+A triggers Abort; the Chinese captions carry none.
                 BaseDictionary = new Dictionary<string, string>

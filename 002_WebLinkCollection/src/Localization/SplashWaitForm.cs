@@ -58,6 +58,8 @@ namespace Localization
       this.PerformLayout();
 
     }
+    /// <summary> The commands the form takes through ProcessCommand (none). </summary>
+    public enum ႰႳႷ { }
     public static void AttachToForm(SplashWaitForm.ႰႳႷ command,System.Windows.Forms.Form form) {}
     #region Constructor
     public SplashWaitForm()

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using ShellShortcuts.Localization;
+using CALVETO.Localization;
 
 namespace Localization
 {

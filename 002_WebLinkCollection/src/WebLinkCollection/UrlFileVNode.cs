@@ -16,7 +16,7 @@ namespace WebLinkCollection {
 			get {
                 // icon_cached is never set here, so the icon is rebuilt on every read.
                 if (!icon_cached) {
-                    icon = this.IconFromFilePath( false, false, false, false, false );
+                    icon = new CALVETO.Framework.PathInfo( this.FileName ).GetFileIcon( false, false, false, false, false );
                 }
 				return this.icon;
 			}
@@ -54,8 +54,8 @@ namespace WebLinkCollection {
 						var files = new List<UrlFileVNode>();
 						// Directories are added before .url files, so folders always list above
 						// links within a node.
-						files.AddRange( System.IO.Directory.EnumerateDirectories( this.Path ).Select( CreateDirectoryNode ) );
-						files.AddRange( System.IO.Directory.EnumerateFiles( this.Path, "*.url" ).Select( CreateFileNode ) );
+						files.AddRange( System.IO.Directory.EnumerateDirectories( this.FileName ).Select( CreateDirectoryNode ) );
+						files.AddRange( System.IO.Directory.EnumerateFiles( this.FileName, "*.url" ).Select( CreateFileNode ) );
                         info.Children = files;
 					}
 					catch {
@@ -72,7 +72,7 @@ namespace WebLinkCollection {
 		public UrlFileVNode(string path, bool is_directory)
 			: base( path ) {
 			try {
-				this.Path = path;
+				this.FileName = path;
 				// Each constructed node takes the next counter value, negated for directories, so
 				// IDs stay unique and their sign records the node kind.
 				this.ID = is_directory ? -(++counter) : (++counter);
@@ -82,9 +82,9 @@ namespace WebLinkCollection {
 		}
 
         public UrlFileVNode(CALVETO.Framework.PathInfo path, bool is_directory)
-            : base(path)
+            : base(path.ToString())
         {
-            this.Path = path.ToString();
+            this.FileName = path.ToString();
             this.ID = is_directory ? -(++counter) : (++counter);
         }
 	}

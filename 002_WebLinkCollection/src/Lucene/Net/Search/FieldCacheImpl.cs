@@ -167,7 +167,7 @@ namespace Lucene.Net.Search
         }
     }
     [Serializable]
-	internal sealed class AnonymousClassFloatParser1 : FloatParser, Parser
+	internal sealed partial class AnonymousClassFloatParser1 : FloatParser, Parser
 	{
         public float ParseFloat(string value)
 		{
