@@ -197,7 +197,5 @@ void *SHBrowseForFolderW(void *info) { return NULL; }
 
 /* user32 and dwmapi: Mono draws its own windows, so these have nothing to act on. */
 int32_t SetWindowPos(void *hwnd, intptr_t after, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t flags) { return 1; }
-void *GetForegroundWindow(void) { return NULL; }
-int16_t GetKeyState(int32_t key) { return 0; }
 int32_t DwmExtendFrameIntoClientArea(void *hwnd, const void *margins) { return E_NOTIMPL; }
 int32_t DwmIsCompositionEnabled(int32_t *enabled) { *enabled = 0; return S_OK; }

@@ -15,6 +15,9 @@ namespace WebLinkCollection
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern short VkKeyScanW(char ch);
 
+        [DllImport("ole32.dll")]
+        private static extern int CoCreateInstance([In] ref Guid clsid, IntPtr outer, uint context, [In] ref Guid iid, [MarshalAs(UnmanagedType.IUnknown)] out object instance);
+
         private const int MaxPath = 260 * 4;
 
         private readonly string fileName;
@@ -26,7 +29,11 @@ namespace WebLinkCollection
         public ShellLinkFile(string fileName)
         {
             this.fileName = fileName;
-            link = (API.Shell32.IShellLinkW)new API.Shell32.CShellLink();
+            // The shell's ShellLink object, made in this process (CLSCTX_INPROC_SERVER).
+            Guid clsid = typeof(API.Shell32.CShellLink).GUID, iid = typeof(API.Shell32.IShellLinkW).GUID;
+            object instance;
+            Marshal.ThrowExceptionForHR(CoCreateInstance(ref clsid, IntPtr.Zero, 1, ref iid, out instance));
+            link = (API.Shell32.IShellLinkW)instance;
         }
 
         public string ShellLinkPath
