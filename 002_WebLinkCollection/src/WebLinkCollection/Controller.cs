@@ -38,6 +38,8 @@ namespace WebLinkCollection
         public Controller(MainForm mainForm)
         {
             this.mainForm = mainForm;
+            if (mainForm != null)
+                watcher = new ToolboxDaemon(this);
         }
 
         protected Controller(SerializationInfo info, StreamingContext context)
@@ -53,11 +55,13 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// Joins a controller read from its file to the main window and rebuilds its locations.
+        /// Joins a controller read from its file to the main window, starts watching the toolbox's
+        /// hotkeys (the main window's OnClosing stops it) and rebuilds its locations.
         /// </summary>
         public void OnAfterDeserialized(MainForm mainForm)
         {
             this.mainForm = mainForm;
+            watcher = new ToolboxDaemon(this);
             foreach (ShellPathInfo location in storedLocations)
                 GetIndex(location, true);
             storedLocations = null;
