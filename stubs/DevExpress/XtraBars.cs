@@ -291,7 +291,7 @@ namespace DevExpress.XtraBars
             {
                 var split = new ToolStripSplitButton();
                 split.ButtonClick += (s, e) => { if (ActAsDropDown) split.ShowDropDown(); else OnClick(link); };
-                split.DropDownOpening += (s, e) => { if (DropDownControl is PopupMenu menu) { split.DropDown = menu.BuildMenu(); } else if (DropDownControl is PopupControlContainer container) { split.DropDown = container.BuildDropDown(); } };
+                split.DropDownOpening += (s, e) => { if (DropDownControl is PopupMenu menu) { split.DropDown = menu.Opening() ? menu.BuildMenu() : new ToolStripDropDownMenu(); } else if (DropDownControl is PopupControlContainer container) { split.DropDown = container.BuildDropDown(); } };
                 split.DropDownItems.Add(new ToolStripSeparator());
                 return split;
             }
@@ -756,11 +756,17 @@ namespace DevExpress.XtraBars
             return strip;
         }
 
-        public void ShowPopup(Point screenPosition)
+        /// <summary>Raises BeforePopup; false when a handler cancels the showing.</summary>
+        internal bool Opening()
         {
             var e = new CancelEventArgs();
             BeforePopup?.Invoke(this, e);
-            if (e.Cancel) return;
+            return !e.Cancel;
+        }
+
+        public void ShowPopup(Point screenPosition)
+        {
+            if (!Opening()) return;
             BuildMenu().Show(screenPosition);
             Popup?.Invoke(this, EventArgs.Empty);
         }
