@@ -1,0 +1,91 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CALVETO.Framework;
+using Localization;
+using WebLinkCollection;
+using Xunit;
+using Assert = Xunit.Assert;
+
+namespace WebLinkCollection.Tests
+{
+    // The toolbox keeps its state in statics (the grab list's file, the captured window, the
+    // clipboard text), so its tests run in an application domain of their own.
+    public class ToolboxWizardAlertTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "wlc-tool-" + Guid.NewGuid().ToString("N"));
+
+        public ToolboxWizardAlertTests()
+        {
+            Directory.CreateDirectory(folder);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(folder, true); } catch { }
+        }
+
+        private static string InOwnDomain(CrossAppDomainDelegate work, params string[] data)
+        {
+            AppDomain domain = AppDomain.CreateDomain("wlc-" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                for (int i = 0; i < data.Length; i++)
+                    domain.SetData("arg" + i, data[i]);
+                domain.DoCallBack(work);
+                return (string)domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static string Arg(int i) => (string)AppDomain.CurrentDomain.GetData("arg" + i);
+
+        private static void Result(string text) => AppDomain.CurrentDomain.SetData("result", text);
+
+        /// <summary> Handles the window messages and deferred calls until the test holds or 10 s pass. </summary>
+        private static bool Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        /// <summary>
+        /// A data folder as the toolbox reads it. The grab list's file name and its write-back
+        /// suffix are hidden strings (GrabList.cs:37, :119); under the stand-in's tokens they name
+        /// files below sub-folders of the data folder, which are made here.
+        /// </summary>
+        private static Controller Toolbox(string data)
+        {
+            AppSettings.BaseInitPath = data;
+            Directory.CreateDirectory(Path.Combine(data, "file:", "1875512371file:"));
+            new CALVETO.Defer(1);
+            return new Controller(null);
+        }
+
+        private static void CopyInAnotherProgram()
+        {
+            var pad = new MainForm3(Toolbox(Arg(0)));
+            Clipboard.SetText("copied elsewhere https://example.com/a");
+            Pump(() => GrabList.Load().Count > 0);
+            Result(string.Join("|", GrabList.Load().Select(record => record.GetLocation())));
+            pad.Dispose();
+        }
+
+        [Fact]
+        public void CopiedTextJoinsTheGrabListWhichIsSavedAndReadBack()
+        {
+            Assert.Equal("copied elsewhere https://example.com/a", InOwnDomain(CopyInAnotherProgram, folder));
+        }
+    }
+}
