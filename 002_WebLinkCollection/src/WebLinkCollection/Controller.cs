@@ -152,11 +152,14 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// Saves what changed: the settings, and the locations with their stored values.
+        /// Saves what changed: the settings, and the locations with their stored values; each location
+        /// brings its collections' speed-dial lists and search index up to date (Index.Activator).
         /// </summary>
         public void Activator()
         {
             GetSettings().SaveToFile();
+            foreach (Index index in this.OfType<Index>().ToArray())
+                index.Activator();
             if (!Modified)
                 return;
             using (var stream = new MemoryStream())

@@ -90,6 +90,7 @@ namespace WebLinkCollection
                     {
                         IndexItem item = new IndexItem(new ShellPathInfo(file, file, file, null));
                         item.Index = this;
+                        AttachLinkInfoList(item);
                     }
                 }
             }
@@ -102,8 +103,10 @@ namespace WebLinkCollection
         /// </summary>
         public LuceneController ForceLuceneController()
         {
+            // The folder is handed on with its file-system path in each of its forms, since the
+            // controller reads its index folders through the parse form.
             if (luceneController == null && FolderPath != null && FolderPath.IsDirectory())
-                luceneController = new LuceneController(FolderPath);
+                luceneController = new LuceneController(new ShellPathInfo(FolderPath.Path, FolderPath.Path, FolderPath.Path, null));
             return luceneController;
         }
 

@@ -281,7 +281,7 @@ namespace WebLinkCollection
 										continue;
 									}
 									LuceneIndex index = kvpair.Value;
-									Term term = new Term(ShellProperties.PropertySystemCommunication.DecodeString4(1169477621), task.TaskId);
+									Term term = new Term(ShellProperties.PropertySystemCommunication.GetCachedString2(1875512372), task.TaskId);
 									TermQuery query = new TermQuery(term);
 									try
 									{
@@ -445,7 +445,7 @@ namespace WebLinkCollection
 													try
 													{
 														Document doc = new Document();
-														Field f1 = new Field(ShellProperties.PropertySystemCommunication.DecryptString(1613836798), task.TaskId, Field.Store.YES, Field.Index.NOT_ANALYZED, Field.TermVector.NO);
+														Field f1 = new Field(ShellProperties.PropertySystemCommunication.GetCachedString2(1875512372), task.TaskId, Field.Store.YES, Field.Index.NOT_ANALYZED, Field.TermVector.NO);
 														doc.Add(f1);
 														string path = record.ConstrPath();
 														Field f2 = new Field(ShellProperties.PropertySystemCommunication.DecryptString2(1569801748), path, Field.Store.YES, Field.Index.ANALYZED, Field.TermVector.NO);
@@ -567,7 +567,7 @@ namespace WebLinkCollection
 									Query query = null;
 									try
 									{
-										QueryParser parser = new QueryParser(Lucene.Net.Util.Version.LUCENE_29, ShellProperties.PropertySystemCommunication.GetDecodedString(257380204), index.IndexAnalyzer);
+										QueryParser parser = new QueryParser(Lucene.Net.Util.Version.LUCENE_29, ShellProperties.PropertySystemCommunication.DecryptString2(1569801749), index.IndexAnalyzer);
 										query = parser.Parse(text);
 									}
 									catch
@@ -595,9 +595,9 @@ namespace WebLinkCollection
 											int hitId = hit.Doc;
 											Document temp = searcher.Doc(hit.Doc);
 											Field documentIdentifierField = temp.GetField(ShellProperties.PropertySystemCommunication.GetCachedString2(1875512372));
-											Field pathField = temp.GetField(ShellProperties.PropertySystemCommunication.DecryptString(1613836796));
-											Field hyperLinkField = temp.GetField(ShellProperties.PropertySystemCommunication.GetDecodedString(257380205));
-											Field titleLinkField = temp.GetField(ShellProperties.PropertySystemCommunication.DecodeString3(1512833119));
+											Field pathField = temp.GetField(ShellProperties.PropertySystemCommunication.DecryptString2(1569801748));
+											Field hyperLinkField = temp.GetField(ShellProperties.PropertySystemCommunication.DecodeString3(1512833118));
+											Field titleLinkField = temp.GetField(ShellProperties.PropertySystemCommunication.DecryptString2(1569801749));
 
 											TextRecord record = new TextRecord();
 											record.Index = idx;

@@ -18,7 +18,7 @@ namespace WebLinkCollection
         public LuceneIndex(ShellPathInfo folder, string language)
         {
             this.Language = language;
-            string path = folder.Combine(language);
+            string path = folder.Combine(language).Path;
             this.IndexDirectory = FSDirectory.Open(System.IO.Directory.CreateDirectory(path));
             try
             {

@@ -10,10 +10,8 @@ namespace WebLinkCollection
     /// </summary>
     public class TextRecord
     {
-        // ConstrPath joins the location parts with this character, and a ShellPath's own parts
-        // with the next one; neither appears in names or paths.
+        // ConstrPath joins the location parts with this character, which appears in no name or path.
         private const char PartSeparator = '\u001E';
-        private const string ShellPathSeparator = "\u001F";
 
         public TextRecord()
         {
@@ -79,14 +77,14 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// The record's location as one text, stored (and indexed) with it: ShellPath, collection
-        /// name and id, page, link id and header. DeconstrPath reads it back.
+        /// The record's location as one text, stored (and indexed) with it: ShellPath's file-system
+        /// path, collection name and id, page, link id and header. DeconstrPath reads it back.
         /// </summary>
         public string ConstrPath()
         {
             return string.Join(PartSeparator.ToString(), new string[]
             {
-                ShellPath != null ? ShellPath.EncodeToString(ShellPathSeparator) : string.Empty,
+                ShellPath != null ? ShellPath.Path : string.Empty,
                 CollectionName ?? string.Empty,
                 CollectionId ?? string.Empty,
                 Page ?? string.Empty,
@@ -102,7 +100,7 @@ namespace WebLinkCollection
                 throw new ArgumentNullException("path");
             string[] parts = path.Split(PartSeparator);
             Func<int, string> part = i => i < parts.Length && parts[i].Length > 0 ? parts[i] : null;
-            ShellPath = part(0) != null ? ShellPathInfo.DecodeFromString(part(0), ShellPathSeparator) : null;
+            ShellPath = part(0) != null ? new ShellPathInfo(part(0), part(0), part(0), null) : null;
             CollectionName = part(1);
             CollectionId = part(2);
             Page = part(3);
