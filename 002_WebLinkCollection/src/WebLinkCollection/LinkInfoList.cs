@@ -342,9 +342,9 @@ namespace WebLinkCollection
 			DateTime now = DateTime.Now; 
 			m_LoadFinishTimeStamp = CreationPlaceholder.Ⴀ(ref now, 4d, 313, 361); 
 
-			m_Id = SerializationReader.Ⴐ(info, ShellProperties.PropertySystemCommunication.DecodeString(320167387), 856, 874); 
-			m_CollectionContentStateID = SnapshotDeletionPolicy.Ⴓ(info, ShellProperties.PropertySystemCommunication.GetDecodedString(257380086), 734, 720); 
-			m_Items = info.GetValue(ShellProperties.PropertySystemCommunication.DecryptString2(1569802140), typeof(LinkInfo[])) as LinkInfo[]; 
+			m_Id = SerializationReader.Ⴐ(info, ShellProperties.PropertySystemCommunication.DecodeString4(1169477236), 856, 874); 
+			m_CollectionContentStateID = SnapshotDeletionPolicy.Ⴓ(info, ShellProperties.PropertySystemCommunication.DecryptString(1613836413), 734, 720); 
+			m_Items = info.GetValue(ShellProperties.PropertySystemCommunication.DecodeString(320167381), typeof(LinkInfo[])) as LinkInfo[]; 
 
 
 			UpdatingMode = 0; 

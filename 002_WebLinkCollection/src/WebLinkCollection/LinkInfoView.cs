@@ -115,7 +115,7 @@ namespace WebLinkCollection
         /// </summary>
         private void OnPropertyChanged(System.ComponentModel.PropertyChangedEventArgs args)
         {
-            if (args.PropertyName == "Thumbnail")
+            if (args.PropertyName == "Image_Capture")
             {
                 this.Thumbnail = LinkInfo.GetThumbnail();
             }
