@@ -42,6 +42,8 @@ namespace DevExpress.XtraEditors
     {
         public XtraScrollableControl()
         {
+            // Like the suite's own panel, it may show its parent through a transparent background.
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             AutoScroll = true;
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }

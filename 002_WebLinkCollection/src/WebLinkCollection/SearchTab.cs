@@ -98,6 +98,15 @@ namespace WebLinkCollection
         }
 
         /// <summary>
+        /// The tab's page is shown, as the Collections tab's is.
+        /// </summary>
+        public override void ValidateForm(bool set_visibility)
+        {
+            Visible = true;
+            base.ValidateForm(set_visibility);
+        }
+
+        /// <summary>
         /// Searches the index of every location of the controller for the query and lists the
         /// hits in the plugin's SearchForm. An empty query does nothing.
         /// </summary>
