@@ -288,6 +288,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (g == null) return;
             g.SelectionChanged += (s, e) => { if (!syncing) { SyncFocus(); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); } };
             g.CellPainting += OnCellPainting;
+            // A field of the row's own type that the list's item type lacks is read from the row itself.
+            g.CellFormatting += (s, e) => { if (e.Value == null && e.RowIndex >= 0 && g.Columns[e.ColumnIndex].Tag is GridColumn c) e.Value = GetRowCellValue(e.RowIndex, c); };
             g.KeyDown += (s, e) => RaiseKeyDown(e);
             g.KeyUp += (s, e) => RaiseKeyUp(e);
             g.KeyPress += (s, e) => RaiseKeyPress(e);

@@ -14,7 +14,7 @@ typedef uint16_t wchar16;
 #define E_INVALIDARG ((int32_t)0x80070057)
 #define E_NOINTERFACE ((int32_t)0x80004002)
 
-static size_t utf16_to_utf8(const wchar16 *s, char *out, size_t cap)
+size_t utf16_to_utf8(const wchar16 *s, char *out, size_t cap)
 {
     size_t n = 0;
     for (; s && *s; s++) {
@@ -34,7 +34,7 @@ static size_t utf16_to_utf8(const wchar16 *s, char *out, size_t cap)
 }
 
 /* Writes UTF-8 text as UTF-16 into out (at most cap units, with the ending zero). */
-static size_t utf8_to_utf16(const char *s, size_t len, wchar16 *out, size_t cap)
+size_t utf8_to_utf16(const char *s, size_t len, wchar16 *out, size_t cap)
 {
     size_t n = 0, i = 0;
     while (i < len && n + 2 < cap) {
@@ -61,7 +61,7 @@ static size_t list_size(const uint8_t *p)
     return n + 2;
 }
 
-static const uint8_t *last_item(const uint8_t *p)
+const uint8_t *last_item(const uint8_t *p)
 {
     const uint8_t *last = NULL;
     uint16_t cb;
@@ -70,7 +70,7 @@ static const uint8_t *last_item(const uint8_t *p)
 }
 
 /* The path of a list, "/a/b"; the root is "/". */
-static void list_path(const uint8_t *p, char *out, size_t cap)
+void list_path(const uint8_t *p, char *out, size_t cap)
 {
     size_t n = 0;
     uint16_t cb;
@@ -173,14 +173,6 @@ intptr_t SHGetFileInfo(const void *item, uint32_t attributes, SHFILEINFOW *info,
 }
 
 typedef struct { uint32_t uType; uint32_t pad; wchar16 *pOleStr; } STRRET;
-
-/* Mono's COM interop cannot host a folder object here (casting its proxy recurses), so the parent folder
- * of an item cannot be bound and shell display names stay unknown; file-system paths do not need them. */
-int32_t SHBindToParent(const uint8_t *pidl, const void *riid, void **ppv, const uint8_t **last)
-{
-    *ppv = NULL;
-    return E_NOTIMPL;
-}
 
 int32_t StrRetToBuf(STRRET *name, const void *pidl, wchar16 *buffer, uint32_t size)
 {

@@ -64,14 +64,16 @@ namespace API
 			public string ProgressTitle;
 		}
 
+		// The path lists are wide text, as LPTStr is under CharSet.Unicode on Windows; Mono on Linux
+		// would pass LPTStr as narrow text cut at the first of the list's zeros.
 		[StructLayout(LayoutKind.Sequential, Pack = 8, CharSet = CharSet.Unicode)]
 		private struct FileOperationNative
 		{
 			public IntPtr Hwnd;
 			public UInt32 Function;
-			[MarshalAs(UnmanagedType.LPTStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string SourceFile;
-			[MarshalAs(UnmanagedType.LPTStr)]
+			[MarshalAs(UnmanagedType.LPWStr)]
 			public string TargetFile;
 			public UInt16 Flags;
 			public Int32 Aborted;

@@ -76,6 +76,7 @@ namespace WebLinkCollection
             {
             }
 
+            Watch(folder);
             lock (Sync)
             {
                 foreach (IndexItem gone in this.OfType<IndexItem>()
@@ -96,6 +97,37 @@ namespace WebLinkCollection
             }
         }
 
+        FileSystemWatcher watcher;
+
+        /// <summary>
+        /// Keeps the list in line with the folder: a collection file made, deleted or renamed there
+        /// (by the shell or the program) reads the folder again on the main window's thread.
+        /// </summary>
+        void Watch(string folder)
+        {
+            if (watcher != null && watcher.Path == folder)
+                return;
+            if (watcher != null)
+                watcher.Dispose();
+            watcher = null;
+            if (folder == null || !Directory.Exists(folder))
+                return;
+            watcher = new FileSystemWatcher(folder, "*" + CollectionFileExtension);
+            FileSystemEventHandler changed = (sender, e) => CALVETO.Defer.BeginInvoke(1, Update);
+            watcher.Created += changed;
+            watcher.Deleted += changed;
+            watcher.Renamed += (sender, e) => changed(sender, e);
+            watcher.EnableRaisingEvents = true;
+        }
+
+        /// <summary>
+        /// The location as a value box shows it: its folder's name.
+        /// </summary>
+        public override string ToString()
+        {
+            return Name;
+        }
+
         LuceneController luceneController;
 
         /// <summary>
@@ -112,6 +144,11 @@ namespace WebLinkCollection
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && watcher != null)
+            {
+                watcher.Dispose();
+                watcher = null;
+            }
             if (disposing && luceneController != null)
             {
                 luceneController.Dispose();

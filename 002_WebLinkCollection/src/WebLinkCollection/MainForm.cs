@@ -705,7 +705,7 @@ namespace WebLinkCollection
       }
 
       ShellPathInfo first = to_select_files.First().Normalized();
-      OrgIndex index = controller.GetIndex(first, false);
+      OrgIndex index = controller.GetIndex(first.ShellParent, false);
       if (index == null)
       {
         return;

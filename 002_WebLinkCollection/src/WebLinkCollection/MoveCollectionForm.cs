@@ -141,9 +141,10 @@ namespace WebLinkCollection
 		}
 
 		/// <summary>
-		/// Runs the dialog over the owner and carries out what the user chose: Create makes the
-		/// new collection folder, Move and Rename move the item's file or folder to the new place.
-		/// Returns the new path, or null when the dialog was cancelled.
+		/// Runs the dialog over the owner and carries out what the user chose: Create lists the new
+		/// collection in the chosen location and writes its file, Move and Rename move the item's
+		/// file through the shell. Returns the new path, or null when the dialog was cancelled or
+		/// the move failed.
 		/// </summary>
 		internal static ShellPathInfo Show(Controller controller, Index index, IndexItem indexItem, DialogModeEnum initialDialogMode, Form mainForm)
 		{
@@ -151,16 +152,20 @@ namespace WebLinkCollection
 				if( form.ShowDialog(mainForm) != DialogResult.OK || form.result == null || form.result.TargetPath == null )
 					return null;
 				DialogReturnValue result = form.result;
-				string target = result.TargetPath.Path;
 				if( result.ResultMode == DialogModeEnum.Create ) {
-					System.IO.Directory.CreateDirectory(target);
+					// The collection is made before its file, so it is a new (writable) one; the
+					// empty file stands until the collection's save fills it.
+					IndexItem item = new IndexItem(result.TargetPath);
+					item.Index = result.TargetIndex;
+					LinkCollection collection = item.GetLinkCollection();
+					System.IO.File.Create(result.TargetPath.Path).Dispose();
+					collection.Modified = true;
+					collection.SaveInBackground();
 				}
 				else if( indexItem != null && (result.ResultMode == DialogModeEnum.Move || result.ResultMode == DialogModeEnum.Rename) ) {
-					string source = indexItem.File.Path;
-					if( System.IO.Directory.Exists(source) )
-						System.IO.Directory.Move(source, target);
-					else
-						System.IO.File.Move(source, target);
+					if( !FileOperations.TransferPaths(mainForm, indexItem.File, result.TargetPath,
+						result.ResultMode == DialogModeEnum.Move ? API.ShellOperations.FO_FUNC.FO_MOVE : API.ShellOperations.FO_FUNC.FO_RENAME) )
+						return null;
 				}
 				return result.TargetPath;
 			}
@@ -249,8 +254,10 @@ namespace WebLinkCollection
 					if( index == null )
 						return null;
 					// Returns null when nothing is selected or the path cannot be built, for
-					// example from an invalid name.
-					return ((ShellPathInfo)index.LinkDirectoryFullName).Combine(this.nodeName.Text);
+					// example from an invalid name. The file keeps its extension (a new one gets
+					// the collection files' extension), so an existing collection of that name is
+					// found.
+					return ((ShellPathInfo)index.LinkDirectoryFullName).Combine(this.nodeName.Text + (indexItem != null ? indexItem.File.Extension : Index.CollectionFileExtension));
 				}
 				catch {
 					return null;

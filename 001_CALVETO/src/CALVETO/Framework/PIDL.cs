@@ -223,7 +223,9 @@ namespace CALVETO.Framework
 
             try
             {
-                var folder = (ShellNative.IShellFolder)Marshal.GetTypedObjectForIUnknown(folderPtr, typeof(ShellNative.IShellFolder));
+                // The plain wrapper, cast to the interface: Mono's typed wrapper for an interface
+                // recurses when it is made.
+                var folder = (ShellNative.IShellFolder)Marshal.GetObjectForIUnknown(folderPtr);
                 var strret = default(ShellNative.DisplayNameBuffer);
                 // uType 0 marks a task-allocated wide string, which must be freed after copying.
                 strret.uType = 0;

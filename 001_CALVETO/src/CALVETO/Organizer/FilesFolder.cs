@@ -89,9 +89,13 @@ namespace CALVETO.Organizer
             return encoding.GetBytes(text);
         }
 
+        /// <summary>
+        /// The object behind a COM pointer, for the caller to cast to the interface of the type (under
+        /// Mono the typed wrapper of an interface recurses when it is made).
+        /// </summary>
         internal static object ResolveHandleObject(System.IntPtr unknown, System.Type type, int key1, int key2)
         {
-            return System.Runtime.InteropServices.Marshal.GetTypedObjectForIUnknown(unknown, type);
+            return System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(unknown);
         }
     }
 }
