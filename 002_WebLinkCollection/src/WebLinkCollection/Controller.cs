@@ -39,7 +39,10 @@ namespace WebLinkCollection
         {
             this.mainForm = mainForm;
             if (mainForm != null)
+            {
                 watcher = new ToolboxDaemon(this);
+                EventRaiseMessage += mainForm.RaiseMessage;
+            }
         }
 
         protected Controller(SerializationInfo info, StreamingContext context)
@@ -55,13 +58,15 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// Joins a controller read from its file to the main window, starts watching the toolbox's
-        /// hotkeys (the main window's OnClosing stops it) and rebuilds its locations.
+        /// Joins a controller read from its file to the main window, which then gets the messages of
+        /// the locations and their collections, starts watching the toolbox's hotkeys (the main
+        /// window's OnClosing stops it) and rebuilds its locations.
         /// </summary>
         public void OnAfterDeserialized(MainForm mainForm)
         {
             this.mainForm = mainForm;
             watcher = new ToolboxDaemon(this);
+            EventRaiseMessage += mainForm.RaiseMessage;
             foreach (ShellPathInfo location in storedLocations)
                 GetIndex(location, true);
             storedLocations = null;

@@ -131,9 +131,17 @@ namespace WebLinkCollection
         {
             return Index;
         }
+        /// <summary>
+        /// The item of the file; it gets this collection's messages (its failures among them) and
+        /// hands them on to its location and the controller.
+        /// </summary>
         internal void SetIndexItem(IndexItem value)
         {
+            if (Index != null)
+                EventRaiseMessage -= Index.RaiseMessage;
             Index = value;
+            if (Index != null)
+                EventRaiseMessage += Index.RaiseMessage;
         }
 
         #endregion
