@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CALVETO.Framework;
+using CALVETO.Localization;
 using Localization;
 using WebLinkCollection;
 using Xunit;
@@ -80,6 +81,41 @@ namespace WebLinkCollection.Tests
             Pump(() => GrabList.Load().Count > 0);
             Result(string.Join("|", GrabList.Load().Select(record => record.GetLocation())));
             pad.Dispose();
+        }
+
+        private static void CollectionThatCannotBeSaved()
+        {
+            // A saved location with one collection file, as a previous run left it.
+            AppSettings.BaseInitPath = Arg(0);
+            string links = Directory.CreateDirectory(Path.Combine(Arg(0), "Links")).FullName;
+            File.WriteAllText(Path.Combine(links, "news.links"), "");
+            var saved = new Controller(null);
+            saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
+            saved.Vault.Set(678635976 + 1, 0);
+            saved.Activator();
+
+            LocalizationHelper.SetCurrentLocale("en-US", true, new LocalizableTypes(), null);
+            using (var main = new MainForm())
+            {
+                main.Show();
+                IndexItem item = main.LoadController().MainFormSelectedIndex.Cast<IndexItem>().Single();
+                // The folder goes away before the edited collection is saved.
+                Directory.Delete(links, true);
+                LinkCollection collection = item.GetLinkCollection();
+                collection.Modified = true;
+                collection.SaveInBackground();
+                Func<Form> alert = () => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Owner == main);
+                Pump(() => alert() != null);
+                Result(alert()?.Controls[0].Text + "|" + collection.ErrorState.CurrentFailure?.Text);
+            }
+        }
+
+        [Fact]
+        public void CollectionThatCannotBeSavedShowsTheMainWindowsAlertWithItsFailure()
+        {
+            string[] shown = InOwnDomain(CollectionThatCannotBeSaved, folder).Split('|');
+            Assert.NotEqual("", shown[1]);
+            Assert.Equal(shown[1], shown[0]);
         }
 
         [Fact]

@@ -499,7 +499,7 @@ namespace WebLinkCollection
       {
         IndexRetraslateCollectionErrorInfo((IndexItem)info.Object, info.Command);
       }
-      else if (info.Id == 38021139 && info.Command == 263551113)
+      else if (info.Command == ErrorStateInfo.CommandID_Fail && info.Object is LinkCollection)
       {
         Alert(((LinkCollection)info.Object).ErrorState.CurrentFailure?.Text);
       }
