@@ -99,14 +99,17 @@ namespace WebLinkCollection.Tests
             {
                 main.Show();
                 IndexItem item = main.LoadController().MainFormSelectedIndex.Cast<IndexItem>().Single();
-                // The folder goes away before the edited collection is saved.
-                Directory.Delete(links, true);
-                LinkCollection collection = item.GetLinkCollection();
+                var collection = new LinkCollection(item.File);
+                item.Collection = collection;
                 collection.Modified = true;
-                collection.SaveInBackground();
-                Func<Form> alert = () => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Owner == main);
-                Pump(() => alert() != null);
-                Result(alert()?.Controls[0].Text + "|" + collection.ErrorState.CurrentFailure?.Text);
+                // Another program holds the file while the edited collection is saved.
+                using (File.Open(item.File.Path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    collection.SaveInBackground();
+                    Func<Form> alert = () => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Owner == main);
+                    Pump(() => alert() != null);
+                    Result(alert()?.Controls[0].Text + "|" + collection.ErrorState.CurrentFailure?.Text);
+                }
             }
         }
 
