@@ -92,7 +92,7 @@ namespace Localization
                 var shortcut = string.IsNullOrWhiteSpace(shortcutKeyTextBox.Text) ? "" : shortcutKeyTextBox.Text;
 
                 if (ctrlCheckBox.Checked)
-                    shortcut += $"{nameof(Keys.Alt)}";
+                    shortcut += $"{nameof(Keys.Control)}";
 
                 if (winCheckBox.Checked)
                     shortcut += $"{nameof(Keys.LWin)}";
@@ -150,7 +150,7 @@ namespace Localization
                 shortcutKeyTextBox.Text = Extenders.TextHelper.Texts(shortcut, new[] { $"{nameof(Keys.Control)}" }).FirstOrDefault();
             }
 
-            ctrlCheckBox.Checked = shortcut.Contains($"{nameof(Keys.LControlKey)}");
+            ctrlCheckBox.Checked = shortcut.Contains($"{nameof(Keys.Control)}");
             winCheckBox.Checked = shortcut.Contains($"{nameof(Keys.LWin)}");
 
             shiftCheckBox.Checked = shortcut.Contains($"{nameof(Keys.Shift)}");

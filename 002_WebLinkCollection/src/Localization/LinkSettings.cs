@@ -472,6 +472,7 @@ namespace Localization
 
         internal bool PinnedToTaskbar
         {
+            get { return GetSetting("PinnedToTaskbar") != null; }
             set
             {
                 lock (Sync)
@@ -505,14 +506,14 @@ namespace Localization
 
                     this.menuWebListFont = value;
 
-                    // Keeps the height between 8 and 16, for example a 20-unit font is recreated
+                    // Keeps the size between 8 and 16, for example a 20-point font is recreated
                     // at 16.
-                    if (menuWebListFont.GetHeight() < 8f)
+                    if (menuWebListFont.Size < 8f)
                     {
                         menuWebListFont = new Font(menuWebListFont.FontFamily, 8F);
                     }
 
-                    if (menuWebListFont.GetHeight() > 16f)
+                    if (menuWebListFont.Size > 16f)
                     {
                         menuWebListFont = new Font(menuWebListFont.FontFamily, 16F);
                     }

@@ -53,7 +53,7 @@ namespace Localization
 
             // The check box shows the inverse of the stored flag, and OK writes it back inverted
             // the same way.
-            optionCheckBox.Checked = !this.controller.GetSettings().HasBackup;
+            optionCheckBox.Checked = !this.controller.GetSettings().PinnedToTaskbar;
 
             if (pageName != null)
             {
@@ -111,6 +111,8 @@ namespace Localization
 
         private void OnCancelClick(object sender, EventArgs e)
         {
+            // The font was applied while choosing; Cancel puts back the one the dialog opened with.
+            controller.GetSettings().DisplayFont = currentFont;
         }
 
         /// <summary>
