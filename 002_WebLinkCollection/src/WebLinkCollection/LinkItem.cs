@@ -393,16 +393,23 @@ namespace WebLinkCollection {
                 return pageItem;
             }
             // Moves the link: it leaves the old page's list and joins the new one's, so null
-            // detaches it and a page attaches it (the page's view then builds its box).
+            // detaches it and a page attaches it (the page's view then builds its box). Its
+            // messages go to the page it is on, and through it to the collection.
             set {
                 if(value == pageItem)
                     return;
                 PageItem old = pageItem;
                 pageItem = value;
-                if(old != null && old.Contains(this))
-                    old.Remove(this);
-                if(pageItem != null && !pageItem.Contains(this))
-                    pageItem.Add(this);
+                if(old != null) {
+                    EventRaiseMessage -= old.RaiseMessage;
+                    if(old.Contains(this))
+                        old.Remove(this);
+                }
+                if(pageItem != null) {
+                    EventRaiseMessage += pageItem.RaiseMessage;
+                    if(!pageItem.Contains(this))
+                        pageItem.Add(this);
+                }
             }
         }
 

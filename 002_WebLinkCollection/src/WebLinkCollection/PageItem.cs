@@ -182,17 +182,25 @@ namespace WebLinkCollection
                 return fCollection;
             }
             // Moves the page: it leaves the old collection's list and joins the new one's, so
-            // null detaches (deletes) it.
+            // null detaches (deletes) it. Its messages go to the collection it is in.
             set
             {
                 if (value == fCollection)
                     return;
                 LinkCollection old = fCollection;
                 fCollection = value;
-                if (old != null && old.Contains(this))
-                    old.Remove(this);
-                if (fCollection != null && !fCollection.Contains(this))
-                    fCollection.Add(this);
+                if (old != null)
+                {
+                    EventRaiseMessage -= old.RaiseMessage;
+                    if (old.Contains(this))
+                        old.Remove(this);
+                }
+                if (fCollection != null)
+                {
+                    EventRaiseMessage += fCollection.RaiseMessage;
+                    if (!fCollection.Contains(this))
+                        fCollection.Add(this);
+                }
             }
         }
 
