@@ -83,6 +83,31 @@ namespace WebLinkCollection.Tests
             pad.Dispose();
         }
 
+        [Fact]
+        public void ShortcutFileKeepsTargetArgumentsDescriptionAndHotkey()
+        {
+            // What the shortcut wizard's Finish writes and its reload reads (ShortcutWizard.cs).
+            string file = Path.Combine(folder, "example.com.lnk");
+            var link = new ShellLinkFile(file);
+            link.ShellLinkPath = typeof(Program).Assembly.Location;
+            link.ShellLinkArguments = "https://example.com/?q=%22a b%22";
+            link.ShellLinkDescription = "https://example.com/?q=\"a b\"";
+            link.ShellLinkHotKey = (short)(512 | 1024 | ShellLinkFile.VkKeyScan('k'));
+            link.Close(true);
+
+            var read = new ShellLinkFile(file);
+            read.Load();
+            Assert.Equal(typeof(Program).Assembly.Location, read.ShellLinkPath);
+            Assert.Equal("https://example.com/?q=%22a b%22", read.ShellLinkArguments);
+            Assert.Equal("https://example.com/?q=\"a b\"", read.ShellLinkDescription);
+            Assert.Equal(512 | 1024 | (int)Keys.K, read.ShellLinkHotKey);
+            read.Dispose();
+
+            // A file that is no shortcut does not load (the wizard then leaves its boxes as they are).
+            File.WriteAllText(file, "not a shortcut");
+            Assert.ThrowsAny<Exception>(() => new ShellLinkFile(file).Load());
+        }
+
         private static void CollectionThatCannotBeSaved()
         {
             // A saved location with one collection file, as a previous run left it.
@@ -125,6 +150,52 @@ namespace WebLinkCollection.Tests
         public void CopiedTextJoinsTheGrabListWhichIsSavedAndReadBack()
         {
             Assert.Equal("copied elsewhere https://example.com/a", InOwnDomain(CopyInAnotherProgram, folder));
+        }
+
+        private static void CopyManyTimes()
+        {
+            var pad = new MainForm3(Toolbox(Arg(0)));
+            var list = (GrabList)typeof(MainForm3).GetField("linkGrabList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pad);
+            foreach (string text in Enumerable.Range(0, 23).Select(i => "copy " + i).Concat(new[] { "copy 5" }))
+            {
+                Clipboard.SetText(text);
+                Pump(() => list.FirstOrDefault()?.GetLocation() == text);
+            }
+            Pump(() => !list.Modified);
+            Result(string.Join("|", GrabList.Load().Select(record => record.GetLocation())));
+            pad.Dispose();
+        }
+
+        [Fact]
+        public void GrabListKeepsTheLast21CopiesOnceEachNewestFirst()
+        {
+            // A text copied again moves to the top instead of standing twice.
+            var expected = new[] { "copy 5" }.Concat(Enumerable.Range(2, 21).Reverse().Where(i => i != 5).Select(i => "copy " + i));
+            Assert.Equal(string.Join("|", expected), InOwnDomain(CopyManyTimes, folder));
+        }
+
+        private static void PasteHotkey()
+        {
+            Controller controller = Toolbox(Arg(0));
+            controller.GetSettings().DisplayTitle = "F9";
+            var watcher = new ToolboxDaemon(controller);
+            Clipboard.SetText("alpha beta\ngamma delta");
+            var menu = (DevExpress.XtraBars.PopupMenu)typeof(MainForm3).GetField("contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(watcher.GetToolbox());
+            using (var key = Process.Start(new ProcessStartInfo("xdotool", "keydown F9 sleep 1 keyup F9") { UseShellExecute = false }))
+            {
+                Pump(() => menu.Visible);
+                key.WaitForExit();
+                Result(string.Join("|", menu.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Take(7).Select(link => link.Item.Caption)));
+            }
+            watcher.Dispose();
+        }
+
+        [Fact]
+        public void PasteHotkeyShowsTheClipboardsWordsLinesAndWholeText()
+        {
+            // The whole-text item's caption is a hidden string (MainForm3.6.cs, GetDecodedString(257380260)).
+            Assert.Equal("alpha|beta|gamma|delta|alpha beta|gamma delta|" + Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetDecodedString(257380260),
+                InOwnDomain(PasteHotkey, folder));
         }
     }
 }
