@@ -200,8 +200,8 @@ namespace WebLinkCollection.Tests
 
         private static void OpenOptionsAgain()
         {
-            AppSettings.BaseInitPath = Arg(0);
-            using (var form = new OptionsForm(new Controller(null), null))
+            Controller controller = MainWindow(Arg(0)).LoadController();
+            using (var form = new OptionsForm(controller, null))
             {
                 var filler = Field<FormFillerCustomizeControl>(form, "formFillerPanel");
                 var services = Field<ListBoxControl>(form.highlightPanel, "listBox");
@@ -213,7 +213,9 @@ namespace WebLinkCollection.Tests
                     Field<RadioButton>(filler, "middleButtonRadioButton").Checked,
                     Field<RadioButton>(form.highlightPanel, "btnShowIfRes1").Checked,
                     services.ItemCount,
-                    services.GetItemText(0)));
+                    services.GetItemText(0),
+                    // The main window's Start menu lists the services.
+                    Field<ListBoxControl>(new StartMenu(controller), "m_Bookmarks").GetItemText(0)));
                 CloseAll();
             }
         }
@@ -224,7 +226,7 @@ namespace WebLinkCollection.Tests
             InOwnDomain(SetPagesAndPressOk, folder);
             Assert.True(File.Exists(Path.Combine(folder, "GlobalProperties.serialized")));
             // A service with no name is listed by its address (URLServiceInfo.ToString).
-            Assert.Equal("False|E|True|True|True|True|1|http://127.0.0.1/find?q={text}", InOwnDomain(OpenOptionsAgain, folder));
+            Assert.Equal("False|E|True|True|True|True|1|http://127.0.0.1/find?q={text}|http://127.0.0.1/find?q={text}", InOwnDomain(OpenOptionsAgain, folder));
         }
 
         private static void ChooseFontThenCancel()

@@ -382,6 +382,12 @@ int16_t VkKeyScanW(wchar16 ch)
     return -1;
 }
 
+/* The same for an ANSI character (API.KeyboardHelper, reading a saved hotkey). */
+int16_t VkKeyScan(char ch)
+{
+    return VkKeyScanW((unsigned char)ch);
+}
+
 /* ---- ole32: the ShellLink object ---- */
 typedef struct {
     uint32_t data1; uint16_t data2, data3; uint8_t data4[8];

@@ -90,7 +90,7 @@ namespace WebLinkCollection
                 // The service is stored only on OK; the main bar's first link reopens its popup
                 // either way.
                 if (new Localization.EditLinkForm(URL_Item, m_controller).ShowDialog(m_Bookmarks) == System.Windows.Forms.DialogResult.OK)
-                    m_controller.GetSettings().Items.InsertItem(URL_Item);
+                    m_controller.GetSettings().OtherItems.InsertItem(URL_Item);
                 (m_controller.GetMainForm().startMenuButton.Links[0] as DevExpress.XtraBars.BarButtonItemLink).ShowPopup();
             }
             catch{ }

@@ -16,7 +16,7 @@ namespace WebLinkCollection
         public void ReadData()
         {
             m_Bookmarks.Items.Clear();
-            m_Bookmarks.Items.AddRange(m_controller.GetSettings().Items.ToArray());
+            m_Bookmarks.Items.AddRange(m_controller.GetSettings().OtherItems.ToArray());
             var browserType = m_controller.GetSettings().Browser;
             imageListBoxControl.SelectedItem =
                 m_Browsers.Find(browser => browser.Browser == browserType);
