@@ -692,11 +692,20 @@ namespace DevExpress.XtraBars
         public void SetPopupContextMenu(Control control, PopupMenu menu)
         {
             if (control == null) return;
-            if (contextMenus.ContainsKey(control)) control.MouseUp -= OnContextMouseUp;
+            if (contextMenus.ContainsKey(control)) Hook(control, false);
             if (menu == null) { contextMenus.Remove(control); return; }
             contextMenus[control] = menu;
             menu.Manager = menu.Manager ?? this;
-            control.MouseUp += OnContextMouseUp;
+            Hook(control, true);
+        }
+
+        /// <summary>As with WM_CONTEXTMENU, a right click on a child without a menu of its own reaches its parent's menu.</summary>
+        private void Hook(Control control, bool on)
+        {
+            control.MouseUp -= OnContextMouseUp;
+            if (on) control.MouseUp += OnContextMouseUp;
+            foreach (Control child in control.Controls)
+                if (!contextMenus.ContainsKey(child)) Hook(child, on);
         }
 
         public PopupMenu GetPopupContextMenu(Control control) => control != null && contextMenus.TryGetValue(control, out var m) ? m : null;
@@ -705,8 +714,12 @@ namespace DevExpress.XtraBars
         {
             if (e.Button != MouseButtons.Right) return;
             var control = (Control)sender;
+            while (control != null && !contextMenus.ContainsKey(control)) control = control.Parent;
+            if (control == null) return;
             var menu = GetPopupContextMenu(control);
-            var args = new QueryShowPopupMenuEventArgs(menu, control, control.PointToScreen(e.Location));
+            // A menu that has moved to another manager shows through that manager only.
+            if (menu != null && menu.Manager != this) return;
+            var args = new QueryShowPopupMenuEventArgs(menu, control, ((Control)sender).PointToScreen(e.Location));
             QueryShowPopupMenu?.Invoke(this, args);
             if (!args.Cancel) menu?.ShowPopup(args.Position);
         }

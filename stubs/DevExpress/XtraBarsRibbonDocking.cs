@@ -30,7 +30,9 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>A tab of the backstage view: its ContentControl shows to the right of the item list when selected.</summary>
     public partial class BackstageViewTabItem : BackstageViewItem
     {
-        public BackstageViewClientControl ContentControl { get; set; }
+        private BackstageViewClientControl content;
+        /// <summary>Shown only while this tab is the selected one.</summary>
+        public BackstageViewClientControl ContentControl { get => content; set { content = value; Owner?.Place(this); } }
         public bool Selected { get => Owner?.SelectedTab == this; set { if (value && Owner != null) Owner.SelectedTab = this; } }
     }
 
@@ -72,14 +74,12 @@ namespace DevExpress.XtraBars.Ribbon
         public event BackstageViewItemEventHandler ItemClick;
         public event BackstageViewItemEventHandler SelectedTabChanged;
 
-        /// <summary>The index of the selected tab among the tabs.</summary>
+        /// <summary>The index of the selected tab among all items (buttons and separators count).</summary>
         public int SelectedTabIndex
         {
-            get => Tabs.IndexOf(selectedTab);
-            set { if (value >= 0 && value < Tabs.Count) SelectedTab = Tabs[value]; }
+            get => ((IList)Items).IndexOf(selectedTab);
+            set { if (value >= 0 && value < Items.Count && Items[value] is BackstageViewTabItem tab) SelectedTab = tab; }
         }
-
-        private System.Collections.Generic.List<BackstageViewTabItem> Tabs => Items.Cast<BackstageViewItemBase>().OfType<BackstageViewTabItem>().ToList();
 
         public BackstageViewTabItem SelectedTab
         {
@@ -89,14 +89,20 @@ namespace DevExpress.XtraBars.Ribbon
                 if (selectedTab == value) return;
                 selectedTab = value;
                 foreach (var item in Items.Cast<BackstageViewItemBase>().OfType<BackstageViewTabItem>())
-                    if (item.ContentControl != null)
-                    {
-                        if (item.ContentControl.Parent != this) { Controls.Add(item.ContentControl); item.ContentControl.Dock = DockStyle.Fill; item.ContentControl.BringToFront(); }
-                        item.ContentControl.Visible = item == value;
-                    }
+                    Place(item);
                 Refresh();
                 SelectedTabChanged?.Invoke(this, new BackstageViewItemEventArgs(value));
             }
+        }
+
+        /// <summary>A tab's content fills the space right of the list, shown while its tab is selected.</summary>
+        internal void Place(BackstageViewTabItem item)
+        {
+            if (item.ContentControl == null) return;
+            if (item.ContentControl.Parent != this) Controls.Add(item.ContentControl);
+            item.ContentControl.Dock = DockStyle.Fill;
+            item.ContentControl.BringToFront();
+            item.ContentControl.Visible = item == selectedTab;
         }
 
         public override void Refresh()

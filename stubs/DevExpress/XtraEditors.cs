@@ -567,11 +567,36 @@ namespace DevExpress.XtraEditors
         public void PerformClick() => Button.PerformClick();
     }
 
+    /// <summary>A button with an arrow part at its right: the arrow opens the drop-down, the rest of the button clicks.</summary>
     public partial class DropDownButton : SimpleButton
     {
+        private const int ArrowWidth = 16;
+        private bool onArrow;
+        private DialogResult result;
+
         public DropDownButton()
         {
-            Button.Click += (s, e) => ShowDropDown();
+            // A press on the arrow neither clicks nor gives the form the button's DialogResult.
+            Button.MouseDown += (s, e) =>
+            {
+                onArrow = e.X >= Button.Width - ArrowWidth;
+                if (onArrow) { result = Button.DialogResult; Button.DialogResult = DialogResult.None; }
+            };
+            Button.MouseUp += (s, e) =>
+            {
+                if (onArrow) { onArrow = false; Button.DialogResult = result; }
+            };
+            Button.Paint += (s, e) =>
+            {
+                int x = Button.Width - ArrowWidth / 2, y = Button.Height / 2;
+                e.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(x - 3, y - 1), new Point(x + 4, y - 1), new Point(x, y + 3) });
+            };
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (onArrow) ShowDropDown();
+            else base.OnClick(e);
         }
         /// <summary>A PopupMenu (or a ContextMenuStrip) opened under the button.</summary>
         public object DropDownControl { get; set; }
