@@ -20,10 +20,10 @@ namespace WebLinkCollection
                 if ((e as MouseEventArgs).Button != MouseButtons.Left)
                     return;
             // The popup closes before opening, and a null selection is still passed on to
-            // OpenURL.Open.
+            // OpenUrlForm.OpenFromService.
             m_Site.HidePopup();
             var URL_Item = m_Bookmarks.SelectedItem as URLServiceInfo;
-            OpenURL.Open(URL_Item, null, m_controller.GetSettings(), m_controller);
+            Localization.OpenUrlForm.OpenFromService(URL_Item, null, m_controller.GetSettings(), m_controller);
         }
 
         private void imageListBoxControl_Doubleclick(object sender, EventArgs e)
