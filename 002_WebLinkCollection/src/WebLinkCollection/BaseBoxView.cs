@@ -7,9 +7,9 @@ using WebLinkCollection.Tool;
 namespace WebLinkCollection
 {
   /// <summary>
-  /// BaseBoxView
+  /// BaseBoxView: a box that a page (TabPageView) stacks and lays out as a MessageControl.
   /// </summary>
-  public class BaseBoxView : DevExpress.XtraEditors.XtraUserControl, IMessages
+  public class BaseBoxView : Localization.MessageControl, IMessages
   {
     /// <summary>
     /// 为改变框体宽度而定义的消息编号。
@@ -109,6 +109,15 @@ namespace WebLinkCollection
     }
 
     /// <summary>
+    /// The page hands the box its width here; the core width follows it.
+    /// </summary>
+    protected internal override int SetWidth(int width)
+    {
+      SetCoreWidth(width);
+      return base.SetWidth(width);
+    }
+
+    /// <summary>
     /// 设置框体高度
     /// </summary>
     /// <param name="value"></param>
@@ -119,6 +128,7 @@ namespace WebLinkCollection
       if (value != this.CoreHeight)
       {
         this.CoreHeight = value;
+        SetHeight(value);
 
         if (this.Raise_ChangedCoreHeight)
         {

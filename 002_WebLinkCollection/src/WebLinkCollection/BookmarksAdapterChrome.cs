@@ -209,7 +209,8 @@ namespace WebLinkCollection
             tab_page_view = new TabPageView
             {
                Text= node.name,
-               ImageSource= level==1? Properties.Resources.Drive : Properties.Resources.Folder
+               ImageSource= level==1? Properties.Resources.Drive : Properties.Resources.Folder,
+               Aggregator= Collection
             };
          }
          #region BookmarkBox or TabPage
@@ -236,7 +237,8 @@ namespace WebLinkCollection
                }
                if( url_list.Length > 0)
                {
-                  url_list.Append ("UNREADABLE_SEPARATOR");
+                  // Entries are parted by an empty line, as in the other adapters' boxes.
+                  url_list.Append (Environment.NewLine + Environment.NewLine);
                }
                url_list.Append( child.name );
                url_list.Append(Environment.NewLine);

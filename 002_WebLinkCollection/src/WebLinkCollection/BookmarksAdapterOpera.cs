@@ -140,6 +140,7 @@ namespace WebLinkCollection
 				ownTab = true;
 				TabPageView newTab = new TabPageView();
 				newTab.ImageSource = level == 1 ? Properties.Resources.Drive : Properties.Resources.Folder;
+				newTab.Aggregator = Collection;
 				tab = newTab;
 			}
 
