@@ -90,7 +90,7 @@ namespace WebLinkCollection
             {
                 return;
             }
-            if (ErrorState == null)
+            if (ErrorState.CurrentFailure == null)
             {
                 try
                 {
@@ -169,13 +169,12 @@ namespace WebLinkCollection
             try
             {
                 SerializableList<string> list;
-                // Reads the "DefaultBrowsers" key, while SetBrowser writes the "Options" key, so a
-                // value set there is not returned here.
-                if (!UrlHistory.TryGetValue("DefaultBrowsers", out list))
+                // Reads the "Options" key, where SetBrowser writes the browser.
+                if (!UrlHistory.TryGetValue("Options", out list))
                 {
                     list = new SerializableList<string>();
                 }
-                UrlHistory["DefaultBrowsers"] = list;
+                UrlHistory["Options"] = list;
                 if (list.Count < 1)
                 {
                     list.Add("UrlColletion");
