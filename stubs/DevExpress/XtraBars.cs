@@ -246,7 +246,8 @@ namespace DevExpress.XtraBars
             t.Alignment = Alignment == BarItemLinkAlignment.Right ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
             if (!inMenu)
             {
-                bool caption = PaintStyle == BarItemPaintStyle.Caption || PaintStyle == BarItemPaintStyle.CaptionGlyph || t.Image == null;
+                bool caption = PaintStyle == BarItemPaintStyle.Caption || PaintStyle == BarItemPaintStyle.CaptionGlyph || t.Image == null
+                    || (this is BarLargeButtonItem large && large.ShowCaptionOnBar);
                 t.DisplayStyle = t.Image == null ? ToolStripItemDisplayStyle.Text : caption ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
                 t.TextImageRelation = CaptionAlignment == BarItemCaptionAlignment.Bottom ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
             }

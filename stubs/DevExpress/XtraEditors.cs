@@ -398,6 +398,8 @@ namespace DevExpress.XtraEditors
         public ComboBoxEdit()
         {
             Host(combo);
+            // Its drop-down button comes first, as code that adds buttons expects.
+            Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
             Size = new Size(100, combo.PreferredHeight);
             Properties.Items.Changed += (s, e) =>
             {
@@ -417,7 +419,16 @@ namespace DevExpress.XtraEditors
         public event CancelEventHandler QueryPopUp;
 
         public int SelectedIndex { get => combo.SelectedIndex; set => combo.SelectedIndex = value; }
-        public void ShowPopup() { var e = new CancelEventArgs(); QueryPopUp?.Invoke(this, e); if (!e.Cancel) combo.DroppedDown = true; }
+        public void ShowPopup()
+        {
+            var e = new CancelEventArgs();
+            QueryPopUp?.Invoke(this, e);
+            if (e.Cancel) return;
+            popping = true;
+            combo.DroppedDown = true;
+            popping = false;
+        }
+        private bool popping;
         public void ClosePopup() => combo.DroppedDown = false;
         public bool IsPopupOpen => combo.DroppedDown;
         public object SelectedItem { get => combo.SelectedItem; set => combo.SelectedItem = value; }

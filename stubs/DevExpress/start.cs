@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors
     {
         private ButtonPressedEventHandler buttonPressed;
 
-        /// <summary>Raised with the drop-down button (Properties.Buttons[0]) when the list opens.</summary>
+        /// <summary>Raised with the drop-down button (Properties.Buttons[0]) when the user opens the list (not ShowPopup).</summary>
         public event ButtonPressedEventHandler ButtonPressed
         {
             add
@@ -31,7 +31,7 @@ namespace DevExpress.XtraEditors
 
         private void OnComboDropDown(object sender, EventArgs e)
         {
-            if (Properties.Buttons.Count == 0) return;
+            if (popping || Properties.Buttons.Count == 0) return;
             var args = new ButtonPressedEventArgs(Properties.Buttons[0]);
             buttonPressed?.Invoke(this, args);
             Properties.RaiseButtonPressed(this, args);
