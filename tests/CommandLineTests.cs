@@ -89,7 +89,7 @@ namespace WebLinkCollection.Tests
 
         private static string Arg(int i) => (string)AppDomain.CurrentDomain.GetData("arg" + i);
 
-        private static void SavedLocation()
+        internal static void SavedLocation()
         {
             AppSettings.BaseInitPath = Arg(0);
             string links = Directory.CreateDirectory(Path.Combine(Arg(0), "Links")).FullName;
