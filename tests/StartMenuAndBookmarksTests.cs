@@ -137,7 +137,7 @@ namespace WebLinkCollection.Tests
             var xml = new StringWriter();
             new XmlSerializer(typeof(URLServiceInfo[])).Serialize(xml, services);
             var settings = new LinkSettings(null);
-            settings.SetSetting("UrlSpeedDialListString", xml.ToString());
+            settings.SetSetting("PluginSpeedDialListString", xml.ToString());
             settings.Browser = Browsers.BrowsersEnum.Chrome;
             settings.SaveToFile();
         }
