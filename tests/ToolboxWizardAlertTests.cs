@@ -79,7 +79,10 @@ namespace WebLinkCollection.Tests
             var pad = new MainForm3(Toolbox(Arg(0)));
             Clipboard.SetText("copied elsewhere https://example.com/a");
             Pump(() => GrabList.Load().Count > 0);
-            Result(string.Join("|", GrabList.Load().Select(record => record.GetLocation())));
+            // Closing only hides the window; it keeps its list and its place in the viewer chain.
+            pad.Show();
+            pad.Close();
+            Result(string.Join("|", GrabList.Load().Select(record => record.GetLocation())) + (pad.Visible || pad.IsDisposed ? " closed" : ""));
             pad.Dispose();
         }
 
