@@ -116,17 +116,22 @@ namespace WebLinkCollection.Tests
         /// <summary> A web server on this machine: answers each request and keeps what came. </summary>
         private sealed class Server : IDisposable
         {
-            private readonly HttpListener listener = new HttpListener();
+            private HttpListener listener;
             public readonly List<string> Requests = new List<string>();
             public byte[] Body;
 
             public Server(int port, Func<string, byte[]> answer)
             {
-                listener.Prefixes.Add("http://*:" + port + "/");
                 // The report's port is fixed: wait while another run holds it.
                 for (int i = 0; ; i++)
-                    try { listener.Start(); break; }
-                    catch (Exception) when (i < 120) { Thread.Sleep(500); }
+                    try
+                    {
+                        listener = new HttpListener();
+                        listener.Prefixes.Add("http://*:" + port + "/");
+                        listener.Start();
+                        break;
+                    }
+                    catch (Exception) when (i < 120) { listener.Close(); Thread.Sleep(500); }
                 new Thread(() =>
                 {
                     try
@@ -162,6 +167,20 @@ namespace WebLinkCollection.Tests
             }
 
             public void Dispose() => listener.Close();
+        }
+
+        /// <summary> The main window as Program builds it, on a data folder that holds a saved location. </summary>
+        private static MainForm MainWindow(string data)
+        {
+            AppSettings.BaseInitPath = data;
+            string links = Directory.CreateDirectory(Path.Combine(data, "Links")).FullName;
+            var saved = new Controller(null);
+            saved.GetIndex(new CALVETO.Framework.ShellPathInfo(links, null, null, null), true);
+            saved.Vault.Set(678635976 + 1, 0);
+            saved.Activator();
+            var main = new MainForm();
+            main.Show();
+            return main;
         }
 
         // Job 1: the options dialog's pages, OK, and the next start.
@@ -255,20 +274,6 @@ namespace WebLinkCollection.Tests
         }
 
         // Job 2: About, with the update check against a server on this machine.
-
-        /// <summary> The main window as Program builds it, on a data folder that holds a saved location. </summary>
-        private static MainForm MainWindow(string data)
-        {
-            AppSettings.BaseInitPath = data;
-            string links = Directory.CreateDirectory(Path.Combine(data, "Links")).FullName;
-            var saved = new Controller(null);
-            saved.GetIndex(new CALVETO.Framework.ShellPathInfo(links, null, null, null), true);
-            saved.Vault.Set(678635976 + 1, 0);
-            saved.Activator();
-            var main = new MainForm();
-            main.Show();
-            return main;
-        }
 
         private string CheckForUpdateFromAbout(int port)
         {
