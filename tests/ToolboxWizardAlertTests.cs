@@ -87,6 +87,16 @@ namespace WebLinkCollection.Tests
         }
 
         [Fact]
+        public void SavedHotkeyNamesAKeyOrItsFirstCharacter()
+        {
+            // How ToolboxDaemon.SetHotKey reads the hotkeys: a key name, else the key that types its
+            // first character (the appended option names are hidden strings, tokens here).
+            Assert.Equal(Keys.F9, API.KeyboardHelper.ShortcutCodeToKeys("F9"));
+            Assert.Equal(Keys.F, API.KeyboardHelper.ShortcutCodeToKeys("F9" + Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetCachedString2(1875512379)));
+            Assert.Equal(Keys.None, API.KeyboardHelper.ShortcutCodeToKeys(""));
+        }
+
+        [Fact]
         public void ShortcutFileKeepsTargetArgumentsDescriptionAndHotkey()
         {
             // What the shortcut wizard's Finish writes and its reload reads (ShortcutWizard.cs).
