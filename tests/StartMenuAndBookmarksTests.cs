@@ -305,5 +305,31 @@ namespace WebLinkCollection.Tests
             history.SetBrowser(Browsers.BrowsersEnum.Opera);
             Assert.Equal(Browsers.BrowsersEnum.Opera, history.GetBrowser());
         }
+
+        private static string[] Pages(BookmarksAdapter adapter) => adapter.Select(page => page.Text + "=" + string.Join(",", Boxes(page).Select(box => box.Level + ":" + box.Header + ":" + box.Text.Replace("\r", "").Replace("\n", "/")))).ToArray();
+
+        [Fact]
+        public void InternetExplorerFavouritesAreTheUrlFilesOfTheFolderReadAgainWhenItChanges()
+        {
+            // Mono leaves the Favorites folder empty on Linux (see README), so the adapter is given one.
+            string favorites = Directory.CreateDirectory(Path.Combine(folder, "Favorites", "News")).Parent.FullName;
+            File.WriteAllText(Path.Combine(favorites, "Example.url"), "[InternetShortcut]\r\nURL=https://example.com/\r\n");
+            File.WriteAllText(Path.Combine(favorites, "News", "BBC.url"), "[InternetShortcut]\nURL=https://news.example/\n");
+            using (var main = new MainForm())
+            {
+                Click(Menu(main), 1);
+                var ie = new BookmarksAdapterIE(Application.OpenForms.OfType<BookmarksVirtualCollection>().Last());
+                typeof(BookmarksAdapterIE).GetProperty("FavoritesPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(ie, new ShellPathInfo(favorites));
+                ie.TryDataUpdate();
+                Assert.Equal(new[] { "Favorites=1:Favorites:Example/https://example.com///", "News=1:News:BBC/https://news.example///" }, Pages(ie));
+
+                var first = ie.ToArray();
+                File.WriteAllText(Path.Combine(favorites, "News", "Mono.url"), "[InternetShortcut]\nURL=https://mono.example/\n");
+                Pump(() => Pages(ie).Last().Contains("Mono"));
+                Assert.Contains("Mono/https://mono.example/", Pages(ie).Last());
+                foreach (var page in first.Concat(ie))
+                    page.Dispose();
+            }
+        }
     }
 }
