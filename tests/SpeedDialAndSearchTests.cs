@@ -157,6 +157,45 @@ namespace WebLinkCollection.Tests
             }
         }
 
+        /// <summary> The hits of the words typed in the Search tab (chosen) and found with its Find button. </summary>
+        private static TextRecord[] Find(MainForm main, string words)
+        {
+            main.ActivePlugin = main.Plugins.search;
+            SearchTab tab = (SearchTab)main.Plugins.search.GetTabControl();
+            tab.Controls.OfType<DevExpress.XtraEditors.TextEdit>().Single().Text = words;
+            tab.Controls.OfType<DevExpress.XtraEditors.SimpleButton>().First().PerformClick();
+            return main.Plugins.search.GetSearchForm().DataSource.ToArray();
+        }
+
+        /// <summary> Enter on the search form's focused hit. </summary>
+        private static void Enter(MainForm main)
+        {
+            typeof(SearchForm).GetMethod("SearchView_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.Plugins.search.GetSearchForm(), new object[] { null, new KeyPressEventArgs('\r') });
+        }
+
+        [Fact]
+        public void AProtectedCollectionIsNotIndexedAndAHitWhoseCollectionIsGoneIsRemoved()
+        {
+            using (MainForm main = Start(folder, "diary.links", "news.links"))
+            {
+                Index location = main.LoadController().MainFormSelectedIndex;
+                location.FindItem(Path.Combine(folder, "Links", "diary.links")).Load("secret", "hint");
+                Links(main, "diary.links", "Giraffe https://example.com/giraffe");
+                Links(main, "news.links", "Zebra https://example.com/zebra");
+                // The protected diary is queued before the news (in the order of the files).
+                Assert.True(Pump(() => Find(main, "zebra").Length == 1));
+                Assert.Empty(Find(main, "giraffe"));
+
+                File.Delete(Path.Combine(folder, "Links", "news.links"));
+                location.Update();
+                Assert.Single(Find(main, "zebra"));
+                Enter(main);
+                Assert.Empty(main.Plugins.search.GetSearchForm().DataSource);
+                Assert.True(Pump(() => Find(main, "zebra").Length == 0));
+            }
+        }
+
         private static void Until(Func<bool> done)
         {
             for (int i = 0; i < 300 && !done(); i++)
