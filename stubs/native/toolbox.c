@@ -382,8 +382,6 @@ int16_t VkKeyScanW(wchar16 ch)
     return -1;
 }
 
-int16_t VkKeyScanA(char ch) { return VkKeyScanW((uint8_t)ch); }
-
 /* The same for an ANSI character (API.KeyboardHelper, reading a saved hotkey). */
 int16_t VkKeyScan(char ch)
 {
