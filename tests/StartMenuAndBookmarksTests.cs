@@ -323,11 +323,13 @@ namespace WebLinkCollection.Tests
                 ie.TryDataUpdate();
                 Assert.Equal(new[] { "Favorites=1:Favorites:Example/https://example.com///", "News=1:News:BBC/https://news.example///" }, Pages(ie));
 
-                var first = ie.ToArray();
                 File.WriteAllText(Path.Combine(favorites, "News", "Mono.url"), "[InternetShortcut]\nURL=https://mono.example/\n");
                 Pump(() => Pages(ie).Last().Contains("Mono"));
                 Assert.Contains("Mono/https://mono.example/", Pages(ie).Last());
-                foreach (var page in first.Concat(ie))
+                // The pages the refresh dropped are left to the collector.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                foreach (var page in ie)
                     page.Dispose();
             }
         }

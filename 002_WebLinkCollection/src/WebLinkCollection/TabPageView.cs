@@ -423,14 +423,18 @@ namespace WebLinkCollection
 		protected override void Dispose(bool disposing)
 		{
 			// Detaches from the aggregator and clears editors' ActivePage before removing the
-			// controls.
-			this.Aggregator = null;
-			var _items = this.Controls.OfType<PageEditorForm>().ToArray();
-			for (int i = 0; i < _items.Length; i++)
+			// controls; a page that is only finalized (one a refresh or another source dropped)
+			// leaves its controls alone.
+			if (disposing)
 			{
-				_items[i].ActivePage = null;
+				this.Aggregator = null;
+				var _items = this.Controls.OfType<PageEditorForm>().ToArray();
+				for (int i = 0; i < _items.Length; i++)
+				{
+					_items[i].ActivePage = null;
+				}
+				this.Controls.Clear();
 			}
-			this.Controls.Clear();
 			base.Dispose(disposing);
 		}
 	}
