@@ -24,7 +24,7 @@ namespace DevExpress.XtraGrid
     /// </summary>
     public partial class GridControl : Control, ISupportInitialize
     {
-        internal readonly DataGridView Grid = new DataGridView
+        internal readonly DataGridView Grid = new KeyGrid
         {
             Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoGenerateColumns = false,
             RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, BorderStyle = System.Windows.Forms.BorderStyle.None,
@@ -36,6 +36,15 @@ namespace DevExpress.XtraGrid
         public GridControl()
         {
             Controls.Add(Grid);
+            Grid.KeyPress += (s, e) => OnKeyPress(e);
+            Grid.MouseUp += (s, e) => OnMouseUp(e);
+        }
+
+        /// <summary>Enter outside an editor is a key pressed in the grid, as in the XtraGrid, not a move to the next row.</summary>
+        private sealed class KeyGrid : DataGridView
+        {
+            protected override bool ProcessDialogKey(Keys keyData) => keyData == Keys.Enter && !IsCurrentCellInEditMode ? false : base.ProcessDialogKey(keyData);
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData == Keys.Enter && !IsCurrentCellInEditMode ? false : base.ProcessDataGridViewKey(e);
         }
 
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
