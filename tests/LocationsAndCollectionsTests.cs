@@ -29,7 +29,12 @@ namespace WebLinkCollection.Tests
         public void Dispose()
         {
             AppSettings.BaseInitPath = null;
-            Directory.Delete(folder, true);
+            // Background work of the windows (indexing, saving) may still write there for a moment.
+            for (int i = 0; ; i++)
+            {
+                try { Directory.Delete(folder, true); return; }
+                catch (IOException) when (i < 20) { System.Threading.Thread.Sleep(100); }
+            }
         }
 
         private static T Field<T>(object owner, string name)
@@ -38,12 +43,12 @@ namespace WebLinkCollection.Tests
         }
 
         /// <summary> Answers the next modal dialog of type T the program opens, once it shows. </summary>
-        private static void WhenShown<T>(Action<T> answer) where T : Form
+        private static void WhenShown<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (form == null)
                     return;
                 timer.Dispose();
@@ -72,10 +77,11 @@ namespace WebLinkCollection.Tests
             return main;
         }
 
-        private static IndexItem[] Selected(PluginCollectionsTab tab)
+        /// <summary> The rows selected in the Collections tab, or all its rows. </summary>
+        private static IndexItem[] Selected(PluginCollectionsTab tab, bool all = false)
         {
             var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(tab, "gridView");
-            return view.GetSelectedRows().Select(row => (IndexItem)view.GetRow(row)).ToArray();
+            return (all ? Enumerable.Range(0, view.RowCount) : view.GetSelectedRows()).Select(row => (IndexItem)view.GetRow(row)).ToArray();
         }
 
         [Fact]
@@ -114,6 +120,80 @@ namespace WebLinkCollection.Tests
 
                 Assert.Same(work, main.LoadController().BrowserForm.CurrentCollection());
                 main.LoadController().BrowserForm.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Picks the folder in the shell's folder browser (the native stand-in shows Mono's) once it
+        /// shows, and presses OK.
+        /// </summary>
+        private static void PickFolder(string path)
+        {
+            WhenShown<Form>(dialog =>
+            {
+                TreeView tree = dialog.Controls.OfType<TreeView>().Single();
+                var nodes = tree.Nodes.Cast<TreeNode>().ToList();
+                TreeNode node = null;
+                for (int i = 0; node == null; i++)
+                {
+                    nodes[i].Expand();
+                    nodes.AddRange(nodes[i].Nodes.Cast<TreeNode>());
+                    node = nodes.FirstOrDefault(n => Equals(n.Tag, "/"));
+                }
+                foreach (string name in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    node.Expand();
+                    node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+                }
+                tree.SelectedNode = node;
+                dialog.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK || b.Text == "OK").PerformClick();
+            }, form => form.Controls.OfType<TreeView>().Any());
+        }
+
+        [Fact]
+        public void ALocationAddedInTheDropDownIsChosenListedAndKeptForTheNextStart()
+        {
+            string links;
+            string other = Directory.CreateDirectory(Path.Combine(folder, "Other")).FullName;
+            File.WriteAllText(Path.Combine(other, "work.links"), "");
+            using (MainForm main = Start(out links, "news.links"))
+            {
+                Field<DevExpress.XtraBars.BarButtonItem>(main, "locationButton").PerformClick();
+                var popup = main.LoadController().IndexSelectorPopup;
+                PickFolder(other);
+                Field<DevExpress.XtraBars.BarButtonItem>(popup, "btnAdd").PerformClick();
+                Field<DevExpress.XtraBars.BarButtonItem>(popup, "btnSelect").PerformClick();
+
+                Assert.Equal(other, main.LoadController().MainFormSelectedIndex.FolderPath.Path);
+                Assert.Equal(new[] { "work" }, Selected(main.Plugins.collections.Tab, all: true).Select(item => item.Title));
+                // The running window saves what changed (its activator timer) before it is closed.
+                for (DateTime until = DateTime.Now.AddSeconds(2); DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+                main.Close();
+            }
+            using (var main = new MainForm())
+            {
+                Controller controller = main.LoadController();
+                Assert.Equal(new[] { links, other }, controller.Select(index => index.FolderPath.Path));
+                Assert.Equal(other, controller.MainFormSelectedIndex.FolderPath.Path);
+            }
+        }
+
+        [Fact]
+        public void AddingAFolderThatIsAlreadyALocationSelectsThatLocation()
+        {
+            string links;
+            string other = Directory.CreateDirectory(Path.Combine(folder, "Other")).FullName;
+            using (MainForm main = Start(out links))
+            {
+                Controller controller = main.LoadController();
+                var second = controller.GetIndex(new ShellPathInfo(other, null, null, null), true);
+                Field<DevExpress.XtraBars.BarButtonItem>(main, "locationButton").PerformClick();
+                PickFolder(links);
+                Field<DevExpress.XtraBars.BarButtonItem>(controller.IndexSelectorPopup, "btnAdd").PerformClick();
+
+                Assert.Equal(2, controller.Count);
+                Assert.Same(controller.First(), controller.IndexSelectorPopup.SelectedIndex);
             }
         }
     }

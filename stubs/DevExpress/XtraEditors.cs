@@ -237,7 +237,8 @@ namespace DevExpress.XtraEditors
     /// <summary>A text editor with buttons beside the text (ToolStrip buttons); pressing one raises ButtonClick and ButtonPressed.</summary>
     public partial class ButtonEdit : TextEdit
     {
-        private readonly ToolStrip buttonStrip = new ToolStrip { Dock = DockStyle.Right, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true, Padding = Padding.Empty, RenderMode = ToolStripRenderMode.System, CanOverflow = false };
+        // Flow layout: a button taller than the strip is still shown (and clicked), not moved to an overflow.
+        private readonly ToolStrip buttonStrip = new ToolStrip { Dock = DockStyle.Right, GripStyle = ToolStripGripStyle.Hidden, AutoSize = true, Padding = Padding.Empty, RenderMode = ToolStripRenderMode.System, CanOverflow = false, LayoutStyle = ToolStripLayoutStyle.Flow };
 
         public ButtonEdit()
         {

@@ -237,15 +237,31 @@ namespace DevExpress.XtraTreeList
 
         public void SetFocusedNode(TreeListNode node) => FocusedNode = node;
 
-        /// <summary>A list of records, or an IVirtualTreeListData root; setting it rebuilds the nodes.</summary>
+        /// <summary>
+        /// A list of records, or an IVirtualTreeListData root; setting it rebuilds the nodes, and so does
+        /// a record added to or removed from a list that tells of its changes.
+        /// </summary>
         public object DataSource
         {
             get => dataSource;
-            set { dataSource = value; RefreshDataSource(); }
+            set
+            {
+                if (dataSource is IBindingList old) old.ListChanged -= OnDataSourceListChanged;
+                dataSource = value;
+                if (dataSource is IBindingList list) list.ListChanged += OnDataSourceListChanged;
+                RefreshDataSource();
+            }
         }
 
+        private void OnDataSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.ItemChanged && !IsDisposed) RefreshDataSource();
+        }
+
+        /// <summary>Rebuilds the nodes; the focused record keeps the focus.</summary>
         public void RefreshDataSource()
         {
+            object focused = focusedNode?.Record;
             BeginUpdate();
             try
             {
@@ -256,6 +272,14 @@ namespace DevExpress.XtraTreeList
                     AddBoundRecords(records.Cast<object>().ToList());
             }
             finally { EndUpdate(); }
+            if (focused != null)
+                FocusedNode = AllNodes(Nodes).FirstOrDefault(n => n.Record == focused) ?? FocusedNode;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && dataSource is IBindingList list) list.ListChanged -= OnDataSourceListChanged;
+            base.Dispose(disposing);
         }
 
         private void AddVirtualChildren(TreeListNodes target, object parent)

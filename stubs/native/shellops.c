@@ -2,7 +2,10 @@
  * SHFileOperationW moves, copies, renames and deletes files and folders (a delete with FOF_ALLOWUNDO goes
  * to the desktop's trash, the freedesktop.org Trash of the user), and SHBindToParent gives a small shell
  * folder object whose items' display names are their file names and whose item menus carry out the
- * "NewFolder" verb. No dialog is shown: the shell's confirmations and progress have no place here. */
+ * "NewFolder" verb. No dialog is shown for them: the shell's confirmations and progress have no place
+ * here. SHBrowseForFolderW shows the folder browser of Mono's own Windows Forms, reached through the
+ * runtime's embedding API, as the stand-in runs inside Mono. */
+#include <dlfcn.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -17,6 +20,7 @@ typedef uint16_t wchar16;
 size_t utf16_to_utf8(const wchar16 *s, char *out, size_t cap);
 size_t utf8_to_utf16(const char *s, size_t len, wchar16 *out, size_t cap);
 void list_path(const uint8_t *p, char *out, size_t cap);
+uint8_t *path_list(const char *path);
 const uint8_t *last_item(const uint8_t *p);
 
 #define S_OK 0
@@ -309,4 +313,51 @@ int32_t SHBindToParent(const uint8_t *pidl, const GUID *iid, void **ppv, const u
     *ppv = new_object(folder_vtbl, path);
     if (last) *last = item;
     return S_OK;
+}
+
+/* The BROWSEINFOW of 64-bit Windows, as far as the browser reads it. */
+typedef struct {
+    void *hwndOwner;
+    const uint8_t *pidlRoot;
+    wchar16 *pszDisplayName;
+    const wchar16 *lpszTitle;
+    uint32_t ulFlags;
+} BROWSEINFOW;
+
+/* A function of Mono's embedding API, found in the running runtime. */
+typedef void *(*mono_fn)();
+#define MONO(name) ((mono_fn)dlsym(RTLD_DEFAULT, #name))
+
+/* The method of a class or of its nearest base class that has it. */
+static void *find_method(void *klass, const char *name, int args)
+{
+    void *method = NULL;
+    for (; klass && !method; klass = MONO(mono_class_get_parent)(klass))
+        method = MONO(mono_class_get_method_from_name)(klass, name, args);
+    return method;
+}
+
+/* The folder the user picks in a FolderBrowserDialog with the title as its description; NULL when the
+ * dialog is cancelled. */
+void *SHBrowseForFolderW(BROWSEINFOW *info)
+{
+    char title[1024] = "";
+    void *exc = NULL;
+    void *domain = MONO(mono_domain_get)();
+    void *assembly = domain ? MONO(mono_assembly_load_with_partial_name)("System.Windows.Forms", NULL) : NULL;
+    void *klass = assembly ? MONO(mono_class_from_name)(MONO(mono_assembly_get_image)(assembly), "System.Windows.Forms", "FolderBrowserDialog") : NULL;
+    if (!klass) return NULL;
+    void *dialog = MONO(mono_object_new)(domain, klass);
+    MONO(mono_runtime_object_init)(dialog);
+    if (info->lpszTitle) utf16_to_utf8(info->lpszTitle, title, sizeof title);
+    void *args[1] = { MONO(mono_string_new)(domain, title) };
+    MONO(mono_runtime_invoke)(find_method(klass, "set_Description", 1), dialog, args, &exc);
+    void *result = exc ? NULL : MONO(mono_runtime_invoke)(find_method(klass, "ShowDialog", 0), dialog, NULL, &exc);
+    void *text = exc || !result || *(int32_t *)MONO(mono_object_unbox)(result) != 1 ? NULL
+        : MONO(mono_runtime_invoke)(find_method(klass, "get_SelectedPath", 0), dialog, NULL, &exc);
+    char *path = exc || !text ? NULL : MONO(mono_string_to_utf8)(text);
+    void *list = path && path[0] == '/' ? path_list(path) : NULL;
+    MONO(mono_free)(path);
+    MONO(mono_runtime_invoke)(find_method(klass, "Dispose", 0), dialog, NULL, &exc);
+    return list;
 }

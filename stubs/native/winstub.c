@@ -85,7 +85,7 @@ void list_path(const uint8_t *p, char *out, size_t cap)
     if (n) out[n] = 0;
 }
 
-static uint8_t *path_list(const char *path)
+uint8_t *path_list(const char *path)
 {
     size_t len = strlen(path);
     uint8_t *list = malloc(len * 2 + 4), *q = list;
@@ -185,7 +185,6 @@ int32_t StrRetToBuf(STRRET *name, const void *pidl, wchar16 *buffer, uint32_t si
     return S_OK;
 }
 
-void *SHBrowseForFolderW(void *info) { return NULL; }
 
 /* user32 and dwmapi: Mono draws its own windows, so these have nothing to act on. */
 int32_t SetWindowPos(void *hwnd, intptr_t after, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t flags) { return 1; }

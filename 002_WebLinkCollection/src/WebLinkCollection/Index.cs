@@ -89,9 +89,17 @@ namespace WebLinkCollection
                 {
                     if (FindItem(file) == null)
                     {
-                        IndexItem item = new IndexItem(new ShellPathInfo(file, file, file, null));
-                        item.Index = this;
-                        AttachLinkInfoList(item);
+                        // Parsed, so the item has its shell item (for the shell's menu of it); a
+                        // file gone since the folder was read is left out.
+                        try
+                        {
+                            IndexItem item = new IndexItem(new ShellPathInfo(file, null, null, null));
+                            item.Index = this;
+                            AttachLinkInfoList(item);
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
                     }
                 }
             }

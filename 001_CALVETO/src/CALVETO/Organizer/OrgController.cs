@@ -47,6 +47,20 @@ namespace CALVETO.Organizer
             return IndexSelectorPopup;
         }
 
+        /// <summary>
+        /// The popup is the controller's own; its container, shown in a panel's drop-down, may have
+        /// left it, so both go.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && IndexSelectorPopup != null)
+            {
+                IndexSelectorPopup.PopupContainer.Dispose();
+                IndexSelectorPopup.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         internal static bool IsValidKey(string text, int key1, int key2)
         {
             while ((key2 ^ key1) != 55)

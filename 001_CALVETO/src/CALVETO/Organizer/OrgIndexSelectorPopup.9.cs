@@ -91,14 +91,17 @@ namespace CALVETO.Organizer
         }
 
         /// <summary>
-        /// Shows the controller's indexes as a tree: each under the index of its parent folder.
+        /// Shows the controller's indexes as a tree: each under the index of its parent folder. The
+        /// tree is bound to the controller, so an index added to it is found in the tree at once.
         /// </summary>
         public void RefreshIndexes()
         {
             treeList.KeyFieldName = nameof(OrgIndex.ID);
             treeList.ParentFieldName = nameof(OrgIndex.ParentID);
-            treeList.DataSource = null;
-            treeList.DataSource = controller.ToList();
+            if (treeList.DataSource != controller)
+                treeList.DataSource = controller;
+            else
+                treeList.RefreshDataSource();
         }
 
         private void OnPopupContainerClick(object sender, EventArgs e)
