@@ -105,15 +105,7 @@ namespace WebLinkCollection.Tests
             return File.Exists(Record) ? File.ReadAllLines(Record) : new string[0];
         }
 
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (var below in Descendants(child))
-                    yield return below;
-            }
-        }
+        private static IEnumerable<Control> Descendants(Control control) => StartTests.Descendants(control);
 
         private static T Find<T>(Control root, string name) where T : Control => Descendants(root).OfType<T>().First(c => c.Name == name);
 

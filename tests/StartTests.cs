@@ -12,7 +12,7 @@ namespace WebLinkCollection.Tests
 {
     public class StartTests : IDisposable
     {
-        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
+        internal static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
         {
             foreach (System.Windows.Forms.Control child in control.Controls)
             {
