@@ -24,7 +24,7 @@ namespace DevExpress.XtraEditors.Repository
 {
     public partial class RepositoryItem : ISupportInitialize
     {
-        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.BeginInit() { (this as RepositoryItemButtonEdit)?.Buttons.Clear(); }
         void ISupportInitialize.EndInit() { }
     }
 }

@@ -424,6 +424,7 @@ namespace DevExpress.XtraBars
                     break;
             }
             editor.EditValueChanged += (s, e) => item?.RaiseEditValueChanged(s);
+            editor.KeyDown += (s, e) => item?.RaiseKeyDown(s, e);
             return editor;
         }
     }

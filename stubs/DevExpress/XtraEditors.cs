@@ -398,6 +398,9 @@ namespace DevExpress.XtraEditors
 
         public ComboBoxEdit()
         {
+            // A new editor has its drop-down button (Buttons[0]); a designer's BeginInit on the
+            // properties drops it, as the designer lists the buttons itself.
+            Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
             Host(combo);
             // Its drop-down button comes first, as code that adds buttons expects.
             Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));

@@ -461,7 +461,7 @@ namespace Localization
                     if (contentEditor.Rtf != null)
                     {
                         updateDepth++;
-                        contentEditor.Rtf = null;
+                        contentEditor.Clear();
                         updateDepth--;
                     }
                 }

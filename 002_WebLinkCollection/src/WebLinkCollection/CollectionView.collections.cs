@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using CALVETO.Framework;
 using CALVETO.Localization;
@@ -146,6 +147,10 @@ namespace WebLinkCollection
         internal void SetCurrentPage(Localization.PageEditorForm box)
         {
             SelectedBox = box;
+            // The box stays the last selected one when the focus moves on (to the find bar, for
+            // example): searches start from it.
+            if (box != null)
+                LastSelectedLinkView = box;
         }
 
         /// <summary>
@@ -171,6 +176,7 @@ namespace WebLinkCollection
                     first.Collection = collection;
                 }
                 openCollections.Add(item);
+                collection.EventRaiseMessage += Collection_RaiseMessage;
                 tab = new XtraTabPage();
                 tab.Text = item.Title;
                 tab.Tag = item;
@@ -216,6 +222,7 @@ namespace WebLinkCollection
             PageView view = CurrentPageView();
             if (view != null)
                 ShowPageView(view);
+            SelectPageItem(view == null ? null : view.PageItem);
             UpdateStatus();
         }
 
@@ -228,7 +235,10 @@ namespace WebLinkCollection
                 return;
             LinkCollection collection = item.GetLinkCollection(false);
             if (collection != null)
+            {
+                collection.EventRaiseMessage -= Collection_RaiseMessage;
                 collection.SaveInBackground();
+            }
             bool current = CurrentCollection() == item;
             XtraTabPage tab = xtraTabControl1.TabPages.Cast<XtraTabPage>().FirstOrDefault(t => t.Tag == item);
             openCollections.Remove(item);
@@ -261,9 +271,17 @@ namespace WebLinkCollection
             currentPageItem = view == null ? null : view.PageItem;
         }
 
+        /// <summary>
+        /// The page becomes the current one: the value boxes under the pages show its shared
+        /// placeholders ([[Name]]) with their values for this session.
+        /// </summary>
         private void SelectPageItem(PageItem page)
         {
             currentPageItem = page;
+            if (page == null)
+                m_ControlPanel.LoadSubsts(null, null);
+            else
+                m_ControlPanel.LoadSubsts(page.SharedSubsts, page.SessionSubstValues);
         }
 
         /// <summary>
@@ -319,29 +337,21 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// Runs on each tick of the shared timer: writes the collections of this window that
-        /// changed, and after a pause in the user's input writes the edited boxes.
+        /// Runs on each tick of the shared timer: after a pause of idleInterval in the user's
+        /// input the edited boxes are written to their links (Controller.Activator then saves the
+        /// collections that changed).
         /// </summary>
         public void Activator()
         {
             if (IsDisposed)
                 return;
-            foreach (IndexItem item in openCollections.ToArray())
-            {
-                LinkCollection collection = item.GetLinkCollection(false);
-                if (collection != null)
-                    collection.SaveInBackground();
-            }
             try
             {
                 if (GetLastInputInfo(out lastInput))
                 {
                     TimeSpan idle = TimeSpan.FromMilliseconds(unchecked((uint)Environment.TickCount - lastInput.dwTime));
-                    if (idle >= idleInterval || firstActivation)
-                    {
-                        firstActivation = false;
+                    if (idle >= idleInterval)
                         InputIdle();
-                    }
                 }
             }
             catch (Exception)
@@ -747,9 +757,35 @@ namespace WebLinkCollection
             Localization.PageEditorForm box = info.Object as Localization.PageEditorForm;
             if (box != null && info.Id == BaseBoxView.EventID_Select)
                 SelectedBox = box;
+            // The changes of the pages and links reach their collection this way: it counts
+            // them in its revision and is then saved (LinkCollection.RaiseMessage).
+            IndexItem item = CurrentCollection();
+            LinkCollection collection = item == null ? null : item.GetLinkCollection(false);
+            if (collection != null)
+                collection.RaiseMessage(info);
             Action<CALVETO.Framework.MessageInfo> handler = eventRaiseMessage;
             if (handler != null && !(info.OneHandler && info.Handled) && !info.OneLevel)
                 handler(info);
+        }
+
+        /// <summary>
+        /// A page that left its collection (deleted) leaves the page tabs, as a link that left its
+        /// page leaves the page (PageView.PageItem_ListChanged).
+        /// </summary>
+        private void Collection_RaiseMessage(CALVETO.Framework.MessageInfo info)
+        {
+            ListChangedEventArgs e = info.Data as ListChangedEventArgs;
+            if (info.Id != 571614343 || e == null || e.ListChangedType != ListChangedType.ItemDeleted)
+                return;
+            PageView[] gone = documentsTab.TabPages.OfType<PageView>().Where(view => view.PageItem.Collection == null).ToArray();
+            PageView stay = documentsTab.TabPages.OfType<PageView>().FirstOrDefault(view => !gone.Contains(view));
+            if (gone.Contains(documentsTab.SelectedTabPage) && stay != null)
+                documentsTab.SelectedTabPage = stay;
+            foreach (PageView view in gone)
+            {
+                documentsTab.TabPages.Remove(view);
+                view.Dispose();
+            }
         }
 
         #endregion

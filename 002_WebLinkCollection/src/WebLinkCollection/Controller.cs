@@ -157,14 +157,26 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// Saves what changed: the settings, and the locations with their stored values; each location
-        /// brings its collections' speed-dial lists and search index up to date (Index.Activator).
+        /// Saves what changed: the settings, the collections in memory, and the locations with their
+        /// stored values; each location brings its collections' speed-dial lists and search index up
+        /// to date (Index.Activator).
         /// </summary>
         public void Activator()
         {
             GetSettings().SaveToFile();
             foreach (Index index in this.OfType<Index>().ToArray())
+            {
+                IndexItem[] items;
+                lock (index.Sync)
+                    items = index.OfType<IndexItem>().ToArray();
+                foreach (IndexItem item in items)
+                {
+                    LinkCollection collection = item.GetLinkCollection(false);
+                    if (collection != null)
+                        collection.SaveInBackground();
+                }
                 index.Activator();
+            }
             if (!Modified)
                 return;
             using (var stream = new MemoryStream())

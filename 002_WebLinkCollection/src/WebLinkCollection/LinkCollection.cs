@@ -308,12 +308,12 @@ namespace WebLinkCollection
         {
             try
             {
-                CollectionName = (string)info.GetValue(PropertySystemCommunication.DecodeString3(1512833503), typeof(string));
-                Revision = info.GetInt64(PropertySystemCommunication.DecodeString2(2134921523));
+                CollectionName = (string)info.GetValue(PropertySystemCommunication.DecodeString2(2134921524), typeof(string));
+                Revision = info.GetInt64(PropertySystemCommunication.GetCachedString(329906937));
                 // The pages are only stored here and are not added to the list;
                 // RestoreAfterDeserialize attaches them after deserialization.
-                pagesForMove = info.GetValue(PropertySystemCommunication.GetCachedString(329906936), typeof(PageItem[])) as PageItem[];
-                metadata = info.GetValue(PropertySystemCommunication.GetDecodedString(257380083), typeof(SerializableDictionary<string, string>)) as SerializableDictionary<string, string>;
+                pagesForMove = info.GetValue(PropertySystemCommunication.DecodeLiteral(703277073), typeof(PageItem[])) as PageItem[];
+                metadata = info.GetValue(PropertySystemCommunication.GetCachedString2(1875512765), typeof(SerializableDictionary<string, string>)) as SerializableDictionary<string, string>;
 
                 base.PropertyChanged += new PropertyChangedEventHandler(LinkCollection_PropertyChanged);
             }

@@ -123,7 +123,7 @@ namespace WebLinkCollection {
                     // The character after the opening "[[" decides the set. For "[[Name]]" the key
                     // is shared because 'N' is uppercase, while "[[name]]" and "[[1]]" stay local.
                     // The full match, brackets included, is the key.
-                    if(char.GetUnicodeCategory(k[1]) == UnicodeCategory.UppercaseLetter) {
+                    if(char.GetUnicodeCategory(k[2]) == UnicodeCategory.UppercaseLetter) {
                         if(!sharedSubstKeys.Contains(k)) {
                             sharedSubstKeys.Add(k);
                         }
