@@ -640,10 +640,32 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
+        // The border is painted inside the panel, as the suite's panel does: under Mono a change of a
+        // panel's Windows border style makes its window and its children's anew (under the mouse,
+        // a tile of the speed dial that changes its border on entering did so without end).
+        private System.Windows.Forms.BorderStyle paintedBorder;
+
         public new BorderStyles BorderStyle
         {
             get => borderStyle;
-            set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
+            set
+            {
+                borderStyle = value;
+                paintedBorder = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+                PerformLayout();
+                Invalidate();
+            }
+        }
+
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                Rectangle r = base.DisplayRectangle;
+                int width = paintedBorder == System.Windows.Forms.BorderStyle.Fixed3D ? 2 : paintedBorder == System.Windows.Forms.BorderStyle.FixedSingle ? 1 : 0;
+                r.Inflate(-width, -width);
+                return r;
+            }
         }
 
         public Image ContentImage { get => contentImage; set { contentImage = value; Invalidate(); } }
@@ -652,6 +674,10 @@ namespace DevExpress.XtraEditors
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (paintedBorder == System.Windows.Forms.BorderStyle.Fixed3D)
+                ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, Border3DStyle.Sunken);
+            else if (paintedBorder == System.Windows.Forms.BorderStyle.FixedSingle)
+                ControlPaint.DrawBorder(e.Graphics, ClientRectangle, SystemColors.ControlDark, ButtonBorderStyle.Solid);
             if (contentImage == null) return;
             var r = ClientRectangle;
             int x = r.Left, y = r.Top;
