@@ -174,6 +174,51 @@ namespace WebLinkCollection.Tests
                 .Invoke(main.Plugins.search.GetSearchForm(), new object[] { null, new KeyPressEventArgs('\r') });
         }
 
+        /// <summary>
+        /// A collection file as the program saves it: a page of links, each headed by its first word.
+        /// The save ends at a write-back file named by a hidden string (LinkCollection.cs:227) that
+        /// names no file under the stand-in; the collection's writer is given one beside the file.
+        /// </summary>
+        private static void Save(string file, params string[] texts)
+        {
+            LinkCollection collection = new IndexItem(new ShellPathInfo(file, file, file, null)).GetLinkCollection();
+            var page = new PageItem((LinkCollection)null) { Text = "Page" };
+            page.Collection = collection;
+            foreach (string text in texts)
+            {
+                var link = new LinkItem { Header = text.Split(' ')[0] };
+                link.SetText(new RichTextBox { Text = text }.Rtf, text);
+                link.PageItem = page;
+            }
+            using (var stream = new MemoryStream())
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, collection);
+                Assert.True((bool)typeof(BaseDataList<PageItem>).GetMethod("WriteToFile", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(collection, new object[] { stream, null, file, file + ".saving", 1731716983 }));
+            }
+        }
+
+        [Fact]
+        public void WordsTypedInTheSearchTabListTheEntriesOfSavedCollectionsThatHoldThemAndEnterOpensOne()
+        {
+            string links = Directory.CreateDirectory(Path.Combine(folder, "Links")).FullName;
+            Save(Path.Combine(links, "english.links"), "Lucene https://lucene.apache.org/", "Mono runtime with a zebra crossing https://www.mono-project.com/");
+            Save(Path.Combine(links, "russian.links"), "Погода в Москве https://yandex.ru/pogoda/moscow");
+            using (MainForm main = Start(folder))
+            {
+                // The main window's timer indexes the collections in the background.
+                Assert.True(Pump(() => Find(main, "zebra").Length == 1 && Find(main, "москве").Length == 1));
+                Assert.Equal("russian", Find(main, "москве").Single().CollectionName);
+                Assert.Empty(Find(main, "giraffe"));
+                TextRecord hit = Find(main, "zebra").Single();
+                Assert.Equal("english|Mono", hit.CollectionName + "|" + hit.LinkItemHeader);
+
+                Enter(main);
+                Assert.Equal(Path.Combine(links, "english.links"), main.LoadController().BrowserForm.CurrentCollection().File.Path);
+                main.LoadController().BrowserForm.Dispose();
+            }
+        }
+
         [Fact]
         public void AProtectedCollectionIsNotIndexedAndAHitWhoseCollectionIsGoneIsRemoved()
         {
