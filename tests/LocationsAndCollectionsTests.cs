@@ -196,5 +196,166 @@ namespace WebLinkCollection.Tests
                 Assert.Same(controller.First(), controller.IndexSelectorPopup.SelectedIndex);
             }
         }
+
+        /// <summary> Lets the window run (its timers, deferred work and the folder's watcher) for a while. </summary>
+        private static void Run(double seconds)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(seconds); DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void MoveOrRenameRenamesTheCollectionFileAndTheListFollows()
+        {
+            string links;
+            using (MainForm main = Start(out links, "work.links"))
+            {
+                var tab = main.Plugins.collections.Tab;
+                tab.Selection = main.LoadController().MainFormSelectedIndex.ToArray();
+                WhenShown<MoveCollectionForm>(dialog =>
+                {
+                    Field<DevExpress.XtraEditors.TextEdit>(dialog, "nodeName").Text = "Tasks";
+                    Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonCreate").PerformClick();
+                });
+                Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_modify_item").PerformClick();
+                Run(1);
+
+                Assert.Equal(new[] { "Tasks.links" }, Directory.GetFiles(links).Select(Path.GetFileName));
+                Assert.Equal(new[] { "Tasks" }, Selected(tab, all: true).Select(item => item.Title));
+            }
+        }
+
+        /// <summary> The Collections tab of a started window with one collection file, selected. </summary>
+        private PluginCollectionsTab Tab(MainForm main)
+        {
+            var tab = main.Plugins.collections.Tab;
+            tab.Selection = main.LoadController().MainFormSelectedIndex.ToArray();
+            return tab;
+        }
+
+        [Fact]
+        public void RenameInPlaceRenamesTheCollectionFile()
+        {
+            string links;
+            using (MainForm main = Start(out links, "work.links"))
+            {
+                var tab = Tab(main);
+                Field<DevExpress.XtraBars.BarButtonItem>(tab, "popup_rename").PerformClick();
+                var grid = Field<DataGridView>(Field<DevExpress.XtraGrid.GridControl>(tab, "grid"), "Grid");
+                grid.EditingControl.Text = "Jobs";
+                grid.EndEdit();
+                Run(1);
+
+                Assert.Equal(new[] { "Jobs.links" }, Directory.GetFiles(links).Select(Path.GetFileName));
+                Assert.Equal(new[] { "Jobs" }, Selected(tab, all: true).Select(item => item.Title));
+            }
+        }
+
+        [Fact]
+        public void DeleteMovesTheCollectionFileToTheTrashAndTheListFollows()
+        {
+            string links;
+            string trash = Path.Combine(folder, "share");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", trash);
+            try
+            {
+                using (MainForm main = Start(out links, "work.links"))
+                {
+                    var tab = Tab(main);
+                    Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_delete_items").PerformClick();
+                    Run(1);
+
+                    Assert.Empty(Directory.GetFiles(links));
+                    Assert.True(File.Exists(Path.Combine(trash, "Trash", "files", "work.links")));
+                    Assert.Empty(Selected(tab, all: true));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+            }
+        }
+
+        [Fact]
+        public void CutAndCopyPutTheFilesOnTheClipboardWithTheirDropEffect()
+        {
+            string links;
+            using (MainForm main = Start(out links, "work.links"))
+            {
+                var tab = Tab(main);
+                Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_cut_items").PerformClick();
+                Assert.Equal(new[] { Path.Combine(links, "work.links") }, (string[])Clipboard.GetData(DataFormats.FileDrop));
+                Assert.Equal(2, ((MemoryStream)Clipboard.GetData("Preferred DropEffect")).ToArray()[0]);
+
+                Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_copy_items").PerformClick();
+                Assert.Equal(5, ((MemoryStream)Clipboard.GetData("Preferred DropEffect")).ToArray()[0]);
+            }
+        }
+
+        [Fact]
+        public void NewDirectoryMakesAFolderBesideTheFocusedCollection()
+        {
+            string links;
+            using (MainForm main = Start(out links, "work.links"))
+            {
+                Field<DevExpress.XtraBars.BarButtonItem>(Tab(main), "tool_create_directory").PerformClick();
+
+                Assert.Contains(Path.Combine(links, "New folder"), Directory.GetDirectories(links));
+            }
+        }
+
+        [Fact]
+        public void AFavouriteIsMarkedAndTheMenuOffersToRemoveIt()
+        {
+            string links;
+            using (MainForm main = Start(out links, "work.links"))
+            {
+                var tab = Tab(main);
+                var item = Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_favorite_item");
+                item.PerformClick();
+                var menu = Field<DevExpress.XtraBars.PopupMenu>(tab, "popupMenu");
+                menu.ShowPopup(main.Location);
+                menu.HidePopup();
+
+                Assert.True(Selected(tab).Single().Favorite);
+                Assert.Equal(LocalizationHelper.Localize("Remove from favorites", 102, 0), item.Caption);
+            }
+        }
+
+        [Fact]
+        public void TheStatusPanelShowsAFailureOfTheSelectedCollection()
+        {
+            string links;
+            using (MainForm main = Start(out links, "work.links"))
+            {
+                IndexItem item = Selected(Tab(main)).Single();
+                var failure = new FailInfo(591671655, TimeSpan.FromMinutes(1), 1, "cannot be saved");
+                item.GetLinkCollection().ErrorState.Add(failure);
+
+                var panel = main.Plugins.collections.StatusPanel;
+                Assert.Equal(failure.Text, Field<DevExpress.XtraEditors.LabelControl>(panel, "labelLabelReport").Text);
+            }
+        }
+
+        [Fact]
+        public void TheCollectionDialogRefusesAnEmptyNameAndTheNameOfAnExistingCollection()
+        {
+            string links;
+            using (MainForm main = Start(out links, "work.links"))
+            using (var dialog = new MoveCollectionForm(main.LoadController(), main.LoadController().MainFormSelectedIndex, null, MoveCollectionForm.DialogModeEnum.Create, main))
+            {
+                var name = Field<DevExpress.XtraEditors.TextEdit>(dialog, "nodeName");
+                var errors = Field<DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider>(dialog, "errorProvider");
+                var create = Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonCreate");
+
+                name.Text = "";
+                Assert.Equal(LocalizationHelper.Localize("MoveCollectionForm.EmptyName", 104, 0), errors.GetError(name));
+                Assert.False(create.Visible);
+
+                name.Text = "work";
+                Assert.Equal(LocalizationHelper.Localize("1404", 104, 0), errors.GetError(name));
+                Assert.False(create.Visible);
+            }
+        }
     }
 }

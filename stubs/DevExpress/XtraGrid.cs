@@ -304,6 +304,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.KeyPress += (s, e) => RaiseKeyPress(e);
             g.MouseDoubleClick += (s, e) => RaiseDoubleClick(e);
             g.MouseClick += (s, e) => RaiseClick(e);
+            // A right click on a row that is not selected focuses and selects it, for its context menu.
+            g.MouseDown += (s, e) =>
+            {
+                var row = e.Button == MouseButtons.Right ? g.HitTest(e.X, e.Y).RowIndex : -1;
+                if (row >= 0 && !g.Rows[row].Selected) { g.ClearSelection(); g.CurrentCell = g.Rows[row].Cells[0]; }
+            };
             g.MouseUp += (s, e) =>
             {
                 if (e.Button != MouseButtons.Right) return;

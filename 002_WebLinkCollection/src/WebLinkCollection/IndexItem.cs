@@ -503,8 +503,13 @@ namespace WebLinkCollection
             }
         }
 
+        /// <summary>
+        /// Tells of a failure of the item's collection, or of its end (mode: the failure's command),
+        /// as this item's message, so that a status panel showing the item looks again.
+        /// </summary>
         private void RaiseEvent_RetranslateCollectionError(LinkCollection sender, int mode)
         {
+            RaiseMessage(new MessageInfo(EventID_RetranslateCollectionError, mode, this, sender, false, false));
         }
 
         /// <summary>

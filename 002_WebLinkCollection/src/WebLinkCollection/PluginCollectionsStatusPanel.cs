@@ -123,8 +123,9 @@ namespace WebLinkCollection
 
         /// <summary>
         /// Shows the state of the selected object: for a collection (IndexItem), or the first of
-        /// several selected collections that has one, its current failure as the alert icon and
-        /// the failure's text in red; without a failure the panel is blank.
+        /// several selected collections that has one, its current failure (the item's, else its
+        /// loaded collection's) as the alert icon and the failure's text in red; without a
+        /// failure the panel is blank.
         /// </summary>
         public void RefreshStatus()
         {
@@ -133,17 +134,23 @@ namespace WebLinkCollection
             {
                 foreach(IndexItem each in System.Linq.Enumerable.OfType<IndexItem>((System.Collections.IEnumerable)this._selected_object))
                 {
-                    if(item == null || (item.ErrorState.CurrentFailure == null && each.ErrorState.CurrentFailure != null))
+                    if(item == null || (Failure(item) == null && Failure(each) != null))
                         item = each;
                 }
             }
 
-            FailInfo failure = item != null && item.ErrorState != null ? item.ErrorState.CurrentFailure : null;
+            FailInfo failure = item != null ? Failure(item) : null;
             this._index_item = item;
             this._error = failure != null;
             this._message = failure != null ? failure.Text : null;
             this.labelLabelReport.Text = this._message;
             this.pictureBoxAlert.Image = this._error ? dialog_resources.Warning_32x32 : null;
+        }
+
+        private static FailInfo Failure(IndexItem item)
+        {
+            LinkCollection collection = item.GetLinkCollection(false);
+            return item.ErrorState.CurrentFailure ?? (collection != null ? collection.ErrorState.CurrentFailure : null);
         }
 
 		public PluginCollectionsStatusPanel():base()
