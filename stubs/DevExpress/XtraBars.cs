@@ -537,8 +537,24 @@ namespace DevExpress.XtraBars
 
     public partial class StandaloneBarDockControl : BarDockControl
     {
+        private bool isVertical;
         public StandaloneBarDockControl() { AutoSize = false; }
-        public bool IsVertical { get; set; }
+
+        /// <summary>A vertical dock control stands its bars' items one above the other.</summary>
+        public bool IsVertical
+        {
+            get => isVertical;
+            set { isVertical = value; foreach (Control control in Controls) Orient(control); }
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); Orient(e.Control); }
+
+        private void Orient(Control control)
+        {
+            if (!isVertical) return;
+            control.Dock = DockStyle.None;
+            if (control is ToolStrip strip) { strip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow; strip.AutoSize = true; }
+        }
     }
 
     public partial class BarDockControls : CollectionBase

@@ -171,8 +171,10 @@ namespace WebLinkCollection
                     items = index.OfType<IndexItem>().ToArray();
                 foreach (IndexItem item in items)
                 {
+                    // As the program's other lists save themselves (GrabList.SaveChanges): not
+                    // again while the failure of the last try is current.
                     LinkCollection collection = item.GetLinkCollection(false);
-                    if (collection != null)
+                    if (collection != null && collection.ErrorState.CurrentFailure == null)
                         collection.SaveInBackground();
                 }
                 index.Activator();
