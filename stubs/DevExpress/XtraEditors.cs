@@ -358,7 +358,6 @@ namespace DevExpress.XtraEditors
         public PopupContainerEdit()
         {
             Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-            Properties.Buttons.HoldsDefault = true;
         }
 
         protected override RepositoryItem CreateProperties() => new RepositoryItemPopupContainerEdit();
@@ -756,9 +755,7 @@ namespace DevExpress.XtraEditors.Controls
         public event EventHandler Changed;
         public EditorButton this[int index] => (EditorButton)List[index];
         public int Add(EditorButton button) => List.Add(button);
-        /// <summary>A designer's list of all the buttons: it takes the place of the editor's own default button.</summary>
-        public void AddRange(EditorButton[] buttons) { if (HoldsDefault) { HoldsDefault = false; List.Clear(); } foreach (var b in buttons) List.Add(b); }
-        internal bool HoldsDefault;
+        public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) List.Add(b); }
         protected override void OnInsertComplete(int index, object value) => Changed?.Invoke(this, EventArgs.Empty);
         protected override void OnRemoveComplete(int index, object value) => Changed?.Invoke(this, EventArgs.Empty);
         protected override void OnClearComplete() => Changed?.Invoke(this, EventArgs.Empty);
