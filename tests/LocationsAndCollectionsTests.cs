@@ -85,25 +85,24 @@ namespace WebLinkCollection.Tests
         }
 
         [Fact]
-        public void NewCollectionWritesItsFileAndListsAndSelectsIt()
+        public void NewCollectionWritesItsFileListsSelectsAndOpensIt()
         {
             string links;
             using (MainForm main = Start(out links))
             {
-                // What the tab's New collection does, short of opening the new collection (the
-                // collection window's own test).
-                Controller controller = main.LoadController();
+                var tab = main.Plugins.collections.Tab;
                 WhenShown<MoveCollectionForm>(dialog =>
                 {
                     Field<DevExpress.XtraEditors.TextEdit>(dialog, "nodeName").Text = "News";
                     Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonCreate").PerformClick();
                 });
-                ShellPathInfo created = MoveCollectionForm.Show(controller, controller.MainFormSelectedIndex, null, MoveCollectionForm.DialogModeEnum.Create, main);
-                main.CommandSelect(new[] { created });
+                Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_create_collection").PerformClick();
 
                 string file = Path.Combine(links, "News.links");
                 Assert.True(File.Exists(file));
-                Assert.Equal(new[] { file }, Selected(main.Plugins.collections.Tab).Select(item => item.File.Path));
+                Assert.Equal(new[] { file }, Selected(tab).Select(item => item.File.Path));
+                Assert.Equal(file, main.LoadController().BrowserForm.CurrentCollection().File.Path);
+                main.LoadController().BrowserForm.Dispose();
             }
         }
 
