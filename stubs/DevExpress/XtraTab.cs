@@ -159,8 +159,20 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get => SelectedTab as XtraTabPage;
-            set { if (value != null && base.TabPages.Contains(value)) SelectedTab = value; }
+            set
+            {
+                if (value == null || !base.TabPages.Contains(value)) return;
+                // Mono keeps the selected index when a page takes the place of the selected one, and
+                // leaves the page now at that index hidden: it is selected anew.
+                if (SelectedTab == value && !value.Visible)
+                {
+                    reselecting = true;
+                    try { SelectedIndex = -1; } finally { reselecting = false; }
+                }
+                SelectedTab = value;
+            }
         }
+        private bool reselecting;
 
         public int SelectedTabPageIndex
         {
@@ -216,6 +228,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             base.OnSelecting(e);
+            if (reselecting) return;
             var args = new TabPageChangingEventArgs(lastSelected, e.TabPage as XtraTabPage);
             SelectedPageChanging?.Invoke(this, args);
             if (args.Cancel) e.Cancel = true;
@@ -224,6 +237,7 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            if (reselecting) return;
             var prev = lastSelected;
             lastSelected = SelectedTabPage;
             SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, lastSelected));
