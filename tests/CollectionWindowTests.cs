@@ -242,6 +242,19 @@ namespace WebLinkCollection.Tests
         }
 
         [Fact]
+        public void AFontChosenInTheSettingsIsAppliedToTheOpenBoxesAtOnce()
+        {
+            IndexItem item;
+            CollectionView window = Open(out item);
+            Call(window, "_AddLinkToCollectionClick");
+            LinkItem link = window.CurrentPage[1];
+            Type(link, "Docs", "Read https://docs.example.org/");
+
+            main.LoadController().GetSettings().DisplayFont = new Font(FontFamily.GenericSansSerif, 14f);
+            Assert.Equal(14f, Box(link).contentEditor.Font.Size);
+        }
+
+        [Fact]
         public void FindStepsThroughTheEntriesForwardAndBack()
         {
             IndexItem item;

@@ -54,9 +54,9 @@ namespace WebLinkCollection {
 			// check, so any sender using this id must pass PropertyChangedEventArgs.
 			if (message.Id == 502260000) {
 				System.ComponentModel.PropertyChangedEventArgs e = (System.ComponentModel.PropertyChangedEventArgs)message.Data;
-				if (e.PropertyName == "OrgModel") {
-					// Re-reads the UI state so the window follows a change of the organizer model
-					// made elsewhere.
+				if (e.PropertyName == "WebListCollection") {
+					// Re-reads the UI state so the window follows a change of the settings (the
+					// editor font) made elsewhere.
 					ChangeSetup(crController.GetSettings());
 				}
 			}

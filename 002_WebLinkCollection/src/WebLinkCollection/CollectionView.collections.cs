@@ -329,11 +329,18 @@ namespace WebLinkCollection
 
         /// <summary>
         /// Follows a change of the program's set-up: the commands and the caption are worked out
-        /// again.
+        /// again, and every box and its docked view take the editor font.
         /// </summary>
         private void ChangeSetup(object setup)
         {
             UpdateStatus();
+            foreach (DevExpress.XtraTab.XtraTabPage page in documentsTab.TabPages)
+                foreach (Localization.PageEditorForm linkView in page.Controls.OfType<Localization.PageEditorForm>())
+                {
+                    linkView.RefreshContent();
+                    if (linkView.dockableView != null)
+                        linkView.dockableView.ApplySettings();
+                }
         }
 
         /// <summary>
