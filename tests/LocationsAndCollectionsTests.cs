@@ -304,7 +304,7 @@ namespace WebLinkCollection.Tests
         }
 
         [Fact]
-        public void AFavouriteIsMarkedAndTheMenuOffersToRemoveIt()
+        public void AFavouriteIsMarkedTheMenuOffersToRemoveItAndTheNextStartKeepsIt()
         {
             string links;
             using (MainForm main = Start(out links, "work.links"))
@@ -319,6 +319,8 @@ namespace WebLinkCollection.Tests
                 Assert.True(Selected(tab).Single().Favorite);
                 Assert.Equal(LocalizationHelper.Localize("Remove from favorites", 102, 0), item.Caption);
             }
+            using (var main = new MainForm())
+                Assert.True(main.LoadController().MainFormSelectedIndex.OfType<IndexItem>().Single().Favorite);
         }
 
         [Fact]

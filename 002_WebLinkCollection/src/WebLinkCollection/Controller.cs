@@ -34,6 +34,7 @@ namespace WebLinkCollection
         [NonSerialized]
         LinkSettings settings;
         ShellPathInfo[] storedLocations;
+        IndexItem[][] storedItems;
 
         public Controller(MainForm mainForm)
         {
@@ -48,28 +49,31 @@ namespace WebLinkCollection
         protected Controller(SerializationInfo info, StreamingContext context)
         {
             storedLocations = (ShellPathInfo[])info.GetValue("Locations", typeof(ShellPathInfo[]));
+            storedItems = (IndexItem[][])info.GetValue("Items", typeof(IndexItem[][]));
             Vault = (Vault)info.GetValue("Vault", typeof(Vault));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             info.AddValue("Locations", this.Select(index => index.FolderPath).ToArray());
+            info.AddValue("Items", this.Select(index => { lock (index.Sync) return index.OfType<IndexItem>().ToArray(); }).ToArray());
             info.AddValue("Vault", Vault);
         }
 
         /// <summary>
         /// Joins a controller read from its file to the main window, which then gets the messages of
         /// the locations and their collections, starts watching the toolbox's hotkeys (the main
-        /// window's OnClosing stops it) and rebuilds its locations.
+        /// window's OnClosing stops it) and rebuilds its locations, each with its saved items.
         /// </summary>
         public void OnAfterDeserialized(MainForm mainForm)
         {
             this.mainForm = mainForm;
             watcher = new ToolboxDaemon(this);
             EventRaiseMessage += mainForm.RaiseMessage;
-            foreach (ShellPathInfo location in storedLocations)
-                GetIndex(location, true);
+            for (int i = 0; i < storedLocations.Length; i++)
+                ((Index)GetIndex(storedLocations[i], true)).Stored = storedItems[i];
             storedLocations = null;
+            storedItems = null;
             Modified = false;
         }
 
@@ -179,14 +183,19 @@ namespace WebLinkCollection
                 }
                 index.Activator();
             }
-            if (!Modified)
+            // A location is modified when its list or one of its items changed (a favourite).
+            if (!Modified && !this.Any(index => index.Modified))
                 return;
             using (var stream = new MemoryStream())
             {
                 new BinaryFormatter().Serialize(stream, this);
                 DataFile.TryCreateParentDirectory();
                 if (WriteToFile(stream, null, DataFile, BackupFile, FileSignature))
+                {
                     Modified = false;
+                    foreach (OrgIndex index in this)
+                        index.Modified = false;
+                }
             }
         }
     }

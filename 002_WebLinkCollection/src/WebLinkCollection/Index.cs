@@ -93,7 +93,14 @@ namespace WebLinkCollection
                         // file gone since the folder was read is left out.
                         try
                         {
-                            IndexItem item = new IndexItem(new ShellPathInfo(file, null, null, null));
+                            IndexItem item = Stored.FirstOrDefault(saved => string.Equals(saved.File.FileName, System.IO.Path.GetFileName(file), StringComparison.OrdinalIgnoreCase));
+                            if (item != null)
+                            {
+                                Stored = Stored.Where(saved => saved != item).ToArray();
+                                item.OnAfterDeserialized(FolderPath);
+                            }
+                            else
+                                item = new IndexItem(new ShellPathInfo(file, null, null, null));
                             item.Index = this;
                             AttachLinkInfoList(item);
                         }
@@ -104,6 +111,12 @@ namespace WebLinkCollection
                 }
             }
         }
+
+        /// <summary>
+        /// The items of the location as the controller saved them (title, note, favourite, the states
+        /// of the speed-dial list and of the search index): the item of a file listed again.
+        /// </summary>
+        internal IndexItem[] Stored = new IndexItem[0];
 
         FileSystemWatcher watcher;
 
