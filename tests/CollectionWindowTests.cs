@@ -1,16 +1,4 @@
-using System;
-using System.IO;
 using System.Drawing;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Windows.Forms;
-using CALVETO.Framework;
-using CALVETO.Localization;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
 
 namespace WebLinkCollection.Tests
 {
@@ -57,16 +45,7 @@ namespace WebLinkCollection.Tests
         private CollectionView Open(out IndexItem item, string name = "News")
         {
             if (main == null)
-            {
-                links = Directory.CreateDirectory(Path.Combine(folder, "Links")).FullName;
-                var saved = new Controller(null);
-                saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
-                saved.Vault.Set(678635976 + 1, 0);
-                saved.Activator();
-                LocalizationHelper.SetCurrentLocale("en-US", true, new LocalizableTypes(), null);
-                main = new MainForm();
-                main.Show();
-            }
+                main = MainWindow(folder, out links);
             Controller controller = main.LoadController();
             NameTheNewCollection(name);
             ShellPathInfo created = MoveCollectionForm.Show(controller, controller.MainFormSelectedIndex, null, MoveCollectionForm.DialogModeEnum.Create, main);
@@ -85,30 +64,10 @@ namespace WebLinkCollection.Tests
             });
         }
 
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args.Length == 0 ? new object[] { null, null } : args);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         /// <summary> Answers the next dialog whose type name ends so, once it shows. </summary>
         private void WhenShown(string type, Action<Form> answer)
         {
-            var timer = new Timer { Interval = 50 };
-            answers.Add(timer);
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName.EndsWith(type));
-                if (form == null)
-                    return;
-                timer.Dispose();
-                answer(form);
-            };
-            timer.Start();
+            answers.Add(TestSupport.WhenShown<Form>(answer, f => f.GetType().FullName.EndsWith(type)));
         }
 
         private void Confirm()
@@ -137,15 +96,6 @@ namespace WebLinkCollection.Tests
             Box(link).titleEdit.Text = header;
             Box(link).contentEditor.Text = text;
             Box(link).CommitChanges();
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
         }
 
         [Fact]
@@ -179,7 +129,7 @@ namespace WebLinkCollection.Tests
             // The last page stays: no question is asked, and a Yes would not take it.
             Confirm();
             Call(window, "DeleteGroup_ItemClick");
-            Pump(() => false);
+            Pump(() => false, 8);
             Assert.Equal(new[] { first }, collection.ToArray());
         }
 
@@ -204,7 +154,7 @@ namespace WebLinkCollection.Tests
             LinkRichTextBox text = Box(link).contentEditor;
             text.Select(0, 4);
             foreach (Keys key in new[] { Keys.B, Keys.I, Keys.U, Keys.O })
-                text.GetType().GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(text, new object[] { Keys.Control | key });
+                Call(text, "ProcessDialogKey", Keys.Control | key);
             Assert.Equal(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline | FontStyle.Strikeout, text.SelectionFont.Style);
 
             PageEditorForm box = Box(link);
@@ -267,13 +217,13 @@ namespace WebLinkCollection.Tests
 
             Func<string> found = () => string.Join("|", page.Select(link => Box(link).contentEditor).Select(t => t.SelectionLength == 0 ? "-" : t.SelectionStart.ToString()));
             window.FindNext();
-            Pump(() => found() == "2|-");
+            Pump(() => found() == "2|-", 8);
             Assert.Equal("2|-", found());
             window.FindNext();
-            Pump(() => found() == "-|2");
+            Pump(() => found() == "-|2", 8);
             Assert.Equal("-|2", found());
             window.FindPrev();
-            Pump(() => found() == "2|-");
+            Pump(() => found() == "2|-", 8);
             Assert.Equal("2|-", found());
         }
 
@@ -321,21 +271,16 @@ namespace WebLinkCollection.Tests
             // file, named by a hidden string (LinkCollection.cs:219) that names no file under the
             // stand-in, and the failure shows that the save ran (the first one is New collection's).
             LinkCollection collection = item.GetLinkCollection();
-            Pump(() => collection.ErrorState.CurrentFailure != null);
+            Pump(() => collection.ErrorState.CurrentFailure != null, 8);
             collection.ErrorState.Clear();
             main.LoadController().Activator();
-            Pump(() => collection.ErrorState.CurrentFailure != null);
+            Pump(() => collection.ErrorState.CurrentFailure != null, 8);
             Assert.NotNull(collection.ErrorState.CurrentFailure);
 
             // Written by the collection's own writer (to a file of the test, with a write-back file
             // beside it), the content is read back by the program with its pages and entries.
             string copy = Path.Combine(folder, "copy" + Index.CollectionFileExtension);
-            using (var stream = new MemoryStream())
-            {
-                new BinaryFormatter().Serialize(stream, collection);
-                Assert.True((bool)typeof(BaseDataList<PageItem>).GetMethod("WriteToFile", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(collection, new object[] { stream, null, copy, copy + ".saving", 1731716983 }));
-            }
+            Write(collection, copy);
             LinkCollection read = new IndexItem(new ShellPathInfo(copy, copy, copy, null)).GetLinkCollection();
             Assert.False(read.ReadOnly);
             LinkItem back = read.Single().Single(l => l.Header == "Search");

@@ -1,14 +1,5 @@
-using System;
 using System.Diagnostics;
-using System.IO;
-using System.Linq;
 using System.Threading;
-using CALVETO.Framework;
-using CALVETO.Localization;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
 using EncodedStrings = Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication;
 
 namespace WebLinkCollection.Tests
@@ -44,10 +35,7 @@ namespace WebLinkCollection.Tests
         /// <summary> Runs the program's start command with the stand-in browser registered. </summary>
         private Process Start(params string[] args)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs", "browser", "register-browser")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
-            var setup = new ProcessStartInfo("sh", "\"" + Path.Combine(root, "stubs", "browser", "register-browser") + "\"") { UseShellExecute = false };
+            var setup = new ProcessStartInfo("sh", "\"" + BrowserStub("register-browser") + "\"") { UseShellExecute = false };
             var run = new ProcessStartInfo("mono", string.Join(" ", new[] { typeof(Program).Assembly.Location }.Concat(args).Select(a => "\"" + a + "\""))) { UseShellExecute = false };
             foreach (var psi in new[] { setup, run })
             {
@@ -70,35 +58,6 @@ namespace WebLinkCollection.Tests
             }
         }
 
-        /// <summary> Runs the static method in an application domain of its own; data in and out by name. </summary>
-        private static string InOwnDomain(CrossAppDomainDelegate work, params string[] data)
-        {
-            AppDomain domain = AppDomain.CreateDomain("wlc-" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                for (int i = 0; i < data.Length; i++)
-                    domain.SetData("arg" + i, data[i]);
-                domain.DoCallBack(work);
-                return (string)domain.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
-        private static string Arg(int i) => (string)AppDomain.CurrentDomain.GetData("arg" + i);
-
-        internal static void SavedLocation()
-        {
-            AppSettings.BaseInitPath = Arg(0);
-            string links = Directory.CreateDirectory(Path.Combine(Arg(0), "Links")).FullName;
-            var saved = new Controller(null);
-            saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
-            saved.Vault.Set(678635976 + 1, 0);
-            saved.Activator();
-        }
-
         private static void BrowserSetting()
         {
             AppSettings.BaseInitPath = Arg(0);
@@ -112,7 +71,7 @@ namespace WebLinkCollection.Tests
             Program.CommandLine = new ShellPathLoader(new[] { Arg(0) });
             Program.CommandLine.LoadPaths();
             Program.InitializeGUI();
-            AppDomain.CurrentDomain.SetData("result", LocalizationHelper.CurrentLocale);
+            Result(LocalizationHelper.CurrentLocale);
         }
 
         [Fact]

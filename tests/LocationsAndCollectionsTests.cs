@@ -1,15 +1,3 @@
-using System;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
-using CALVETO.Framework;
-using CALVETO.Localization;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
-
 namespace WebLinkCollection.Tests
 {
     [CollectionDefinition("LocationsAndCollections", DisableParallelization = true)]
@@ -37,45 +25,11 @@ namespace WebLinkCollection.Tests
             }
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        /// <summary> Answers the next modal dialog of type T the program opens, once it shows. </summary>
-        private static void WhenShown<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
-                if (form == null)
-                    return;
-                timer.Dispose();
-                answer(form);
-            };
-            timer.Start();
-        }
-
         /// <summary>
         /// The data folder a previous run leaves (as StartTests makes it) with one location, the folder
         /// Links holding the given collection files, selected; then the main window as Program builds it.
         /// </summary>
-        private MainForm Start(out string links, params string[] files)
-        {
-            links = Directory.CreateDirectory(Path.Combine(folder, "Links")).FullName;
-            foreach (string file in files)
-                File.WriteAllText(Path.Combine(links, file), "");
-            var saved = new Controller(null);
-            saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
-            saved.Vault.Set(678635976 + 1, 0);
-            saved.Activator();
-
-            LocalizationHelper.SetCurrentLocale("en-US", true, new LocalizableTypes(), null);
-            var main = new MainForm();
-            main.Show();
-            return main;
-        }
+        private MainForm Start(out string links, params string[] files) => MainWindow(folder, out links, files);
 
         /// <summary> The rows selected in the Collections tab, or all its rows. </summary>
         private static IndexItem[] Selected(PluginCollectionsTab tab, bool all = false)
@@ -166,8 +120,7 @@ namespace WebLinkCollection.Tests
                 Assert.Equal(other, main.LoadController().MainFormSelectedIndex.FolderPath.Path);
                 Assert.Equal(new[] { "work" }, Selected(main.Plugins.collections.Tab, all: true).Select(item => item.Title));
                 // The running window saves what changed (its activator timer) before it is closed.
-                for (DateTime until = DateTime.Now.AddSeconds(2); DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                    Application.DoEvents();
+                Pump(() => false, 2);
                 main.Close();
             }
             using (var main = new MainForm())
@@ -196,13 +149,6 @@ namespace WebLinkCollection.Tests
             }
         }
 
-        /// <summary> Lets the window run (its timers, deferred work and the folder's watcher) for a while. </summary>
-        private static void Run(double seconds)
-        {
-            for (DateTime until = DateTime.Now.AddSeconds(seconds); DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                Application.DoEvents();
-        }
-
         [Fact]
         public void MoveOrRenameRenamesTheCollectionFileAndTheListFollows()
         {
@@ -217,7 +163,7 @@ namespace WebLinkCollection.Tests
                     Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonCreate").PerformClick();
                 });
                 Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_modify_item").PerformClick();
-                Run(1);
+                Pump(() => false, 1);
 
                 Assert.Equal(new[] { "Tasks.links" }, Directory.GetFiles(links).Select(Path.GetFileName));
                 Assert.Equal(new[] { "Tasks" }, Selected(tab, all: true).Select(item => item.Title));
@@ -243,7 +189,7 @@ namespace WebLinkCollection.Tests
                 var grid = Field<DataGridView>(Field<DevExpress.XtraGrid.GridControl>(tab, "grid"), "Grid");
                 grid.EditingControl.Text = "Jobs";
                 grid.EndEdit();
-                Run(1);
+                Pump(() => false, 1);
 
                 Assert.Equal(new[] { "Jobs.links" }, Directory.GetFiles(links).Select(Path.GetFileName));
                 Assert.Equal(new[] { "Jobs" }, Selected(tab, all: true).Select(item => item.Title));
@@ -262,7 +208,7 @@ namespace WebLinkCollection.Tests
                 {
                     var tab = Tab(main);
                     Field<DevExpress.XtraBars.BarButtonItem>(tab, "tool_delete_items").PerformClick();
-                    Run(1);
+                    Pump(() => false, 1);
 
                     Assert.Empty(Directory.GetFiles(links));
                     Assert.True(File.Exists(Path.Combine(trash, "Trash", "files", "work.links")));

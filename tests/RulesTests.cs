@@ -1,9 +1,4 @@
-using System;
-using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using CALVETO.Framework;
-using Xunit;
-using Assert = Xunit.Assert;
 
 namespace WebLinkCollection.Tests
 {

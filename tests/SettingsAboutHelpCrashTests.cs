@@ -1,19 +1,10 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
 
 namespace WebLinkCollection.Tests
 {
@@ -41,63 +32,6 @@ namespace WebLinkCollection.Tests
 
         private readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
-        private static string InOwnDomain(CrossAppDomainDelegate work, params string[] data)
-        {
-            AppDomain domain = AppDomain.CreateDomain("wlc-" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                for (int i = 0; i < data.Length; i++)
-                    domain.SetData("arg" + i, data[i]);
-                domain.DoCallBack(work);
-                return (string)domain.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
-        private static string Arg(int i) => (string)AppDomain.CurrentDomain.GetData("arg" + i);
-        private static void Result(string value) => AppDomain.CurrentDomain.SetData("result", value);
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        /// <summary> Runs the message loop until the condition holds (or the time is up). </summary>
-        private static bool Pump(Func<bool> until, int seconds = 30)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(20))
-            {
-                Application.DoEvents();
-                if (until())
-                    return true;
-            }
-            return false;
-        }
-
-        /// <summary> Once a window of the kind opens (a modal one runs its own loop), acts on it as a user would. </summary>
-        private static void WhenOpen(Func<Form, bool> kind, Action<Form> act)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && kind(f));
-                if (form == null)
-                    return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
-
         /// <summary> Closes the windows a test opened, before its application domain goes. </summary>
         private static void CloseAll()
         {
@@ -109,7 +43,7 @@ namespace WebLinkCollection.Tests
         private static Func<string> AnswerMessage(DialogResult answer)
         {
             string text = null;
-            WhenOpen(f => f.GetType().Name == "MessageBoxForm", box => { text = Field<string>(box, "msgbox_text"); box.DialogResult = answer; });
+            WhenShown<Form>(box => { text = Field<string>(box, "msgbox_text"); box.DialogResult = answer; }, f => f.GetType().Name == "MessageBoxForm");
             return () => text;
         }
 
@@ -169,20 +103,6 @@ namespace WebLinkCollection.Tests
             public void Dispose() => listener.Close();
         }
 
-        /// <summary> The main window as Program builds it, on a data folder that holds a saved location. </summary>
-        private static MainForm MainWindow(string data)
-        {
-            AppSettings.BaseInitPath = data;
-            string links = Directory.CreateDirectory(Path.Combine(data, "Links")).FullName;
-            var saved = new Controller(null);
-            saved.GetIndex(new CALVETO.Framework.ShellPathInfo(links, null, null, null), true);
-            saved.Vault.Set(678635976 + 1, 0);
-            saved.Activator();
-            var main = new MainForm();
-            main.Show();
-            return main;
-        }
-
         // Job 1: the options dialog's pages, OK, and the next start.
 
         private static void SetPagesAndPressOk()
@@ -202,7 +122,7 @@ namespace WebLinkCollection.Tests
                 Field<RadioButton>(filler, "middleButtonRadioButton").Checked = true;
                 Field<RadioButton>(form.highlightPanel, "btnShowIfRes1").Checked = true;
                 // A service with an address and no name, added through the service dialog.
-                WhenOpen(f => f is EditLinkForm, edit =>
+                WhenShown<EditLinkForm>(edit =>
                 {
                     Field<ValueSourcePanel>(edit, "urlEditControl1").Text = "http://127.0.0.1/find?q={text}";
                     Field<SimpleButton>(edit, "btnOK").PerformClick();
@@ -283,7 +203,7 @@ namespace WebLinkCollection.Tests
             string version = Field<LabelControl>(about, "lblVersionNumber").Text;
             about.Show();
             Func<string> prompt = AnswerMessage(DialogResult.No);
-            typeof(AboutForm).GetMethod("lnkContact_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(about, new object[] { null, null });
+            Call(about, "lnkContact_LinkClicked");
             Pump(() => prompt() != null);
             CloseAll();
             return version + "|" + prompt();
@@ -314,7 +234,7 @@ namespace WebLinkCollection.Tests
             var about = new AboutForm(owner, new Controller(null));
             about.Show();
             Func<string> answer = AnswerMessage(DialogResult.OK);
-            typeof(AboutForm).GetMethod("lnkContact_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(about, new object[] { null, null });
+            Call(about, "lnkContact_LinkClicked");
             CloseAll();
             return answer();
         }
@@ -393,7 +313,7 @@ namespace WebLinkCollection.Tests
                     using (var dialog = new CriticalErrorForm(error))
                     {
                         dialog.Show();
-                        typeof(CriticalErrorForm).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { key });
+                        Call(dialog, "ProcessDialogKey", key);
                         Assert.False(dialog.Visible);
                     }
                 Assert.Single(server.Requests);

@@ -1,16 +1,5 @@
-using System;
 using System.Diagnostics;
-using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Threading;
-using System.Windows.Forms;
-using CALVETO.Framework;
-using CALVETO.Localization;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
 
 namespace System.Runtime.CompilerServices
 {
@@ -60,39 +49,6 @@ namespace WebLinkCollection.Tests
             try { Directory.Delete(folder, true); } catch { }
         }
 
-        private static string Arg(int i) => (string)AppDomain.CurrentDomain.GetData("arg" + i);
-
-        /// <summary> Handles the window messages, deferred calls and timers until the test holds or 30 s pass. </summary>
-        private static bool Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 1500 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
-        /// <summary>
-        /// The data folder a previous run leaves (as StartTests makes it): the location Links with the
-        /// given collection files, selected; then the main window as Program builds it.
-        /// </summary>
-        private static MainForm Start(string data, params string[] files)
-        {
-            AppSettings.BaseInitPath = data;
-            string links = Directory.CreateDirectory(Path.Combine(data, "Links")).FullName;
-            foreach (string file in files)
-                File.WriteAllText(Path.Combine(links, file), "");
-            var saved = new Controller(null);
-            saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
-            saved.Vault.Set(678635976 + 1, 0);
-            saved.Activator();
-            LocalizationHelper.SetCurrentLocale("en-US", true, new LocalizableTypes(), null);
-            var main = new MainForm();
-            main.Show();
-            return main;
-        }
-
         /// <summary> A page of links added to the collection of the file's item, as the collection window adds them. </summary>
         private static IndexItem Links(MainForm main, string file, params string[] texts)
         {
@@ -112,16 +68,16 @@ namespace WebLinkCollection.Tests
             AppSettings.BaseInitPath = Arg(0);
             settings.Browser = Browsers.BrowsersEnum.Chrome;
             settings.SaveToFile();
-            using (MainForm main = Start(Arg(0), "news.links"))
+            using (MainForm main = MainWindow(Arg(0), "news.links"))
             {
                 IndexItem news = Links(main, "news.links", "Lucene https://lucene.apache.org/", "Mono https://www.mono-project.com/", "Query https://example.com/?q={word}");
                 main.Plugins.collections.Tab.Selection = new[] { news };
                 PluginSpeedDialForm dial = main.Plugins.collections.BrowserHistory;
                 Pump(() => dial.Thumbnails.Count == 2 && main.SecondaryForm.Visible);
                 LinkInfoView tile = dial.Thumbnails[1];
-                typeof(LinkInfoView).GetMethod("label1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                Call(tile, "label1_Click", tile, EventArgs.Empty);
                 Pump(() => File.Exists(Arg(1)));
-                AppDomain.CurrentDomain.SetData("result", string.Join("|", dial.Thumbnails.Select(view => view.Text)) + "|" + main.SecondaryForm.Visible);
+                Result(string.Join("|", dial.Thumbnails.Select(view => view.Text)) + "|" + main.SecondaryForm.Visible);
                 main.Close();
             }
         }
@@ -130,24 +86,18 @@ namespace WebLinkCollection.Tests
         public void SideWindowShowsATilePerLinkOfTheFocusedCollectionAndATileOpensItsLink()
         {
             // The stand-in browser, registered where Browsers looks for browsers.
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs", "browser", "register-browser")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
             string record = Path.Combine(folder, "record.txt");
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(folder, "registry"));
             Environment.SetEnvironmentVariable("RECORD_BROWSER_FILE", record);
-            // The domain stays: unloading it could break the types it used first (see above).
-            AppDomain domain = AppDomain.CreateDomain("wlc-" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                using (var register = Process.Start(new ProcessStartInfo("sh", "\"" + Path.Combine(root, "stubs", "browser", "register-browser") + "\"") { UseShellExecute = false }))
+                using (var register = Process.Start(new ProcessStartInfo("sh", "\"" + BrowserStub("register-browser") + "\"") { UseShellExecute = false }))
                     register.WaitForExit();
-                domain.SetData("arg0", Directory.CreateDirectory(Path.Combine(folder, "data")).FullName);
-                domain.SetData("arg1", record);
-                domain.DoCallBack(SpeedDialOfTheFocusedCollection);
+                // The domain stays: unloading it could break the types it used first (see above).
+                string result = InOwnDomain(false, SpeedDialOfTheFocusedCollection, Directory.CreateDirectory(Path.Combine(folder, "data")).FullName, record);
 
                 // A link with placeholders gets no tile (LinkInfoList.LoadFromLinkCollection).
-                Assert.Equal("https://lucene.apache.org/|https://www.mono-project.com/|True", (string)domain.GetData("result"));
+                Assert.Equal("https://lucene.apache.org/|https://www.mono-project.com/|True", result);
                 Assert.Equal(new[] { "chrome [https://www.mono-project.com/]" }, File.ReadAllLines(record));
             }
             finally
@@ -170,15 +120,10 @@ namespace WebLinkCollection.Tests
         /// <summary> Enter on the search form's focused hit. </summary>
         private static void Enter(MainForm main)
         {
-            typeof(SearchForm).GetMethod("SearchView_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(main.Plugins.search.GetSearchForm(), new object[] { null, new KeyPressEventArgs('\r') });
+            Call(main.Plugins.search.GetSearchForm(), "SearchView_KeyPress", null, new KeyPressEventArgs('\r'));
         }
 
-        /// <summary>
-        /// A collection file as the program saves it: a page of links, each headed by its first word.
-        /// The save ends at a write-back file named by a hidden string (LinkCollection.cs:227) that
-        /// names no file under the stand-in; the collection's writer is given one beside the file.
-        /// </summary>
+        /// <summary> A collection file as the program saves it: a page of links, each headed by its first word. </summary>
         private static void Save(string file, params string[] texts)
         {
             LinkCollection collection = new IndexItem(new ShellPathInfo(file, file, file, null)).GetLinkCollection();
@@ -190,12 +135,7 @@ namespace WebLinkCollection.Tests
                 link.SetText(new RichTextBox { Text = text }.Rtf, text);
                 link.PageItem = page;
             }
-            using (var stream = new MemoryStream())
-            {
-                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, collection);
-                Assert.True((bool)typeof(BaseDataList<PageItem>).GetMethod("WriteToFile", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(collection, new object[] { stream, null, file, file + ".saving", 1731716983 }));
-            }
+            Write(collection, file);
         }
 
         [Fact]
@@ -204,7 +144,7 @@ namespace WebLinkCollection.Tests
             string links = Directory.CreateDirectory(Path.Combine(folder, "Links")).FullName;
             Save(Path.Combine(links, "english.links"), "Lucene https://lucene.apache.org/", "Mono runtime with a zebra crossing https://www.mono-project.com/");
             Save(Path.Combine(links, "russian.links"), "Погода в Москве https://yandex.ru/pogoda/moscow");
-            using (MainForm main = Start(folder))
+            using (MainForm main = MainWindow(folder))
             {
                 // The main window's timer indexes the collections in the background.
                 Assert.True(Pump(() => Find(main, "zebra").Length == 1 && Find(main, "москве").Length == 1));
@@ -222,7 +162,7 @@ namespace WebLinkCollection.Tests
         [Fact]
         public void AProtectedCollectionIsNotIndexedAndAHitWhoseCollectionIsGoneIsRemoved()
         {
-            using (MainForm main = Start(folder, "diary.links", "news.links"))
+            using (MainForm main = MainWindow(folder, "diary.links", "news.links"))
             {
                 Index location = main.LoadController().MainFormSelectedIndex;
                 location.FindItem(Path.Combine(folder, "Links", "diary.links")).Load("secret", "hint");

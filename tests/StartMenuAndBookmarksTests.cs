@@ -1,20 +1,10 @@
-using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
-using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using System.Windows.Forms;
 using System.Xml.Serialization;
-using CALVETO.Framework;
 using DevExpress.XtraEditors;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
 
 namespace WebLinkCollection.Tests
 {
@@ -43,11 +33,8 @@ namespace WebLinkCollection.Tests
         public StartMenuAndBookmarksTests()
         {
             string bin = Directory.CreateDirectory(Path.Combine(folder, "bin")).FullName;
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs", "browser", "record-browser")))
-                root = Path.GetDirectoryName(root.TrimEnd('/'));
             foreach (string name in new[] { "chrome", "firefox", "explorer" })
-                Run("ln", "-s", Path.Combine(root, "stubs", "browser", "record-browser"), Path.Combine(bin, name));
+                Run("ln", "-s", BrowserStub("record-browser"), Path.Combine(bin, name));
             foreach (var browser in Stood)
             {
                 if (!Browsers.Found.Contains(browser))
@@ -64,8 +51,7 @@ namespace WebLinkCollection.Tests
             Data = Path.GetDirectoryName(((PathInfo)typeof(LinkSettings).GetField("propertiesPath", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Path);
             if (Data != AppSettings.BaseInitPath.Path && Directory.Exists(Data))
                 Directory.Delete(Data, true);
-            AppDomain.CurrentDomain.SetData("arg0", Directory.CreateDirectory(Data).FullName);
-            CommandLineTests.SavedLocation();
+            SavedLocation(Directory.CreateDirectory(Data).FullName);
             Services();
         }
 
@@ -105,23 +91,10 @@ namespace WebLinkCollection.Tests
             return File.Exists(Record) ? File.ReadAllLines(Record) : new string[0];
         }
 
-        private static IEnumerable<Control> Descendants(Control control) => StartTests.Descendants(control);
-
         private static T Find<T>(Control root, string name) where T : Control => Descendants(root).OfType<T>().First(c => c.Name == name);
 
         /// <summary> Raises a control's event as a user's action does (OnDoubleClick, OnLinkClicked, ...). </summary>
         private static void Raise(Control control, string on, EventArgs e) => control.GetType().GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
-
-        private static void Call(object target, string method, params object[] args) => target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-
-        private static void Pump(Func<bool> done, int rounds = 200)
-        {
-            for (int i = 0; i < rounds && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(25);
-            }
-        }
 
         /// <summary> The web services and the browser of the settings, as the settings page stores them. </summary>
         private static void Services(params URLServiceInfo[] services)
@@ -174,8 +147,8 @@ namespace WebLinkCollection.Tests
             Click(Menu(main), 1);
             var window = Application.OpenForms.OfType<BookmarksVirtualCollection>().Last();
             window.BrowserAdapter = Browsers.BrowsersEnum.Chrome;
-            Pump(() => window.xtraTabControl.TabPages.Count == 2);
-            Pump(() => false, 20);
+            Pump(() => window.xtraTabControl.TabPages.Count == 2, 5);
+            Pump(() => false, 0.5);
             return window;
         }
 
@@ -211,7 +184,7 @@ namespace WebLinkCollection.Tests
                 Run("xdotool", "mousemove", at.X.ToString(), at.Y.ToString());
                 Raise(first, "OnLinkClicked", new LinkClickedEventArgs("https://example.com/"));
                 Run("xdotool", "mousemove", was.X.ToString(), was.Y.ToString());
-                Pump(() => File.Exists(Record));
+                Pump(() => File.Exists(Record), 5);
                 Assert.Equal(new[] { "chrome [https://example.com/]" }, Recorded(1));
 
                 // Copy link puts the link under the caret on the clipboard.
@@ -230,7 +203,7 @@ namespace WebLinkCollection.Tests
                 // The window's position is saved in the settings when it moves.
                 string id = Screen.FromPoint(new Point(0, 0)).DeviceName.Split('\0')[0] + ".BookmarksVirtualCollection";
                 window.Location = new Point(123, 145);
-                Pump(() => (window.Host.GetSettings().GetSetting(id) ?? "").StartsWith("123,145,"));
+                Pump(() => (window.Host.GetSettings().GetSetting(id) ?? "").StartsWith("123,145,"), 5);
                 Assert.StartsWith("123,145,", window.Host.GetSettings().GetSetting(id));
             }
         }
@@ -316,7 +289,7 @@ namespace WebLinkCollection.Tests
                 Assert.Equal(new[] { "Favorites=1:Favorites:Example/https://example.com///", "News=1:News:BBC/https://news.example///" }, Pages(ie));
 
                 File.WriteAllText(Path.Combine(favorites, "News", "Mono.url"), "[InternetShortcut]\nURL=https://mono.example/\n");
-                Pump(() => Pages(ie).Last().Contains("Mono"));
+                Pump(() => Pages(ie).Last().Contains("Mono"), 5);
                 Assert.Contains("Mono/https://mono.example/", Pages(ie).Last());
                 // The pages the refresh dropped are left to the collector.
                 GC.Collect();

@@ -1,27 +1,7 @@
-using System;
-using System.IO;
-using System.Linq;
-using CALVETO.Framework;
-using CALVETO.Localization;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
-
 namespace WebLinkCollection.Tests
 {
     public class StartTests : IDisposable
     {
-        internal static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
-        {
-            foreach (System.Windows.Forms.Control child in control.Controls)
-            {
-                yield return child;
-                foreach (var below in Descendants(child))
-                    yield return below;
-            }
-        }
-
         private readonly string folder = Path.Combine(Path.GetTempPath(), "wlc-start-" + Guid.NewGuid().ToString("N"));
 
         public StartTests()
@@ -40,12 +20,7 @@ namespace WebLinkCollection.Tests
         public void MainWindowIsBuiltAsProgramBuildsItWithItsPartsJoined()
         {
             // The locations a previous run saved: one folder, selected in the location selector.
-            string links = Directory.CreateDirectory(Path.Combine(folder, "Links")).FullName;
-            File.WriteAllText(Path.Combine(links, "news.links"), "");
-            var saved = new Controller(null);
-            saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
-            saved.Vault.Set(678635976 + 1, 0);
-            saved.Activator();
+            string links = SavedLocation(folder, "news.links");
 
             LocalizationHelper.SetCurrentLocale("en-US", true, new LocalizableTypes(), null);
             using (var main = new MainForm())

@@ -1,11 +1,5 @@
-using System;
-using System.IO;
-using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using CALVETO.Framework;
-using Xunit;
-using Assert = Xunit.Assert;
 
 namespace WebLinkCollection.Tests
 {

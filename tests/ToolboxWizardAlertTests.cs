@@ -1,16 +1,4 @@
-using System;
 using System.Diagnostics;
-using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Threading;
-using System.Windows.Forms;
-using CALVETO.Framework;
-using CALVETO.Localization;
-using Localization;
-using WebLinkCollection;
-using Xunit;
-using Assert = Xunit.Assert;
 
 namespace WebLinkCollection.Tests
 {
@@ -30,37 +18,6 @@ namespace WebLinkCollection.Tests
             try { Directory.Delete(folder, true); } catch { }
         }
 
-        private static string InOwnDomain(CrossAppDomainDelegate work, params string[] data)
-        {
-            AppDomain domain = AppDomain.CreateDomain("wlc-" + Guid.NewGuid().ToString("N"), null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                for (int i = 0; i < data.Length; i++)
-                    domain.SetData("arg" + i, data[i]);
-                domain.DoCallBack(work);
-                return (string)domain.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
-        private static string Arg(int i) => (string)AppDomain.CurrentDomain.GetData("arg" + i);
-
-        private static void Result(string text) => AppDomain.CurrentDomain.SetData("result", text);
-
-        /// <summary> Handles the window messages and deferred calls until the test holds or 10 s pass. </summary>
-        private static bool Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
-        }
-
         /// <summary>
         /// A data folder as the toolbox reads it. The grab list's file name and its write-back
         /// suffix are hidden strings (GrabList.cs:37, :119); under the stand-in's tokens they name
@@ -78,7 +35,7 @@ namespace WebLinkCollection.Tests
         {
             var pad = new MainForm3(Toolbox(Arg(0)));
             Clipboard.SetText("copied elsewhere https://example.com/a");
-            Pump(() => GrabList.Load().Count > 0);
+            Pump(() => GrabList.Load().Count > 0, 10);
             // Closing only hides the window; it keeps its list and its place in the viewer chain.
             pad.Show();
             pad.Close();
@@ -124,18 +81,8 @@ namespace WebLinkCollection.Tests
         private static void CollectionThatCannotBeSaved()
         {
             // A saved location with one collection file, as a previous run left it.
-            AppSettings.BaseInitPath = Arg(0);
-            string links = Directory.CreateDirectory(Path.Combine(Arg(0), "Links")).FullName;
-            File.WriteAllText(Path.Combine(links, "news.links"), "");
-            var saved = new Controller(null);
-            saved.GetIndex(new ShellPathInfo(links, null, null, null), true);
-            saved.Vault.Set(678635976 + 1, 0);
-            saved.Activator();
-
-            LocalizationHelper.SetCurrentLocale("en-US", true, new LocalizableTypes(), null);
-            using (var main = new MainForm())
+            using (MainForm main = MainWindow(Arg(0), "news.links"))
             {
-                main.Show();
                 IndexItem item = main.LoadController().MainFormSelectedIndex.Cast<IndexItem>().Single();
                 var collection = new LinkCollection(item.File);
                 item.Collection = collection;
@@ -145,7 +92,7 @@ namespace WebLinkCollection.Tests
                 {
                     collection.SaveInBackground();
                     Func<Form> alert = () => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Owner == main);
-                    Pump(() => alert() != null);
+                    Pump(() => alert() != null, 10);
                     Result(alert()?.Controls[0].Text + "|" + collection.ErrorState.CurrentFailure?.Text);
                 }
             }
@@ -168,13 +115,13 @@ namespace WebLinkCollection.Tests
         private static void CopyManyTimes()
         {
             var pad = new MainForm3(Toolbox(Arg(0)));
-            var list = (GrabList)typeof(MainForm3).GetField("linkGrabList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pad);
+            var list = Field<GrabList>(pad, "linkGrabList");
             foreach (string text in Enumerable.Range(0, 23).Select(i => "copy " + i).Concat(new[] { "copy 5" }))
             {
                 Clipboard.SetText(text);
-                Pump(() => list.FirstOrDefault()?.GetLocation() == text);
+                Pump(() => list.FirstOrDefault()?.GetLocation() == text, 10);
             }
-            Pump(() => !list.Modified);
+            Pump(() => !list.Modified, 10);
             Result(string.Join("|", GrabList.Load().Select(record => record.GetLocation())));
             pad.Dispose();
         }
@@ -193,10 +140,10 @@ namespace WebLinkCollection.Tests
             controller.GetSettings().DisplayTitle = "F9";
             var watcher = new ToolboxDaemon(controller);
             Clipboard.SetText("alpha beta\ngamma delta");
-            var menu = (DevExpress.XtraBars.PopupMenu)typeof(MainForm3).GetField("contextMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(watcher.GetToolbox());
+            var menu = Field<DevExpress.XtraBars.PopupMenu>(watcher.GetToolbox(), "contextMenu");
             using (var key = Process.Start(new ProcessStartInfo("xdotool", "keydown F9 sleep 1 keyup F9") { UseShellExecute = false }))
             {
-                Pump(() => menu.Visible);
+                Pump(() => menu.Visible, 10);
                 key.WaitForExit();
                 Result(string.Join("|", menu.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Take(7).Select(link => link.Item.Caption)));
             }
