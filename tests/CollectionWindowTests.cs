@@ -192,7 +192,7 @@ namespace WebLinkCollection.Tests
         }
 
         [Fact]
-        public void AFontChosenInTheSettingsIsAppliedToTheOpenBoxesAtOnce()
+        public void AFontChosenInTheWindowsSettingsIsAppliedToTheOpenBoxesAtOnceAndOkClosesTheDialog()
         {
             IndexItem item;
             CollectionView window = Open(out item);
@@ -200,7 +200,16 @@ namespace WebLinkCollection.Tests
             LinkItem link = window.CurrentPage[1];
             Type(link, "Docs", "Read https://docs.example.org/");
 
-            main.LoadController().GetSettings().DisplayFont = new Font(FontFamily.GenericSansSerif, 14f);
+            Form options = null;
+            WhenShown("OptionsForm", form =>
+            {
+                options = form;
+                Field<DevExpress.XtraEditors.ZoomTrackBarControl>(form, "fontSizeTrackBar").EditValue = 14;
+                Field<DevExpress.XtraEditors.SimpleButton>(form, "okButton").PerformClick();
+            });
+            // The options window is a dialog: its OK closes it, and the call returns then.
+            Call(window, "Settings_ItemClick");
+            Assert.True(options.IsDisposed);
             Assert.Equal(14f, Box(link).contentEditor.Font.Size);
         }
 

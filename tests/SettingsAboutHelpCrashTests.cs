@@ -121,6 +121,8 @@ namespace WebLinkCollection.Tests
                 Field<CheckBox>(filler, "winCheckBox").Checked = true;
                 Field<RadioButton>(filler, "middleButtonRadioButton").Checked = true;
                 Field<RadioButton>(form.highlightPanel, "btnShowIfRes1").Checked = true;
+                Field<CheckBox>(form.highlightPanel, "cbShowIfPlainText").Checked = true;
+                Field<CheckBox>(form.highlightPanel, "cbShowIfWebAddress").Checked = true;
                 // A service with an address and no name, added through the service dialog.
                 WhenShown<EditLinkForm>(edit =>
                 {
@@ -151,6 +153,8 @@ namespace WebLinkCollection.Tests
                     Field<CheckBox>(filler, "winCheckBox").Checked,
                     Field<RadioButton>(filler, "middleButtonRadioButton").Checked,
                     Field<RadioButton>(form.highlightPanel, "btnShowIfRes1").Checked,
+                    Field<CheckBox>(form.highlightPanel, "cbShowIfPlainText").Checked,
+                    Field<CheckBox>(form.highlightPanel, "cbShowIfWebAddress").Checked,
                     services.ItemCount,
                     services.GetItemText(0),
                     // The main window's Start menu lists the services.
@@ -165,7 +169,30 @@ namespace WebLinkCollection.Tests
             InOwnDomain(SetPagesAndPressOk, folder);
             Assert.True(File.Exists(Path.Combine(folder, "GlobalProperties.serialized")));
             // A service with no name is listed by its address (URLServiceInfo.ToString).
-            Assert.Equal("False|E|True|True|True|True|1|http://127.0.0.1/find?q={text}|http://127.0.0.1/find?q={text}", InOwnDomain(OpenOptionsAgain, folder));
+            Assert.Equal("False|E|True|True|True|True|True|True|1|http://127.0.0.1/find?q={text}|http://127.0.0.1/find?q={text}", InOwnDomain(OpenOptionsAgain, folder));
+        }
+
+        private static void SetThePasteKeyFromTheMainWindow()
+        {
+            MainForm main = MainWindow(Arg(0));
+            ToolboxDaemon watcher = main.LoadController().Watcher;
+            bool general = false;
+            WhenShown<OptionsForm>(form =>
+            {
+                general = Field<DevExpress.XtraTab.XtraTabControl>(form, "tabControl").SelectedTabPage == Field<DevExpress.XtraTab.XtraTabPage>(form, "generalPage");
+                Field<TextBox>(Field<FormFillerCustomizeControl>(form, "formFillerPanel"), "shortcutKeyTextBox").Text = "F10";
+                Field<SimpleButton>(form, "okButton").PerformClick();
+            });
+            Call(main, "settingsButton_ItemClick");
+            Pump(() => Field<int>(watcher, "notHotKeyCode") == (int)Keys.F10, 5);
+            Result(string.Join("|", general, (Keys)Field<int>(watcher, "notHotKeyCode"), ToolboxDaemon.SuspendCount));
+            CloseAll();
+        }
+
+        [Fact]
+        public void SettingsOpenOnTheGeneralPageAndAKeySetThereWorksAtOnceWithTheHotkeysNoLongerSuspended()
+        {
+            Assert.Equal("True|F10|0", InOwnDomain(SetThePasteKeyFromTheMainWindow, folder));
         }
 
         private static void ChooseFontThenCancel()

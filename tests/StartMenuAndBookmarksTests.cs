@@ -134,6 +134,36 @@ namespace WebLinkCollection.Tests
             Assert.Equal(new[] { "explorer [" + Path.Combine(Data, "Links") + "]", "firefox [https://example.com/]" }, Recorded(2).OrderBy(line => line));
         }
 
+        [Fact]
+        public void StartMenusRightClickOpensTheServicesPageAndAServiceAddedThereIsListedWhenTheMenuOpensAgain()
+        {
+            using (var main = new MainForm())
+            {
+                main.LoadController();
+                StartMenu menu = Menu(main);
+                bool services = false;
+                WhenShown<OptionsForm>(form =>
+                {
+                    services = Field<DevExpress.XtraTab.XtraTabControl>(form, "tabControl").SelectedTabPage == Field<DevExpress.XtraTab.XtraTabPage>(form, "highlightPage");
+                    WhenShown<EditLinkForm>(edit =>
+                    {
+                        Field<ValueSourcePanel>(edit, "urlEditControl1").Text = "https://weather.example/";
+                        Field<SimpleButton>(edit, "btnOK").PerformClick();
+                    });
+                    Field<DevExpress.XtraBars.BarButtonItem>(form.highlightPanel, "btnAdd").PerformClick();
+                    Field<SimpleButton>(form, "okButton").PerformClick();
+                });
+                // What the right click runs once the menu has closed (StartMenu.Handlers.cs).
+                menu.GetType().GetMethod("ShowSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null);
+                Assert.True(services);
+                var list = Find<ListBoxControl>(menu, "m_Bookmarks");
+                // F4 opens the menu again.
+                Call(main, "startMenuShortcutButton_ItemClick");
+                Pump(() => list.ItemCount == 1 && list.GetItemText(0) == "https://weather.example/", 5);
+                Assert.Equal("https://weather.example/", list.GetItemText(0));
+            }
+        }
+
         /// <summary> Opens the bookmarks window from the Start menu (its Refresh button) and shows Chrome's bookmarks. </summary>
         private BookmarksVirtualCollection Bookmarks(MainForm main)
         {

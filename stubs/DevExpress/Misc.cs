@@ -15,7 +15,12 @@ namespace DevExpress.XtraBars
         private readonly ToolStripDropDown dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
         private BorderStyles borderStyle;
 
-        public PopupControlContainer() { Visible = false; dropDown.Closed += (s, e) => { Release(); Visible = false; CloseUp?.Invoke(this, EventArgs.Empty); }; }
+        public PopupControlContainer()
+        {
+            Visible = false;
+            dropDown.Opened += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
+            dropDown.Closed += (s, e) => { Release(); Visible = false; CloseUp?.Invoke(this, EventArgs.Empty); };
+        }
         public PopupControlContainer(IContainer container) : this() { container?.Add(this); }
 
         public BarManager Manager { get; set; }
@@ -36,7 +41,6 @@ namespace DevExpress.XtraBars
             Visible = true;
             dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty });
             dropDown.Show(screenPoint);
-            Popup?.Invoke(this, EventArgs.Empty);
         }
 
         public void ShowPopup(BarManager manager, Point screenPoint) { Manager = manager; ShowPopup(screenPoint); }

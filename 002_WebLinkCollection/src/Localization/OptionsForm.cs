@@ -57,9 +57,9 @@ namespace Localization
 
             if (pageName != null)
             {
-                // An unknown page name leaves the designer's default page, the font page,
-                // selected.
-                XtraTabPage page = tabControl.TabPages.FirstOrDefault(candidate => candidate.Name == pageName);
+                // The main window asks for the general page, the Start menu for the services page;
+                // an unknown page name leaves the designer's default page, the font page, selected.
+                XtraTabPage page = pageName == "general" ? generalPage : pageName == "Bookmarks" ? highlightPage : tabControl.TabPages.FirstOrDefault(candidate => candidate.Name == pageName);
 
                 if (page != null) tabControl.SelectedTabPage = page;
             }

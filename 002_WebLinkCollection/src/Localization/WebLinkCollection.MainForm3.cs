@@ -337,8 +337,8 @@ namespace Localization
         private void OnSettingsClick(object sender, ItemClickEventArgs e)
         {
             if (tabControl.SelectedTabPageIndex == 0)
-                new OptionsForm(controller, ShellProperties.PropertySystemCommunication.DecodeString3(1512833201)).ShowDialog(this);
-            else new OptionsForm(controller, ShellProperties.PropertySystemCommunication.GetCachedString(329907099)).ShowDialog(this);
+                using (var form = new OptionsForm(controller, ShellProperties.PropertySystemCommunication.DecodeString3(1512833201))) form.ShowDialog(this);
+            else using (var form = new OptionsForm(controller, ShellProperties.PropertySystemCommunication.GetCachedString(329907099))) form.ShowDialog(this);
         }
         /// <summary>
         /// Cut goes only to the focused editor that belongs to the current tab. On tab 0 that is

@@ -27,6 +27,7 @@ internal sealed partial class WebLinkEditor : XtraUserControl
 		// can own it.
 		CALVETO.Defer.BeginInvoke (new Action (() => d.highlightPanel.AddLink (name, url, controller)));
 		d.ShowDialog (controller.GetMainForm ());
+		d.Dispose ();
 	}
 
 	internal void AddLink (string name, string url, Controller controller)
@@ -76,8 +77,8 @@ internal sealed partial class WebLinkEditor : XtraUserControl
 			tbShortCut.Text = TextHelper.Texts (sc, new string[] { PropertySystemCommunication.DecodeString (320167000) }).FirstOrDefault ();
 		
 		cbShortCut.Checked				= sc.Contains (PropertySystemCommunication.GetCachedString2 (1875512379));
-		cbShowIfPlainText.Checked		= sc.Contains (PropertySystemCommunication.DecodeString3 (1512833103));
-		cbShowIfWebAddress.Checked 		= sc.Contains (PropertySystemCommunication.DecryptString (1613836778));
+		cbShowIfPlainText.Checked		= sc.Contains (PropertySystemCommunication.DecryptString2 (1569802085));
+		cbShowIfWebAddress.Checked 		= sc.Contains (PropertySystemCommunication.GetCachedString2 (1875512467));
 		// The list box binds to the settings list itself, so add, remove and reorder change the
 		// settings directly without a separate save.
 		data							= ss.OtherItems;

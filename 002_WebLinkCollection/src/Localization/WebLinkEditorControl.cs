@@ -111,6 +111,7 @@ namespace Localization
 			d.SelectLinksPage();
 			CALVETO.Defer.BeginInvoke(new Action(() => d.spellCheckPanel.AddLink(text, url, controller)));
 			d.ShowDialog(controller.GetMainForm());
+			d.Dispose();
 		}
 	}
 }

@@ -203,8 +203,8 @@ namespace WebLinkCollection {
 			FormOperations.ShowForm(form, 1);
 		}
 		private void Settings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			Localization.OptionsForm form = new Localization.OptionsForm(crController, null);
-			form.Show(this);
+			using (Localization.OptionsForm form = new Localization.OptionsForm(crController, null))
+				form.ShowDialog(this);
 		}
 		private void RestoreLinkViewFocus(object sender, EventArgs e) {
 			// Focus goes back to the last link view only while m_FindToolbar is hidden.

@@ -1010,7 +1010,7 @@ namespace WebLinkCollection
 
     void settingsButton_ItemClick(object sender, ItemClickEventArgs e)
     {
-      new Localization.OptionsForm(controller, "general").ShowDialog(this);
+      using (var form = new Localization.OptionsForm(controller, "general")) form.ShowDialog(this);
     }
 
     void exitButton_ItemClick(object sender, ItemClickEventArgs e)

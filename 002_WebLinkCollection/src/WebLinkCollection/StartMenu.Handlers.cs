@@ -50,7 +50,7 @@ namespace WebLinkCollection
 
         private void ShowSettings()
         {
-            new Localization.OptionsForm(m_controller, "Bookmarks").ShowDialog(m_controller.GetMainForm());
+            using (var form = new Localization.OptionsForm(m_controller, "Bookmarks")) form.ShowDialog(m_controller.GetMainForm());
         }
 
         private void ItemClick_OpenFolder(object sender, BackstageViewItemEventArgs e)

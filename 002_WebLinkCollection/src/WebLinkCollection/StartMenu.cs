@@ -44,6 +44,8 @@ namespace WebLinkCollection
 
             // ReadData needs m_Browsers, so it must run after the list is built and bound.
             ReadData();
+            // Each opening shows the services the settings hold then.
+            m_Site.Popup += (sender, e) => ReadData();
             // Layout resumes on a deferred call, after the current message finishes, not right
             // away.
             Defer.BeginInvoke(new Action(this.ResumeLayout));

@@ -72,7 +72,8 @@ namespace WebLinkCollection
 		{
 			if (e.Id != 502260000) return;
 			var pe = (PropertyChangedEventArgs)e.Data;
-			if (pe.PropertyName != "HotKey") return;
+			// The names the settings raise for the values SetHotKey reads.
+			if (Array.IndexOf(new[] { "LinkTitle", "BrowserConfig", "SecondaryMouseAction", "WebListCollection" }, pe.PropertyName) < 0) return;
 			// Rereads the shortcuts on the deferred queue rather than inside the change
 			// notification.
 			Defer.PostLow(SetHotKey, 151558399L);
