@@ -306,6 +306,16 @@ namespace DevExpress.XtraEditors
         public PopupBaseEdit()
         {
             DropDown.Closed += (s, e) => OnPopupClosed();
+            // A drop-down stays open while a dialog opened from it runs (its form is disabled meanwhile),
+            // and is shown again once the dialog is gone, so that a click outside closes it as before.
+            DropDown.Closing += (s, e) =>
+            {
+                if (e.CloseReason == ToolStripDropDownCloseReason.CloseCalled || FindForm()?.Enabled != false) return;
+                e.Cancel = true;
+                EventHandler reopen = null;
+                reopen = (o, a) => { if (FindForm()?.Enabled != false) { Application.Idle -= reopen; if (DropDown.Visible) DropDown.Show(this, new Point(0, Height)); } };
+                Application.Idle += reopen;
+            };
         }
 
         public event EventHandler Popup;
