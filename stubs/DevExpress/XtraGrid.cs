@@ -304,9 +304,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.KeyPress += (s, e) => RaiseKeyPress(e);
             g.MouseDoubleClick += (s, e) => RaiseDoubleClick(e);
             g.MouseClick += (s, e) => RaiseClick(e);
-            // A right click on a row that is not selected focuses and selects it, for its context menu.
+            // A click gives the grid the keyboard, also when its form's focus was elsewhere; a right click on
+            // a row that is not selected focuses and selects it, for its context menu.
             g.MouseDown += (s, e) =>
             {
+                g.Focus();
                 var row = e.Button == MouseButtons.Right ? g.HitTest(e.X, e.Y).RowIndex : -1;
                 if (row >= 0 && !g.Rows[row].Selected) { g.ClearSelection(); g.CurrentCell = g.Rows[row].Cells[0]; }
             };
