@@ -670,7 +670,9 @@ namespace DevExpress.XtraBars
             if ((m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) || form == null || form.IsDisposed)
                 return false;
             System.Windows.Forms.Form owner = form as System.Windows.Forms.Form ?? form.FindForm();
-            Control target = Control.FromChildHandle(m.HWnd);
+            // A key aimed at no window (the focus left with a menu or dialog that closed) is the main window's,
+            // where Windows hands the focus back.
+            Control target = m.HWnd == IntPtr.Zero ? Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault() : Control.FromChildHandle(m.HWnd);
             if (owner == null || target == null || target.FindForm() != owner)
                 return false;
             Keys keyData = (Keys)(m.WParam.ToInt64() & 0xFFFF) | Control.ModifierKeys;
