@@ -83,7 +83,7 @@ namespace DevExpress.XtraBars.Alerter
 
         public void Show(Form owner, string caption, string text, Image image)
         {
-            var form = new Form
+            var form = new AlertForm
             {
                 FormBorderStyle = FormBorderStyle.FixedToolWindow, ShowInTaskbar = false, TopMost = true, Text = caption ?? "",
                 StartPosition = FormStartPosition.Manual, Size = new Size(280, 110)
@@ -99,6 +99,9 @@ namespace DevExpress.XtraBars.Alerter
             if (owner != null) form.Show(owner); else form.Show();
             timer.Start();
         }
+
+        /// <summary>The alert's window, shown without taking the focus (DevExpress.XtraEditors.XtraForm keeps it where it was).</summary>
+        private sealed class AlertForm : DevExpress.XtraEditors.XtraForm { protected override bool ShowWithoutActivation => true; }
     }
 }
 
