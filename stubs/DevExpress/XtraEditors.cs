@@ -356,8 +356,9 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnPopupClosed()
         {
-            // Give back the hosted control so that it can be shown again next time.
-            foreach (var host in DropDown.Items.OfType<ToolStripControlHost>().ToList()) { DropDown.Items.Remove(host); host.Control.Parent = null; }
+            // Give back the hosted control so that it can be shown again next time; the host, which under
+            // Mono disposes its control even when finalized, is not finalized then.
+            foreach (var host in DropDown.Items.OfType<ToolStripControlHost>().ToList()) { DropDown.Items.Remove(host); host.Control.Parent = null; GC.SuppressFinalize(host); }
             Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal));
         }
     }
