@@ -165,6 +165,20 @@ namespace WebLinkCollection.Tests
         }
 
         [Fact]
+        public void DeleteLinkOfThePageMenuTakesTheEntryOfTheBoxLastSelected()
+        {
+            IndexItem item;
+            CollectionView window = Open(out item);
+            LinkItem link = window.CurrentPage[0];
+            // The box is selected, then the focus goes on to the page strip (PageEditorForm.OnLeave).
+            window.CurrentPageView().SetSelectedBox(Box(link));
+            window.CurrentPageView().SetSelectedBox(null);
+            Confirm();
+            Call(window, "_DeleteLinkClick");
+            Assert.DoesNotContain(link, window.CurrentPage);
+        }
+
+        [Fact]
         public void PlaceholdersShowValueBoxesKeepTwentyValuesAndFillTheLink()
         {
             IndexItem item;

@@ -619,13 +619,13 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// "Delete link from collection": the selected link leaves its page, after the user
-        /// agrees.
+        /// "Delete link from collection": the link of the box last selected leaves its page, after
+        /// the user agrees.
         /// </summary>
         private void _DeleteLinkClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            Localization.PageEditorForm box = SelectedBox;
-            LinkItem link = box == null || box.IsDisposed ? null : box.CurrentLink;
+            Localization.PageEditorForm box = SelectedLinkView;
+            LinkItem link = box == null ? null : box.CurrentLink;
             if (link == null || link.PageItem == null)
                 return;
             LinkCollection collection = link.PageItem.Collection;
