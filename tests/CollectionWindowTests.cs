@@ -169,7 +169,8 @@ namespace WebLinkCollection.Tests
         {
             IndexItem item;
             CollectionView window = Open(out item);
-            LinkItem link = window.CurrentPage[0];
+            Call(window, "_AddLinkToCollectionClick");
+            LinkItem link = window.CurrentPage[1];
             // The box is selected, then the focus goes on to the page strip (PageEditorForm.OnLeave).
             window.CurrentPageView().SetSelectedBox(Box(link));
             window.CurrentPageView().SetSelectedBox(null);
@@ -183,7 +184,8 @@ namespace WebLinkCollection.Tests
         {
             IndexItem item;
             CollectionView window = Open(out item);
-            LinkItem link = window.CurrentPage[0];
+            Call(window, "_AddLinkToCollectionClick");
+            LinkItem link = window.CurrentPage[1];
             Type(link, "Search", "Find https://example.com/?q=[[query]]&lang=[[Lang]]");
             Assert.Equal(new[] { "[[query]]" }, link.LocalSubsts.Keys.ToArray());
             Assert.Equal(new[] { "[[Lang]]" }, link.SharedSubsts.Keys.ToArray());
@@ -286,7 +288,8 @@ namespace WebLinkCollection.Tests
         {
             IndexItem item;
             CollectionView window = Open(out item);
-            LinkItem link = window.CurrentPage[0];
+            Call(window, "_AddLinkToCollectionClick");
+            LinkItem link = window.CurrentPage[1];
             Type(link, "Search", "Find https://example.com/?q=[[query]]");
             link.SetSubstValue("[[query]]", 0, "books");
 
