@@ -184,8 +184,7 @@ namespace WebLinkCollection.Tests
         {
             IndexItem item;
             CollectionView window = Open(out item);
-            Call(window, "_AddLinkToCollectionClick");
-            LinkItem link = window.CurrentPage[1];
+            LinkItem link = window.CurrentPage[0];
             Type(link, "Search", "Find https://example.com/?q=[[query]]&lang=[[Lang]]");
             Assert.Equal(new[] { "[[query]]" }, link.LocalSubsts.Keys.ToArray());
             Assert.Equal(new[] { "[[Lang]]" }, link.SharedSubsts.Keys.ToArray());
@@ -288,8 +287,7 @@ namespace WebLinkCollection.Tests
         {
             IndexItem item;
             CollectionView window = Open(out item);
-            Call(window, "_AddLinkToCollectionClick");
-            LinkItem link = window.CurrentPage[1];
+            LinkItem link = window.CurrentPage[0];
             Type(link, "Search", "Find https://example.com/?q=[[query]]");
             link.SetSubstValue("[[query]]", 0, "books");
 
