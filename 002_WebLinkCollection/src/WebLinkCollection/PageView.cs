@@ -101,9 +101,12 @@ namespace WebLinkCollection {
         protected override void Dispose(bool disposing)
         {
             // Boxes are detached from this page before the controls are cleared, so none keeps a
-            // reference to a disposed page.
-            foreach (var v in this.Controls.OfType<PageEditorForm>().ToArray()) v.ActivePage = null;
-            this.Controls.Clear();
+            // reference to a disposed page; a page finalized (at exit) leaves its controls alone.
+            if (disposing)
+            {
+                foreach (var v in this.Controls.OfType<PageEditorForm>().ToArray()) v.ActivePage = null;
+                this.Controls.Clear();
+            }
             base.Dispose(disposing);
         }
         
