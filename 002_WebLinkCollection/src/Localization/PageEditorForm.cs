@@ -918,10 +918,10 @@ namespace Localization
         protected override void Dispose(bool disposing)
         {
             // Unhooks the link's PropertyChanged handler and closes the dock view before the
-            // control is disposed.
-            CurrentLink = null;
+            // control is disposed; a box finalized (at exit) leaves its dock view alone.
             if (disposing)
             {
+                CurrentLink = null;
                 if (components != null)
                 {
                     components.Dispose();
