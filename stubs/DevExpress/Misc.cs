@@ -57,6 +57,8 @@ namespace DevExpress.XtraBars
 
         private void Release()
         {
+            // The hosts taken out are not finalized: under Mono a host's finalizer disposes this panel.
+            foreach (ToolStripItem host in dropDown.Items) GC.SuppressFinalize(host);
             dropDown.Items.Clear();
         }
 
