@@ -39,7 +39,7 @@ namespace DevExpress.XtraBars
         {
             Release();
             Visible = true;
-            dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty });
+            dropDown.Items.Add(Host());
             dropDown.Show(screenPoint);
         }
 
@@ -50,16 +50,22 @@ namespace DevExpress.XtraBars
         {
             Release();
             Visible = true;
-            dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty });
+            dropDown.Items.Add(Host());
             return dropDown;
         }
         public void HidePopup() => dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
 
         private void Release()
         {
-            // The hosts taken out are not finalized: under Mono a host's finalizer disposes this panel.
-            foreach (ToolStripItem host in dropDown.Items) GC.SuppressFinalize(host);
             dropDown.Items.Clear();
+        }
+
+        /// <summary>The drop-down's holder of this panel; not finalized, as under Mono its finalizer disposes the panel.</summary>
+        private ToolStripControlHost Host()
+        {
+            var host = new ToolStripControlHost(this) { AutoSize = false, Size = Size, Margin = Padding.Empty, Padding = Padding.Empty };
+            GC.SuppressFinalize(host);
+            return host;
         }
 
         void ISupportInitialize.BeginInit() { }
