@@ -344,6 +344,8 @@ namespace DevExpress.XtraEditors
             if (content == null) return;
             DropDown.Items.Clear();
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
+            // Not finalized: under Mono the host's finalizer disposes the content it holds.
+            GC.SuppressFinalize(host);
             DropDown.Items.Add(host);
             DropDown.Show(this, new Point(0, Height));
             Popup?.Invoke(this, EventArgs.Empty);
@@ -356,9 +358,8 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnPopupClosed()
         {
-            // Give back the hosted control so that it can be shown again next time; the host, which under
-            // Mono disposes its control even when finalized, is not finalized then.
-            foreach (var host in DropDown.Items.OfType<ToolStripControlHost>().ToList()) { DropDown.Items.Remove(host); host.Control.Parent = null; GC.SuppressFinalize(host); }
+            // Give back the hosted control so that it can be shown again next time.
+            foreach (var host in DropDown.Items.OfType<ToolStripControlHost>().ToList()) { DropDown.Items.Remove(host); host.Control.Parent = null; }
             Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal));
         }
     }
