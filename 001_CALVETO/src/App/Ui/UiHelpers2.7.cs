@@ -62,7 +62,7 @@ namespace App.Ui {
         }
 
         internal static void RegisterMessageFilter(System.Windows.Forms.IMessageFilter filter, int check1, int check2) {
-            ControlHelper.RemoveFilter(filter, 93, 65);
+            ControlHelpers.AddMessageFilter(filter, 716, 645);
         }
 
         internal static void BindTreeListEvent(DevExpress.XtraTreeList.TreeList treeList, EventHandler handler, int check1, int check2) {
