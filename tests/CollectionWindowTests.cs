@@ -268,8 +268,10 @@ namespace WebLinkCollection.Tests
             Type(page[0], "b", "second");
             Call(window, "_AddLinkToCollectionClick");
             Type(page[1], "a", "first");
+            Call(window, "_AddLinkToCollectionClick");
+            Type(page[2], "c", "third");
             Call(window, "_Sort_Click");
-            Assert.Equal(new[] { "a", "b" }, page.Select(link => link.Header).ToArray());
+            Assert.Equal(new[] { "a", "b", "c" }, page.Select(link => link.Header).ToArray());
 
             Call(window, "CloseCollectionItem");
             Assert.Same(news, window.CurrentCollection());

@@ -47,6 +47,8 @@ namespace CALVETO.Framework
                             nextPos = i + 1;
                     }
                 }
+                if (nextPos > pos)
+                    nextPos--;
                 if (nextPos < Count && pos != nextPos)
                     MoveItem(pos, nextPos);
             }
