@@ -30,14 +30,14 @@ namespace CALVETO.Framework
 
             // Compare by Hex text so a value built from bytes equals one built from hex. Each side
             // converts to its hex form on demand.
-            return hash1.Hex == hash2.Hex;
+            return string.Equals(hash1.Hex, hash2.Hex, StringComparison.OrdinalIgnoreCase);
         }
         public static bool operator !=(HashValue hash1, HashValue hash2) => !(hash1 == hash2);
         public override int GetHashCode()
         {
             // Keep this consistent with ==, which also uses Hex. A value with neither bytes nor
             // hex hashes to 0.
-            return Hex is null ? 0 : Hex.GetHashCode();
+            return Hex is null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Hex);
         }
         public override string ToString()
         {
