@@ -27,6 +27,13 @@ namespace CALVETO.Framework
                     }
                     break;
                 case -2:
+                    if (info.OneHandler && info.Handled) return;
+
+                    if (this_ref.GetType() == (Type)info.Object)
+                    {
+                        info.Result = ((Delegate)info.Data).DynamicInvoke(this_ref);
+                        info.Handled = true;
+                    }
                     break;
                 case -1:
                     if (info.OneHandler && info.Handled) return;
@@ -65,7 +72,7 @@ namespace CALVETO.Framework
              *  Id = -2
              * */
 
-            var info = new MessageInfo { Id = -2, Command = service, Object = typeof(T), OneHandler = true };
+            var info = new MessageInfo { Id = -2, Command = service, Object = typeof(T), Data = request, OneHandler = true };
 
             send_point.RaiseMessage(info);
 
