@@ -87,12 +87,13 @@ namespace CALVETO.Framework
 
             // Both sides are compared in lower case, so the base prefix matches regardless of
             // letter case, while the substring is still taken from the original-case Path.
-            if (PathLowerCase.StartsWith(base_path.PathLowerCase))
+            if (PathLowerCase.StartsWith(base_path.PathLowerCase)
+                && (Path.Length == base_path.Path.Length || PathSeparators.Contains(Path[base_path.Path.Length])))
             {
                 // Skips the base path plus one character for the separator. For example,
                 // "C:\a\b.txt" against base "C:\a" gives "C:\a\b.txt".Substring(5), which is
                 // "b.txt".
-                PathInfo path = new PathInfo(Path.Substring(base_path.Path.Length + 1));
+                PathInfo path = new PathInfo(Path.Length == base_path.Path.Length ? string.Empty : Path.Substring(base_path.Path.Length + 1));
                 // The result keeps a copy of the base, so later changes to the caller's base_path
                 // object do not affect it. A path that has a Base is treated as already relative.
                 path.Base = new PathInfo(base_path);
