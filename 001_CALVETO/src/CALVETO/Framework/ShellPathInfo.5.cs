@@ -37,13 +37,13 @@ namespace CALVETO.Framework
 			if (separator_end >= 0)
 			{	//Decode core
 				parse_path = code.Substring(0, separator_end);
-				int data_end = code.IndexOf(separator, separator_end + 1);
+				int data_end = code.IndexOf(separator, separator_end + separator.Length);
 				if (data_end >= 0)
 				{
-					data_end = code.IndexOf(separator, data_end + 1);
+					data_end = code.IndexOf(separator, data_end + separator.Length);
 					if (data_end >= 0)
 					{
-						alias = code.Substring(data_end + 1);
+						alias = code.Substring(data_end + separator.Length);
 					}
 				}
 			}
