@@ -19,8 +19,8 @@ namespace CALVETO.Localization
 
         public static string TryTo32LetterISOCode(string language)
         {
-            To2LetterISOCode.TryGetValue(Normalize(language), out language);
-            return language;
+            language = Normalize(language);
+            return To3LetterISOCode.ContainsValue(language) ? language : null;
         }
 
         static Languages()
