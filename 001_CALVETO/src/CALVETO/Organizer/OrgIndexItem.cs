@@ -129,7 +129,7 @@ namespace CALVETO.Organizer
           return;
         name = value;
         // The file keeps its folder and extension; only the base name follows Name.
-        if (value != File.Name)
+        if (File != null && value != File.Name)
         {
           File = File.ShellParent.Combine(new string[1]
           {
