@@ -397,7 +397,10 @@ namespace API
 
 				string data_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-				data_name = System.IO.Path.GetFileName(data_path);
+				// The roaming folder's path below the user's profile (such as AppData\Roaming), so that
+				// it can be joined to each profile folder below.
+				var data_relative = new CALVETO.Framework.PathInfo(data_path).RelativePath(new CALVETO.Framework.PathInfo(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile)));
+				data_name = data_relative != null ? data_relative.Path : System.IO.Path.GetFileName(data_path);
 
 				break;
 			}
@@ -430,16 +433,14 @@ namespace API
 										CreateShortcutFile(shortcut_path, path_to, null, description);
 									}
 
-									// This builds a path from the last folder name of the roaming
-									// application data folder, joined directly to the profile
-									// folder.
+									// This builds a path from the roaming application data folder
+									// relative to the current user's profile, joined to this
+									// profile folder.
 									string shortcut_path1 = System.IO.Path.Combine(dir.FullName, data_name);
 
-									// The check is on start_menu, not on shortcut_path1, so the
-									// second shortcut is attempted only when the start menu folder
-									// exists; a missing target folder throws and ends work for
-									// this profile.
-									if (System.IO.Directory.Exists(start_menu) == true)
+									// The second shortcut is attempted only when its target
+									// folder exists.
+									if (System.IO.Directory.Exists(shortcut_path1) == true)
 									{
 										string shortcut1 = System.IO.Path.Combine(shortcut_path1, Extenders.TextHelper.Fmt("{0}.lnk", name));
 
@@ -478,7 +479,10 @@ namespace API
 
 				string data_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-				data_name = System.IO.Path.GetFileName(data_path);
+				// The roaming folder's path below the user's profile (such as AppData\Roaming), so that
+				// it can be joined to each profile folder below.
+				var data_relative = new CALVETO.Framework.PathInfo(data_path).RelativePath(new CALVETO.Framework.PathInfo(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile)));
+				data_name = data_relative != null ? data_relative.Path : System.IO.Path.GetFileName(data_path);
 
 				break;
 			}
@@ -530,7 +534,7 @@ namespace API
 
 									string shortcut_path1 = System.IO.Path.Combine(dir.FullName, data_name);
 
-									if (System.IO.Directory.Exists(start_menu) == true)
+									if (System.IO.Directory.Exists(shortcut_path1) == true)
 									{
 										var file = System.IO.Path.Combine(shortcut_path1, Extenders.TextHelper.Fmt("{0}.lnk", name));
 
@@ -687,9 +691,9 @@ namespace API
 							{
 								using (var subkey = root.CreateSubKey(@"shell\open\command"))
 								{
-									// The program path is quoted with no "%1" argument, so the
-									// opened file name is not passed on by this command.
-									subkey.SetValue(null, "\"" + program_path + "\"");
+									// The program path is quoted and followed by the quoted "%1"
+									// argument, so the opened file name is passed on.
+									subkey.SetValue(null, "\"" + program_path + "\" \"%1\"");
 								}
 							}
 						}
