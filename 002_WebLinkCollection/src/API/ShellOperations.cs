@@ -34,10 +34,10 @@ namespace API
 			FOF_NORECURSEREPARSE    = 0x8000,   // treat reparse points as objects, not containers
 
 			/// <summary>
-			/// Combination of bits 0x8000 and 0x0001 as declared; check which bits the shell
-			/// actually needs before using it.
+			/// Runs the operation without any shell UI: no progress, confirmation, mkdir
+			/// confirmation or error dialogs.
 			/// </summary>
-			FOF_NO_UI               = 0x8001,
+			FOF_NO_UI               = FOF_SILENT | FOF_NOCONFIRMATION | FOF_NOERRORUI | FOF_NOCONFIRMMKDIR,
 		}
 
 		public enum FO_FUNC : uint
