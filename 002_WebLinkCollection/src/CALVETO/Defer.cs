@@ -164,12 +164,11 @@ namespace CALVETO
           _commons.Clear();
 
           _on_timer = null;
-          // CurrentInstance belongs to the thread that calls Dispose, so the entry is removed only
-          // when that is the thread the instance was registered on.
-          _instances.Remove( CurrentInstance );
+          // The entry is found by its value, so it is removed whichever thread calls Dispose.
+          foreach ( var key in _instances.Where( p => p.Value == this ).Select( p => p.Key ).ToList() ) _instances.Remove( key );
           _timer.Dispose();
 
-          CurrentInstance = 0;
+          if ( !_instances.ContainsKey( CurrentInstance ) ) CurrentInstance = 0;
         }
 
         _disposed = true;
