@@ -102,7 +102,7 @@ namespace CALVETO
             int x = initial_size == null ? -1 : initial_size.IndexOf(PropertySystemCommunication.DecodeString(320167065));
             if (x >= 0)
             {
-                size = initial_size.Substring(0, x - 1);
+                size = initial_size.Substring(0, x);
                 initial = initial_size.Substring(x + 1);
             }
             else
