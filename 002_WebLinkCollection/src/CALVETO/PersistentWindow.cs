@@ -143,7 +143,7 @@ namespace CALVETO
 					if ((num = position.IndexOf(".")) >= 0)
 					{
 						result = position.Substring(num + 1);
-						position = position.Substring(0, num - 1);
+						position = position.Substring(0, num);
 					}
 				}
 				if (!string.IsNullOrEmpty(position))
