@@ -76,6 +76,7 @@ namespace Extenders
 					}
 					
 					process = value;
+					exited = false;
 					
 					if(process != null)
 					{
@@ -147,6 +148,7 @@ namespace Extenders
 			{
 				started_process_id++;
 				Process = null;
+				exit_wait_abandoned = false;
 
 				NotStarted = false;
 
@@ -218,12 +220,12 @@ namespace Extenders
 				while(i < interval && !exited && !exit_wait_abandoned && !wait_exit.WaitOne(50))
 				{
 					// Polling HasExited catches an exit even when no Exited event arrives.
-					if(!exited && process.HasExited) ProcessExited(null, null);
+					if(!exited && process != null && process.HasExited) ProcessExited(null, null);
 
 					i++;
 				}
 				
-				if(!exited && process.HasExited) ProcessExited(null, null);
+				if(!exited && process != null && process.HasExited) ProcessExited(null, null);
 				
 				// Abandonment is reported before the timeout check, even if the wait also timed
 				// out.
