@@ -64,9 +64,9 @@ namespace Localization
 
         protected override void OnPaintBackground(PaintEventArgs e)
         {
-            // Clearing to transparent replaces the panel's own background fill, so only the
-            // outline or the base painting shows.
-            e.Graphics.Clear(Color.Transparent);
+            // The base painting fills the background, so a transparent back colour shows what lies
+            // behind the panel.
+            base.OnPaintBackground(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
