@@ -34,7 +34,7 @@ namespace Localization
 							"Select", "Выбрать"
 						}, 
 						{ 
-							"Clear", "Выбрать"
+							"Clear", "Очистить"
 						}
 					};
 			}
