@@ -128,9 +128,9 @@ namespace Localization
                 string str2 = lines[num5];
                 if (StringChecks.IsBlank(str2, 52, 45) || !PropertySystemSync.StartsWithText(str2, PropertySystemCommunication.GetCachedString2(1875512346), 337, 328))
                 {
-                    // The count includes the line that ended the run, so the caller's own
-                    // increment does not double-step.
-                    length = (num5 - index) + 1;
+                    // The count stops before the line that ended the run, so the caller's own
+                    // increment lands on that line and it is still parsed.
+                    length = num5 - index;
                     break;
                 }
                 if (PropertySystemSync.StartsWithText(str2, PropertySystemCommunication.DecodeLiteral(703277443), 660, 653))
