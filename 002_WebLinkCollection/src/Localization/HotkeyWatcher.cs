@@ -31,6 +31,8 @@ namespace Localization
 
         private static int currentProcessId;
 
+        private static int attachedThreadId;
+
         private static int mouseState1, mouseState2;
         private static int keyState1, keyState2;
         private static int timerReentry;
@@ -157,17 +159,23 @@ namespace Localization
                 // focus moves to another window.
                 if (foreground != lastForegroundWindow)
                 {
-                    if (lastForegroundWindow != IntPtr.Zero)
-                        API.User32.AttachThreadInput(currentProcessId, 0, false);
+                    if (attachedThreadId != 0)
+                    {
+                        API.User32.AttachThreadInput(AppDomain.GetCurrentThreadId(), attachedThreadId, false);
+                        attachedThreadId = 0;
+                    }
 
                     lastForegroundWindow = foreground;
 
                     if (lastForegroundWindow != IntPtr.Zero)
                     {
                         uint processId = 0;
-                        API.User32.GetWindowThreadProcessId(lastForegroundWindow, out processId);
+                        uint threadId = API.User32.GetWindowThreadProcessId(lastForegroundWindow, out processId);
                         if (processId != currentProcessId)
-                            API.User32.AttachThreadInput(currentProcessId, (int)processId, true);
+                        {
+                            attachedThreadId = (int)threadId;
+                            API.User32.AttachThreadInput(AppDomain.GetCurrentThreadId(), attachedThreadId, true);
+                        }
 
                         if (Window != null && menuVisible)
                             Window.ClosePopupMenu();
@@ -371,6 +379,7 @@ namespace Localization
                 return;
 
             ((BaseDataList<OrgIndex>)LinkSource).EventRaiseMessage -= new Action<MessageInfo>(EventMessage);
+            Defer.Timer -= new Action(PollKeyState);
 
             // The window is closed before it is disposed, so its closing logic runs.
             if (Window != null && !Window.IsDisposed)
