@@ -107,7 +107,7 @@ namespace Localization
                 XtraTabPage page = MainTabs.TabPages[index];
                 if (page == contentPage)
                     continue;
-                if (((PageView)page).PageItem.Collection != links)
+                if (page is PageView && ((PageView)page).PageItem.Collection != links)
                     MainTabs.TabPages.RemoveAt(index);
             }
 
