@@ -357,7 +357,7 @@ namespace Localization {
         }
 
         private void OnTabsMouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
-            if (e.Button == System.Windows.Forms.MouseButtons.Right && Control.MouseButtons == System.Windows.Forms.MouseButtons.None) {
+            if (e.Button == System.Windows.Forms.MouseButtons.Right && Control.MouseButtons == System.Windows.Forms.MouseButtons.Right) {
                 this.MainTabs.CalcHitInfo(e.Location);
                 Point location = e.Location;
                 // Only a right click beyond the width of the page client area opens the bookmark
