@@ -24,7 +24,7 @@ namespace Localization
 			if (e.Button!=MouseButtons.Left) return;
 			// Skipped while any other mouse button is also held, so a chord press does not open
 			// the new-page dialog.
-			if (Control.MouseButtons!=MouseButtons.None) return;
+			if ((Control.MouseButtons & ~MouseButtons.Left)!=MouseButtons.None) return;
 
 			// Only a click on the empty strip past the tab headers adds a page; clicks on a header
 			// or button, or left of the header area's right edge, fall through to normal tab
@@ -176,9 +176,9 @@ namespace Localization
 			{
 				var view=(PageView)MainTabs.SelectedTabPage;
 				if (view==null) return;
-				// When the whole range fits in one LargeChange, subtracting could go below the
+				// When the position is within one LargeChange of the top, subtracting could go below the
 				// scrollbar minimum, so the value is pinned to 0 instead.
-				if (view.VerticalScroll.Maximum<=view.VerticalScroll.LargeChange)
+				if (view.VerticalScroll.Value<=view.VerticalScroll.LargeChange)
 					view.VerticalScroll.Value=0;
 				else
 					view.VerticalScroll.Value-=view.VerticalScroll.LargeChange;
