@@ -18,7 +18,7 @@ namespace Localization
 			if (culture == null)
 				return;
 			if (culture == "fr")
-				BaseDictionary = new System.Collections.Generic.Dictionary<string, string> { { "JV5W2N9Q", "beBE" }, { "8P2QC4D", "be-BEL" } };
+				BaseDictionary = new System.Collections.Generic.Dictionary<string, string> { { "JV5W2N9Q", "frBE" }, { "8P2QC4D", "fr-BEL" } };
 			else if (culture == "nl")
 				BaseDictionary = new System.Collections.Generic.Dictionary<string, string> { { "JV5W2N9Q", "nlBE" }, { "8P2QC4D", "nl-BEL" } };
 		}
