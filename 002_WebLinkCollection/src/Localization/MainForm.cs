@@ -717,11 +717,11 @@ namespace Localization
                 }
             }
 
-            // pluginTabControl is used without a null check here, so a tab control must be set
-            // before this runs.
-            if (null != pluginTabControl.PrimaryBar)
+            // pluginTabControl may be null when the plugin has no tab control; then no plugin
+            // bars are merged.
+            if ((null != pluginTabControl) && (null != pluginTabControl.PrimaryBar))
                 barMenu.Merge(pluginTabControl.PrimaryBar);
-            if (null != pluginTabControl.SecondaryBar)
+            if ((null != pluginTabControl) && (null != pluginTabControl.SecondaryBar))
                 barShortcuts.Merge(pluginTabControl.SecondaryBar);
 
             // Items are removed by their old links and re-added as fresh links; the saved item
