@@ -134,9 +134,9 @@ namespace Localization
             {
                 text = text.Substring(0, 8000);
             }
-            // IsNewName reads nameSet as it is being filled, so this lazy query can yield fewer
-            // lines on each later enumeration.
-            IEnumerable<string> lines = TextHelper.Lines(text).Where(filter.IsNewName);
+            // IsNewName reads nameSet, so the lines are captured once before nameSet is filled
+            // below, and later counts and enumerations see the same lines.
+            IEnumerable<string> lines = TextHelper.Lines(text).Where(filter.IsNewName).ToList();
             bool tooMany = lines.Count() > 5;
             filter.names = tooMany ? lines.Take(4).ToArray() : lines.ToArray();
             foreach (string line in filter.names)
