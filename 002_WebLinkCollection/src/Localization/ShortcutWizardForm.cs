@@ -710,7 +710,10 @@ namespace Localization
         /// </summary>
         void window_FinishClick(object dummySender, CancelEventArgs e)
         {
+            // Validate closes the form itself after a new, non-overwriting save, so the wizard
+            // never closes it here.
             this.Validate();
+            e.Cancel = true;
         }
 
         /// <summary>
