@@ -163,7 +163,10 @@ namespace Localization
             {
                 return;
             }
-            this.CloseClient();
+            if (disposing)
+            {
+                this.CloseClient();
+            }
             this.disposed = true;
         }
 
