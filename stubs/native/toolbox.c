@@ -372,6 +372,16 @@ void *SetClipboardViewer(void *hwnd)
     return NULL;
 }
 
+/* Takes the window out of the chain. */
+int32_t ChangeClipboardChain(void *hwnd, void *next)
+{
+    pthread_mutex_lock(&viewer_lock);
+    for (int i = 0; i < viewer_count; i++)
+        if (viewers[i] == (uint32_t)(uintptr_t)hwnd) viewers[i--] = viewers[--viewer_count];
+    pthread_mutex_unlock(&viewer_lock);
+    return 1;
+}
+
 /* The virtual key (low byte) and shift state (0x100) that type the character, on a US layout; -1 when
  * no key does. */
 int16_t VkKeyScanW(wchar16 ch)

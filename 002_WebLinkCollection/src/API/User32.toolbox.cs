@@ -42,5 +42,11 @@ namespace API
 		/// </summary>
 		[DllImport("user32.dll", SetLastError = true)]
 		public static extern IntPtr SetClipboardViewer(IntPtr hWndNewViewer);
+
+		/// <summary>
+		/// Takes the window out of the clipboard viewer chain; hWndNewNext is the window that followed it.
+		/// </summary>
+		[DllImport("user32.dll")]
+		public static extern bool ChangeClipboardChain(IntPtr hWndRemove, IntPtr hWndNewNext);
 	}
 }

@@ -142,7 +142,7 @@ namespace Localization
             CALVETO.Defer.BeginInvoke(this.ResumeLayout);
             // Registering as a clipboard viewer comes last, once the handle, bindings and settings
             // are ready for a deferred paste.
-            API.User32.SetClipboardViewer(Handle);
+            nextClipboardViewer = API.User32.SetClipboardViewer(Handle);
         }
         /// <summary>
         /// Runs on every clipboard-chain notification. The base handler goes first so the message
@@ -151,9 +151,16 @@ namespace Localization
         protected override void WndProc(ref Message m)
         {
             const int WM_DRAWCLIPBOARD = 0x0308;
+            const int WM_CHANGECBCHAIN = 0x030D;
             base.WndProc(ref m);
+            if (m.Msg == WM_CHANGECBCHAIN)
+            {
+                if (m.WParam == nextClipboardViewer) nextClipboardViewer = m.LParam;
+                else if (nextClipboardViewer != IntPtr.Zero) API.Messages.SendMessage(nextClipboardViewer, m.Msg, (uint)m.WParam, m.LParam);
+            }
             if (m.Msg == WM_DRAWCLIPBOARD)
             {
+                if (nextClipboardViewer != IntPtr.Zero) API.Messages.SendMessage(nextClipboardViewer, m.Msg, (uint)m.WParam, m.LParam);
                 // SetClipboardViewer sends one WM_DRAWCLIPBOARD as soon as the window joins the
                 // chain. This flag swallows that first message so registering does not paste what
                 // is already on the clipboard; every later change is deferred to
@@ -163,6 +170,12 @@ namespace Localization
                 else CALVETO.Defer.BeginInvoke(this.TryPasteClipboardUrl);
             }
         }
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+            API.User32.ChangeClipboardChain(Handle, nextClipboardViewer);
+            base.OnHandleDestroyed(e);
+        }
+        private IntPtr nextClipboardViewer;
         private bool isWndProcReady;
         internal bool isActiveLoaded;
         private WebLinkCollection.GrabList linkGrabList;
