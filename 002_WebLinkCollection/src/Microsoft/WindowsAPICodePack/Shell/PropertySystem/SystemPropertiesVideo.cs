@@ -55,9 +55,9 @@ namespace Microsoft.WindowsAPICodePack.Shell.PropertySystem
                 /// </summary>
                 public static PropertyKey StreamName
                 {
-                    // StreamName shares its format id with Director (64440492), not with the frame
-                    // keys (64440491). Only the property id (2 vs 20) tells the two apart.
-                    get { return new PropertyKey(new Guid("64440492-4C8B-11D1-8B70-080036B11A03"), 2); }
+                    // StreamName shares its format id with the frame keys (64440491), not with
+                    // Director (64440492).
+                    get { return new PropertyKey(new Guid("64440491-4C8B-11D1-8B70-080036B11A03"), 2); }
                 }
 
                 /// <summary>
@@ -97,9 +97,9 @@ namespace Microsoft.WindowsAPICodePack.Shell.PropertySystem
                 /// </summary>
                 public static PropertyKey SampleSize
                 {
-                    // SampleSize uses a third format id (64440490). Copying the GUID from a
-                    // neighbouring key would give a different property.
-                    get { return new PropertyKey(new Guid("64440490-4C8B-11D1-8B70-080036B11A03"), 9); }
+                    // SampleSize uses the frame keys' format id (64440491). A GUID from another
+                    // set would give a different property.
+                    get { return new PropertyKey(new Guid("64440491-4C8B-11D1-8B70-080036B11A03"), 9); }
                 }
 
                 /// <summary>
@@ -199,9 +199,9 @@ namespace Microsoft.WindowsAPICodePack.Shell.PropertySystem
                 /// </summary>
                 public static PropertyKey IsRoot
                 {
-                    // IsRoot and FileSystem differ only in the first GUID group (9B174B33 vs
-                    // 9B174B35), so each pairs with its own id space.
-                    get { return new PropertyKey(new Guid("9B174B33-40FF-11D2-A27E-00C04FC30871"), 10); }
+                    // IsRoot and FileSystem share the format id 9B174B35; only the property id
+                    // (10 vs 4) tells them apart.
+                    get { return new PropertyKey(new Guid("9B174B35-40FF-11D2-A27E-00C04FC30871"), 10); }
                 }
 
                 /// <summary>
