@@ -17,7 +17,7 @@ namespace WebLinkCollection{
         }
         protected virtual void Dispose(bool disposing){
             if(!disposed){
-                Recreate();
+                if(disposing) Recreate();
                 disposed = true;
             }
         }
