@@ -54,6 +54,10 @@ namespace WebLinkCollection
                         // has no such guard and gets one more handler on every change of path.
                         watcher.Deleted -= watcher_Event;
                         watcher.Deleted += watcher_Event;
+                        watcher.Renamed -= watcher_Event;
+                        watcher.Renamed += watcher_Event;
+                        watcher.Changed -= watcher_Event;
+                        watcher.Changed += watcher_Event;
 
                         watcher.EnableRaisingEvents = true;
                     }
@@ -63,7 +67,7 @@ namespace WebLinkCollection
         }
 
         /// <summary>
-        /// Every create or delete anywhere under Favorites queues a full rebuild through Defer
+        /// Every create, delete, rename or change anywhere under Favorites queues a full rebuild through Defer
         /// rather than rebuilding on the watcher thread.
         /// </summary>
         void watcher_Event(object sender, FileSystemEventArgs e)
