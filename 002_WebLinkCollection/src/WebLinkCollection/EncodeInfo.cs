@@ -44,13 +44,15 @@ namespace WebLinkCollection
             Codepage = codepage;
         }
         /// <summary>
-        /// Only _encoding is set here, so Codepage stays 0 and ToString reports the system default
-        /// even for a named encoding.
+        /// Codepage is taken from the resolved encoding, so ToString reports the named encoding.
         /// </summary>
         public EncodeInfo(string encoding)
         {
             if (encoding != null)
+            {
                 _encoding = Encoding.GetEncoding(encoding);
+                Codepage = _encoding.CodePage;
+            }
         }
 
         public override string ToString()
