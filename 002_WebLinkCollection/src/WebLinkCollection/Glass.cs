@@ -98,7 +98,7 @@ namespace WebLinkCollection
                 IntPtr hgdiobj2 = font.ToHfont();
                 // Selecting the GDI handle of the managed font makes the theme call draw with this
                 // font.
-                SelectObject(hdcPaint, hgdiobj2);
+                IntPtr oldFont = SelectObject(hdcPaint, hgdiobj2);
                 // The active window-caption element supplies the theme handle used for rendering.
                 VisualStyleRenderer visualStyleRenderer = new VisualStyleRenderer(VisualStyleElement.Window.Caption.Active);
                 Glass.TextDrawOptions dtTOPTS = default(Glass.TextDrawOptions);
@@ -119,11 +119,12 @@ namespace WebLinkCollection
                 Glass.NativeRect rect = new Glass.NativeRect(padding.Left, padding.Top, bounds.Width - padding.Horizontal, bounds.Height - padding.Vertical);
                 // A character count of -1 draws the whole string.
                 Glass.DrawThemeTextEx(visualStyleRenderer.Handle, hdcPaint, 0, 0, text, -1, (int)flags, ref rect, ref dtTOPTS);
-                // The negative source height, with the source origin at the bottom edge, copies
-                // the bitmap flipped vertically onto the target at bounds.
-                Glass.StretchBlt(hdc, bounds.Left, bounds.Top, bounds.Width, bounds.Height, hdcPaint, bounds.Left, bounds.Top + bounds.Height, bounds.Width, -bounds.Height, 13369376);
+                // The whole memory bitmap, taken from its origin, is copied onto the target at
+                // bounds.
+                Glass.StretchBlt(hdc, bounds.Left, bounds.Top, bounds.Width, bounds.Height, hdcPaint, 0, 0, bounds.Width, bounds.Height, 13369376);
                 // The font handle, memory DC and bitmap are all created by this method and deleted
                 // here after the copy.
+                SelectObject(hdcPaint, oldFont);
                 Glass.DeleteObject(hgdiobj2);
                 Glass.DeleteDC(hdcPaint);
                 Glass.DeleteObject(intPtr);
