@@ -281,10 +281,11 @@ namespace WebLinkCollection
                 if (!task.Error && data != null)
                 {
                     using (MemoryStream ms = new MemoryStream(data))
+                    using (Image decoded = Image.FromStream(ms))
                     {
-                        // The stream is closed after FromStream returns, so the image must not
-                        // need to read from the stream again.
-                        SetThumbnail(Image.FromStream(ms));
+                        // The stream is closed after FromStream returns, so the decoded image is
+                        // copied into a bitmap that does not read from the stream again.
+                        SetThumbnail(new Bitmap(decoded));
                     }
 
                     Text = task.Text;
@@ -370,7 +371,8 @@ namespace WebLinkCollection
                 {
                     byte[] buffer = (byte[])info.GetValue("Image_Capture", typeof(byte[]));
                     using (var ms = new MemoryStream(buffer))
-                        SetThumbnail(Image.FromStream(ms));
+                    using (var decoded = Image.FromStream(ms))
+                        SetThumbnail(new Bitmap(decoded));
                 }
                 catch
                 {
