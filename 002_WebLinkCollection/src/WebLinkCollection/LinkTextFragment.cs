@@ -54,7 +54,7 @@ namespace WebLinkCollection
                     var index = id.IndexOf(CALVETO.ParametersExchangeSchema.SCMacroIDValueSeparator);
                     // A separator at offset 0 gives a name with "<%" stripped; otherwise the name
                     // is everything before the separator, including "<%".
-                    MacroNames[i] = index == 0 ? id.Substring("<%".Length) : id.Substring(0, index);
+                    MacroNames[i] = index == 0 ? id.Substring("<%".Length) : index < 0 ? id : id.Substring(0, index);
                     // The value starts two characters past the separator, with the length of "<%"
                     // used as the skip width.
                     Macros[i] = id.Substring(index + "<%".Length);
