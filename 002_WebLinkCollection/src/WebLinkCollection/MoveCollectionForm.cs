@@ -209,7 +209,7 @@ namespace WebLinkCollection
 					ShellPathInfo shellPathInfo = SelectedDirectory;
 					// A combined path that already resolves to a file, or cannot be parsed, is
 					// rejected; an existing directory is not rejected here.
-					valueOk = valueOk && shellPathInfo.Type != ShellPathInfoType.Invalid && shellPathInfo.Type != ShellPathInfoType.File;
+					valueOk = valueOk && shellPathInfo != null && shellPathInfo.Type != ShellPathInfoType.Invalid && shellPathInfo.Type != ShellPathInfoType.File;
 					if( !valueOk ) {
 						errorProvider.SetError(nodeName, LocalizationHelper.Localize("1404", 104, 0), ErrorType.Critical);
 					}
