@@ -33,7 +33,7 @@ namespace WebLinkCollection {
 					{ @"MoveCollectionForm.Close.xml", @"MoveCollectionForm.Close.xml" },
 					{ @"ModuleActionsCtrl.ShowLogForm.xml", @"ModuleActionsCtrl.ShowLogForm.xml" },
 					{ @"MainForm.DefineModuleFunctions.xml", @"MainForm.DefineModuleFunctions.xml" },
-					{ @".xml", @"MainForm.ShowForm.xml" },
+					{ @"MainForm.ShowForm.xml", @"MainForm.ShowForm.xml" },
 				};
 
 			}
