@@ -529,7 +529,7 @@ namespace WebLinkCollection {
 					return;
 				}
 				if(caret.Y - 21 < visibleArea.Top) {
-					VerticalScroll.Value = VerticalScroll.Value - (visibleArea.Top - (caret.Y - 21));
+					VerticalScroll.Value = Math.Max(VerticalScroll.Minimum, VerticalScroll.Value - (visibleArea.Top - (caret.Y - 21)));
 				}
 				return;
 			}
