@@ -89,7 +89,7 @@ namespace WebLinkCollection
             this.ReceiveMessage<PluginCollectionsTab>(this, info, 0);
             if(info.Id==ListChangedMessage) {
                 Controller_ListChanged((ListChangedEventArgs)info.Data);
-            } else if(info.Object is IndexItem) {
+            } else if(info.Object is IndexItem && info.Id!=RetranslateCollectionErrorMessage) {
                 if(info.Id==IndexItemMovingMessage)
                     IndexItemMoving(info.Command,(IndexItem)info.Object,(int)info.Data);
                 else if(info.Id==IndexItemMovedMessage)
