@@ -224,7 +224,7 @@ namespace WebLinkCollection
                     // This matches by reference, so a tile is reused only for the very same
                     // LinkInfo object. Positions before n are already aligned, so any match is at
                     // n or later.
-                    int real_pos = Thumbnails.FindIndex(
+                    int real_pos = Thumbnails.FindIndex(n,
                         (LinkInfoView v) =>
                             (object)v.LinkInfo == new_item
                         );
