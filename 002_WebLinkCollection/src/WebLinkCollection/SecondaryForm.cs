@@ -320,7 +320,10 @@ namespace WebLinkCollection
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            this.MainForm.SetSecondaryFormPosition();
+            if (this.MainForm != null)
+            {
+                this.MainForm.SetSecondaryFormPosition();
+            }
         }
         #endregion Overriden Methods
 
