@@ -193,6 +193,8 @@ namespace WebLinkCollection.Tests
             window.ShowCollection(item);
             SubstsControl shared = Field<SubstsControl>(window, "m_ControlPanel");
             Assert.True(shared.Visible);
+            // Its label and value box stand side by side.
+            Assert.True(Field<System.Collections.Generic.List<DevExpress.XtraEditors.ComboBoxEdit>>(shared, "combos")[0].Left > Field<System.Collections.Generic.List<DevExpress.XtraEditors.LabelControl>>(shared, "labels")[0].Left);
             shared.SetBuffer("[[Lang]]", 0, "en");
             // The box docked below the pages shows the link's own placeholder.
             Call(Box(link), "barButtonItem2_ItemClick");

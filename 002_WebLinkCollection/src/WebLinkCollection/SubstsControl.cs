@@ -175,7 +175,7 @@ namespace WebLinkCollection {
                 }
                 labels.Clear();
                 combos.Clear();
-                tableLayoutPanel.SuspendLayout();
+                tableLayoutPanel.ResumeLayout(true);
                 this.Visible = false;
             }
             else
