@@ -24,6 +24,7 @@ namespace WebLinkCollection
 		private Keys hotKeyModifier, notHotKeyModifier;
 		private static IntPtr foregroundWindow = new IntPtr();
 		private static int processId;
+		private static int attachedThreadId;
 		private static int hotMouseDown = 0, notHotMouseDown = 0;
 		private static int hotKeyDown = 0, notHotKeyDown = 0;
 		private static int counter = 0;
@@ -154,12 +155,18 @@ namespace WebLinkCollection
 					if (w != foregroundWindow) {
 						// The input link to the previous foreground thread is dropped before
 						// linking to the new one, so at most one attachment is kept at a time.
-						if (foregroundWindow != IntPtr.Zero) API.User32.AttachThreadInput(processId, 0, false);
+						if (attachedThreadId != 0) {
+							API.User32.AttachThreadInput(AppDomain.GetCurrentThreadId(), attachedThreadId, false);
+							attachedThreadId = 0;
+						}
 						foregroundWindow = w;
 						if (foregroundWindow != IntPtr.Zero) {
 							uint procId = 0;
-							API.User32.GetWindowThreadProcessId(foregroundWindow, out procId);
-							if (procId != processId) API.User32.AttachThreadInput(processId, (int)procId, true);
+							int threadId = (int)API.User32.GetWindowThreadProcessId(foregroundWindow, out procId);
+							if (procId != processId && threadId != 0) {
+								API.User32.AttachThreadInput(AppDomain.GetCurrentThreadId(), threadId, true);
+								attachedThreadId = threadId;
+							}
 							if (ToolboxPad != null && activityTimerTick) ToolboxPad.ClosePopupMenu();
 						}
 					}
