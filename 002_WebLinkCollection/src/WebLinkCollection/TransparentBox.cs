@@ -56,7 +56,8 @@ namespace WebLinkCollection
 				// A fixed 16 by 16 white square is filled, then the image is scaled into its 11 by
 				// 11 top-left corner, whatever the control's size.
 				g.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, 16, 16));
-				g.DrawImage(Image, new Rectangle(0, 0, 11, 11));
+				if (Image != null)
+					g.DrawImage(Image, new Rectangle(0, 0, 11, 11));
 			}
 		}
 
