@@ -59,7 +59,7 @@ namespace WebLinkCollection
 
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
-			e.Graphics.Clear(Color.Transparent);
+			base.OnPaintBackground(e);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
