@@ -218,7 +218,7 @@ namespace Ⴗ
             this.rbXButton2.Name = "rbNoneActive";
             this.rbXButton2.Size = new System.Drawing.Size(144, 17);
             this.rbXButton2.TabIndex = 3;
-            this.rbXButton2.Text = "не активна";
+            this.rbXButton2.Text = "XButton2";
             this.rbXButton2.UseVisualStyleBackColor = true;
             // 
             // rbXButton1
@@ -230,7 +230,7 @@ namespace Ⴗ
             this.rbXButton1.Name = "rbXButton2";
             this.rbXButton1.Size = new System.Drawing.Size(144, 17);
             this.rbXButton1.TabIndex = 2;
-            this.rbXButton1.Text = "XButton2";
+            this.rbXButton1.Text = "XButton1";
             this.rbXButton1.UseVisualStyleBackColor = true;
             // 
             // rbMiddleButton
@@ -242,7 +242,7 @@ namespace Ⴗ
             this.rbMiddleButton.Name = "rbXButton1";
             this.rbMiddleButton.Size = new System.Drawing.Size(144, 17);
             this.rbMiddleButton.TabIndex = 1;
-            this.rbMiddleButton.Text = "XButton1";
+            this.rbMiddleButton.Text = "средняя";
             this.rbMiddleButton.UseVisualStyleBackColor = true;
             // 
             // rbNone
@@ -256,7 +256,7 @@ namespace Ⴗ
             this.rbNone.Size = new System.Drawing.Size(144, 17);
             this.rbNone.TabIndex = 0;
             this.rbNone.TabStop = true;
-            this.rbNone.Text = "средняя";
+            this.rbNone.Text = "не активна";
             this.rbNone.UseVisualStyleBackColor = true;
             // 
             // lblMouseButtons
@@ -748,6 +748,7 @@ namespace Ⴗ
                 else
                 {
                     tbFirstWord.Text = shortcut;
+                    return;
                 }
                 cbFirstLetterOnly.Checked = shortcut.Contains("FirstLetterOnly");
                 cbHtmlPage.Checked = shortcut.Contains("HTMLPage");
@@ -819,7 +820,7 @@ namespace Ⴗ
         {
             int index = lbServices.SelectedIndex;
             // The last item cannot move further down.
-            if (index < services.Count - 1)
+            if (index >= 0 && index < services.Count - 1)
             {
                 services.MoveItem(index, index + 1);
                 lbServices.SelectedIndex = index + 1;
