@@ -107,8 +107,19 @@ namespace WebLinkCollectionPart
         {
             using (var browser = new WebPageLoader(800, 600))
             {
-                while (tasks.Count > 0)
+                while (true)
                 {
+                    // The field is cleared under the lock when the list is found empty, so the next
+                    // constructor starts a fresh worker.
+                    lock (sync)
+                    {
+                        if (tasks.Count == 0)
+                        {
+                            thread = null;
+                            break;
+                        }
+                    }
+
                     CaptureTask wr = null;
 
                     lock (sync)
@@ -230,10 +241,6 @@ namespace WebLinkCollectionPart
                     Thread.Sleep(500);
                 }
             }
-
-            // Clearing the field lets the next constructor start a fresh worker once the list has
-            // emptied.
-            thread = null;
         }
 
         private static Thread thread;
