@@ -765,13 +765,14 @@ namespace WebLinkCollection
         }
       }
 
-      // Assumes pluginTabControl is set, since it is dereferenced here without a null check.
-      if (pluginTabControl.PrimaryBar != null)
+      // pluginTabControl may be null when the plugin has no tab control; then no plugin bars
+      // are merged.
+      if (pluginTabControl != null && pluginTabControl.PrimaryBar != null)
       {
         this.statusBar.Merge(pluginTabControl.PrimaryBar);
       }
 
-      if (pluginTabControl.SecondaryBar != null)
+      if (pluginTabControl != null && pluginTabControl.SecondaryBar != null)
       {
         this.mainMenu.Merge(pluginTabControl.SecondaryBar);
       }
