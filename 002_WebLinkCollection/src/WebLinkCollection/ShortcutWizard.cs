@@ -482,7 +482,10 @@ namespace WebLinkCollection
 
 		private void WizardControl_FinishClick(object sender, CancelEventArgs e)
 		{
+			// CreateShortcut closes the form itself after a new, non-overwriting save, so the
+			// wizard never closes it here.
 			this.CreateShortcut();
+			e.Cancel = true;
 		}
 
 		private void WizardControl_CancelClick(object sender, CancelEventArgs e)
