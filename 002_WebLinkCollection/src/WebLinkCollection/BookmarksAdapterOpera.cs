@@ -81,9 +81,9 @@ namespace WebLinkCollection
 				if (String.IsNullOrEmpty(line)
 					|| !line.StartsWith(CommonFileDialogRadioButtonListItem.ႤႼ(1813089233), StringComparison.Ordinal))
 				{
-					// Returns how many lines were consumed counting the stopping line, so the
-					// caller's loop index plus one lands on the line after it.
-					result = i - start + 1;
+					// Returns how many lines were consumed before the stopping line, so the
+					// caller's loop increment lands on the stopping line and it is still parsed.
+					result = i - start;
 					break;
 				}
 
