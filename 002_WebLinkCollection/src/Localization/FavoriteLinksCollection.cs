@@ -41,6 +41,8 @@ namespace Localization
                         this.folderSysWatcher.Created += new System.IO.FileSystemEventHandler(this.OnFolderChange);
                         this.folderSysWatcher.Deleted -= new System.IO.FileSystemEventHandler(this.OnFolderChange);
                         this.folderSysWatcher.Deleted += new System.IO.FileSystemEventHandler(this.OnFolderChange);
+                        this.folderSysWatcher.Renamed -= new System.IO.RenamedEventHandler(this.OnFolderChange);
+                        this.folderSysWatcher.Renamed += new System.IO.RenamedEventHandler(this.OnFolderChange);
                         this.folderSysWatcher.EnableRaisingEvents = true;
                     }
                     catch { }
@@ -54,7 +56,7 @@ namespace Localization
         System.IO.FileSystemWatcher folderSysWatcher = new System.IO.FileSystemWatcher() { IncludeSubdirectories = true };
         private void OnFolderChange(object sender, System.IO.FileSystemEventArgs e)
         {
-            // Every change, create or delete event queues a full rebuild, posted the same way as
+            // Every change, create, rename or delete event queues a full rebuild, posted the same way as
             // the constructor posts it.
             ShellShortcuts.Defer.Post(1, new Action(this.ResetAll), 8861576L, ShellShortcuts.Defer.Priority.Normal);
         }
