@@ -126,7 +126,7 @@ namespace Localization {
 		}
 		protected override void OnResize(EventArgs e) {
 			base.OnResize(e);
-			Channel.UpdateWindowSize();
+			if (Channel!=null) Channel.UpdateWindowSize();
 		}
 		void MainWindowItemClick(object sender,ItemClickEventArgs e) {
 			Channel.Activate();
