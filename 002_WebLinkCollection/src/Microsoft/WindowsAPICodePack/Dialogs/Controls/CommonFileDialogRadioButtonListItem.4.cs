@@ -1,6 +1,0 @@
-namespace Microsoft.WindowsAPICodePack.Dialogs.Controls
-{
-	public partial class CommonFileDialogRadioButtonListItem 
-	{
-	}
-}
