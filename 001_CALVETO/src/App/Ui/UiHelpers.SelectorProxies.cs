@@ -17,7 +17,7 @@ namespace App.Ui
 	/// Proxies that the callers use but that the first commit does not hold. Each runs only when
 	/// keyA XOR keyB equals the value of the callers' literal pairs; any other pair spins forever.
 	/// The selectors (DisposeStream, GetMessageParameter, SetBarOptionFlag) branch on the XOR and
-	/// never hang. InsertText and GetToolTip also get the key-less form that UiHelpers2.3.cs calls.
+	/// never hang. InsertText and GetToolTip also get the key-less form that UiHelpers2.KeylessForwarders.cs calls.
 	/// </summary>
 	internal sealed partial class UiHelpers
 	{
@@ -158,7 +158,7 @@ namespace App.Ui
 		}
 
 		/// <summary>
-		/// Key-less form for UiHelpers2.AppendFormattedText (UiHelpers2.3.cs).
+		/// Key-less form for UiHelpers2.AppendFormattedText (UiHelpers2.KeylessForwarders.cs).
 		/// </summary>
 		internal static StringBuilder InsertText(StringBuilder builder, int index, string text)
 		{
@@ -166,7 +166,7 @@ namespace App.Ui
 		}
 
 		/// <summary>
-		/// Key-less form for UiHelpers2.GetControlText (UiHelpers2.3.cs).
+		/// Key-less form for UiHelpers2.GetControlText (UiHelpers2.KeylessForwarders.cs).
 		/// </summary>
 		internal static string GetToolTip(BaseControl control)
 		{

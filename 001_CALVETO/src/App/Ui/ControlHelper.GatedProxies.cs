@@ -90,7 +90,7 @@ namespace App.Ui
 		}
 
 		/// <summary>
-		/// The key-less form called by UiHelpers2.CompareWindowHandles (UiHelpers2.3.cs).
+		/// The key-less form called by UiHelpers2.CompareWindowHandles (UiHelpers2.KeylessForwarders.cs).
 		/// </summary>
 		internal static bool CompareHandles(IntPtr first, IntPtr second)
 		{

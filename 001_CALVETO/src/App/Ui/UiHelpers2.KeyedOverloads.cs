@@ -6,13 +6,13 @@ namespace App.Ui
 {
     /// <summary>
     /// The keyed forms that callers outside App/Ui use of two members of the key-less variant
-    /// UiHelpers2.3.cs, and the key-less form of SetUseDefaultLookAndFeel that UiHelpers2.3.cs
+    /// UiHelpers2.KeylessForwarders.cs, and the key-less form of SetUseDefaultLookAndFeel that UiHelpers2.KeylessForwarders.cs
     /// calls. The keyed forms run only when key1 XOR key2 equals the value of their callers' pair.
     /// </summary>
     internal sealed partial class UiHelpers2
     {
         /// <summary>
-        /// Keyed form called by ShellPathInfo.GetUIObjectOf (ShellPathInfo.6.cs:42); true when the
+        /// Keyed form called by ShellPathInfo.GetUIObjectOf (ShellPathInfo.ShellInterop.cs:42); true when the
         /// handles differ, like ControlHelper.CompareHandles, which the key-less form calls.
         /// </summary>
         internal static bool CompareWindowHandles(IntPtr first, IntPtr second, int key1, int key2)
@@ -35,7 +35,7 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Key-less form for SetLookAndFeelEnabled (UiHelpers2.3.cs).
+        /// Key-less form for SetLookAndFeelEnabled (UiHelpers2.KeylessForwarders.cs).
         /// </summary>
         internal static void SetUseDefaultLookAndFeel(UserLookAndFeel lookAndFeel, bool value)
         {

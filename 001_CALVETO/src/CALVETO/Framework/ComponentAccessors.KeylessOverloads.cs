@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace CALVETO.Framework {
 
 /// <summary>
-/// The key-less forms that the key-less variant App/Ui/UiHelpers2.3.cs calls. Each forwards to the
+/// The key-less forms that the key-less variant App/Ui/UiHelpers2.KeylessForwarders.cs calls. Each forwards to the
 /// keyed accessor with a pair that passes its gate.
 /// </summary>
 internal sealed partial class ComponentAccessors {

@@ -23,7 +23,7 @@ namespace App.Ui
     /// Proxies that the callers use but that the first commit does not hold. Each runs only when
     /// check1 XOR check2 equals the value of the callers' literal pairs; any other pair spins
     /// forever. The selectors (GetSizeDimension, SetSize) branch on the XOR instead and never
-    /// hang. The few key-less members serve the key-less variant UiHelpers2.3.cs.
+    /// hang. The few key-less members serve the key-less variant UiHelpers2.KeylessForwarders.cs.
     /// </summary>
     internal sealed partial class ControlHelpers
     {
@@ -270,7 +270,7 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Key-less, like its one caller UiHelpers2.GetParentControl (UiHelpers2.3.cs).
+        /// Key-less, like its one caller UiHelpers2.GetParentControl (UiHelpers2.KeylessForwarders.cs).
         /// </summary>
         internal static Control GetParent(Control control)
         {
@@ -294,7 +294,7 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Key-less, like its caller UiHelpers2.GetSelectedPageName (UiHelpers2.3.cs).
+        /// Key-less, like its caller UiHelpers2.GetSelectedPageName (UiHelpers2.KeylessForwarders.cs).
         /// </summary>
         internal static string GetSelectedPageName(WizardControl wizard)
         {
@@ -375,7 +375,7 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// True when text ends with value (ShellPathInfo.3.cs:102 then appends the name without
+        /// True when text ends with value (ShellPathInfo.ParseAndDisplayPaths.cs:102 then appends the name without
         /// another separator).
         /// </summary>
         internal static bool IsNameMatch(string text, string value, int check1, int check2)
@@ -412,7 +412,7 @@ namespace App.Ui
 
         /// <summary>
         /// Deletes the file: BaseDataList.WriteToFile calls it through UiHelpers2.ReportStatus with
-        /// its write-back file once the main file is written, as BaseDataObject.5.cs deletes its own.
+        /// its write-back file once the main file is written, as BaseDataObject.FileWriting.cs deletes its own.
         /// </summary>
         internal static void ReportStatus(string path, int check1, int check2)
         {
@@ -471,7 +471,7 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Key-less, like its caller UiHelpers2.SetBarText (UiHelpers2.3.cs).
+        /// Key-less, like its caller UiHelpers2.SetBarText (UiHelpers2.KeylessForwarders.cs).
         /// </summary>
         internal static void SetBarText(Bar bar, string text)
         {
@@ -597,7 +597,7 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Key-less form for UiHelpers2.ApplyAppearanceOptions (UiHelpers2.3.cs).
+        /// Key-less form for UiHelpers2.ApplyAppearanceOptions (UiHelpers2.KeylessForwarders.cs).
         /// </summary>
         internal static void SetUseFont(AppearanceOptions options, bool value)
         {
