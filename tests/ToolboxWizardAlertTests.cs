@@ -153,7 +153,7 @@ namespace WebLinkCollection.Tests
         [Fact]
         public void PasteHotkeyShowsTheClipboardsWordsLinesAndWholeText()
         {
-            // The whole-text item's caption is a hidden string (MainForm3.6.cs, GetDecodedString(257380260)).
+            // The whole-text item's caption is a hidden string (MainForm3.PasteMenu.cs, GetDecodedString(257380260)).
             Assert.Equal("alpha|beta|gamma|delta|alpha beta|gamma delta|" + Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.GetDecodedString(257380260),
                 InOwnDomain(PasteHotkey, folder));
         }

@@ -40,6 +40,6 @@ namespace API
 		[DllImport("user32.dll", SetLastError = true)]
 		public static extern int GetWindowLong(IntPtr hWnd, int nIndex);
 
-		// SetWindowPos: in User32.main.cs.
+		// SetWindowPos: in User32.WindowPosition.cs.
 	}
 }
