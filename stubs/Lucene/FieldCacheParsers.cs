@@ -1,5 +1,5 @@
 // Stand-in for the Lucene.Net 2.9 types that the program's copies of FieldCache / FieldCacheImpl
-// (002_WebLinkCollection/src/Lucene/Net/Search) build on: the parser interfaces, the FieldCache
+// (Lucene/Net/Search) build on: the parser interfaces, the FieldCache
 // interface, Support.Number/Single/Double and NumericUtils' 2.9 string prefix coding (4.8 codes
 // numbers in bytes instead, so these few routines are 2.9's own, not handed on).
 using System.Globalization;

@@ -535,7 +535,7 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Called from 003_Utilities/src/Utilities/UiHelpers.cs:32 (SetControlHeight).
+        /// Called from Utilities/UiHelpers.cs:32 (SetControlHeight).
         /// </summary>
         internal static void SetHeight(Control control, int height, int check1, int check2)
         {
