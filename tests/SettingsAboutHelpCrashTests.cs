@@ -103,7 +103,7 @@ namespace WebLinkCollection.Tests
             public void Dispose() => listener.Close();
         }
 
-        // Job 1: the options dialog's pages, OK, and the next start.
+        // The options dialog's pages, OK, and the next start.
 
         private static void SetPagesAndPressOk()
         {
@@ -220,7 +220,7 @@ namespace WebLinkCollection.Tests
             Assert.Equal("10|14|10|C|True|True|True", InOwnDomain(ChooseFontThenCancel, folder));
         }
 
-        // Job 2: About, with the update check against a server on this machine.
+        // About, with the update check against a server on this machine.
 
         private string CheckForUpdateFromAbout(int port)
         {
@@ -276,7 +276,7 @@ namespace WebLinkCollection.Tests
             Assert.False(Directory.Exists(Path.Combine(folder, "LiveUpdate")));
         }
 
-        // Job 3: help, handed to the HTML Help host (Mono runs MONO_HELP_VIEWER with "file::/topic").
+        // Help, handed to the HTML Help host (Mono runs MONO_HELP_VIEWER with "file::/topic").
 
         [Fact]
         public void HelpOpensTheHelpFileOfTheUiCultureAtTheTopicElseTheDefaultOne()
@@ -314,7 +314,7 @@ namespace WebLinkCollection.Tests
                 File.ReadAllLines(record).Select(line => line.Replace("//HelpInfo", "/HelpInfo")).ToArray());
         }
 
-        // Job 4: the crash dialog.
+        // The crash dialog.
 
         [Fact]
         public void CrashDialogSendsTheReportToTheReportAddressAndEscOrCtrlEnterCloseIt()
