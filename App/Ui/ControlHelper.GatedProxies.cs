@@ -21,7 +21,7 @@ namespace App.Ui
 {
 	/// <summary>
 	/// Proxies that the callers use but that the first commit does not hold. Each keeps the form
-	/// of the gated leaves in _Code.cs: its body runs only when key1 XOR key2 equals the value of
+	/// of the gated leaves in ControlHelper.SelectorsAndProxies.cs: its body runs only when key1 XOR key2 equals the value of
 	/// the callers' literal pairs, and any other pair spins forever. The selectors branch on the
 	/// XOR instead and never hang.
 	/// </summary>
@@ -275,7 +275,7 @@ namespace App.Ui
 		}
 
 		/// <summary>
-		/// A selector: an XOR of 17 (App.Ui.cs ConfigureBarManager) sets AllowCustomization, 16
+		/// A selector: an XOR of 17 (ControlHelper.Proxies.cs ConfigureBarManager) sets AllowCustomization, 16
 		/// (UiHelpers2.SetManagerState) sets AllowQuickCustomization. Any other value takes the 17
 		/// branch, so no pair hangs.
 		/// </summary>

@@ -1,5 +1,5 @@
 // Lucene.Net 2.9 library copies (RefCountedIndexReader, FlagsAttributeImpl, TeeTokenFilter,
-// SinkTokenizer) moved here unchanged from StaDuplexSessionRouter.cs, whose program classes
+// SinkTokenizer) moved here unchanged from ServiceClient.cs, whose program classes
 // (CommandChannelClient, ServiceClient) are in the build. Nothing calls these; they need the 2.9
 // reader and token-stream internals, which the Lucene stand-in does not have, so this file stays
 // out of the build.
