@@ -62,7 +62,7 @@ namespace Localization
                 shortcutKeyTextBox.Text = code;
 
             ctrlCheckBox.Checked = code.Contains($"{nameof(Keys.Control)}");
-            winCheckBox.Checked = code.Contains($"{nameof(Keys.LControlKey)}");
+            winCheckBox.Checked = code.Contains($"{nameof(Keys.LWin)}");
             shiftCheckBox.Checked = code.Contains($"{nameof(Keys.Shift)}");
         }
 

@@ -209,15 +209,18 @@ namespace WebLinkCollection.Tests
             var filler = Field<FormFillerCustomizeControl>(form, "formFillerPanel");
             Field<DevExpress.XtraTab.XtraTabControl>(form, "tabControl").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(form, "formFillerPage");
             Field<SimpleButton>(form, "defaultsButton").PerformClick();
-            Result(string.Join("|", before, chosen, controller.GetSettings().DisplayFont.Size,
-                Field<TextBox>(filler, "shortcutKeyTextBox").Text, Field<CheckBox>(filler, "ctrlCheckBox").Checked, Field<CheckBox>(filler, "winCheckBox").Checked, Field<CheckBox>(filler, "linkCheckBox").Checked));
+            string defaults = string.Join("|", Field<TextBox>(filler, "shortcutKeyTextBox").Text, Field<CheckBox>(filler, "ctrlCheckBox").Checked, Field<CheckBox>(filler, "winCheckBox").Checked, Field<CheckBox>(filler, "linkCheckBox").Checked);
+            // Delete clears the key, then the Win key let go with Shift held ticks the Win box.
+            Call(filler, "OnShortcutKeyUp", null, new KeyEventArgs(Keys.Delete));
+            Call(filler, "OnShortcutKeyUp", null, new KeyEventArgs(Keys.LWin | Keys.Shift));
+            Result(string.Join("|", before, chosen, controller.GetSettings().DisplayFont.Size, defaults, Field<CheckBox>(filler, "winCheckBox").Checked));
             CloseAll();
         }
 
         [Fact]
         public void FontIsAppliedWhileChoosingAndCancelPutsItBackDefaultsResetThePage()
         {
-            Assert.Equal("10|14|10|C|True|True|True", InOwnDomain(ChooseFontThenCancel, folder));
+            Assert.Equal("10|14|10|C|True|True|True|True", InOwnDomain(ChooseFontThenCancel, folder));
         }
 
         // About, with the update check against a server on this machine.
