@@ -222,6 +222,7 @@ namespace WebLinkCollection
 		void ProcessTasks()
 		{
 			TextTask task = null;
+			bool queueEmpty = false;
 			try
 			{
 				while( true )
@@ -261,6 +262,13 @@ namespace WebLinkCollection
 							{
 								releaseTime = DateTime.Now.AddMinutes( 20 );
 							}
+						}
+						else
+						{
+							// Cleared under the lock that TryAddTask takes, so a task queued from
+							// now on starts a new worker.
+							queueEmpty = true;
+							this.running = false;
 						}
 					}
 					if( task != null )
@@ -505,8 +513,7 @@ namespace WebLinkCollection
 					{
 						task.Done = true;
 					}
-					// An empty queue ends the worker, and the finally block then clears the
-					// running flag.
+					// An empty queue ends the worker; the running flag is already cleared.
 					if( task == null )
 					{
 						break;
@@ -515,7 +522,12 @@ namespace WebLinkCollection
 			}
 			finally
 			{
-				this.running = false;
+				// A worker that stops on an exception clears the flag here; one that found the
+				// queue empty has cleared it already, and a new worker may hold it by now.
+				if( !queueEmpty )
+				{
+					this.running = false;
+				}
 			}
 		}
 
@@ -551,7 +563,7 @@ namespace WebLinkCollection
 					LuceneIndex index = new LuceneIndex(idx.CacheFolder, language);
 					try
 					{
-						IndexReader reader = IndexReader.Open(index.IndexDirectory, true);
+						IndexReader reader = IndexReader.Open(index.IndexDirectory, false);
 						try
 						{
 							bool hasDeleted = false;

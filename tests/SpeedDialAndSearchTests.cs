@@ -194,6 +194,17 @@ namespace WebLinkCollection.Tests
             var location = (Index)new Controller(null).GetIndex(new ShellPathInfo(folder, null, null, null), true);
             LuceneController lucene = location.ForceLuceneController();
             Func<string, TextRecord> record = text => new TextRecord { CollectionName = "news", CollectionId = "a", Text = text };
+            // A stray entry with no task id, ahead of the task's own in each language's index: the
+            // search deletes it and still returns the task's entry.
+            foreach (string language in Field<System.Collections.Generic.HashSet<string>>(lucene, "supported"))
+                using (var index = new LuceneIndex(location.CacheFolder, language))
+                using (var writer = index.GetIndexWriter())
+                {
+                    var stray = new Lucene.Net.Documents.Document();
+                    stray.Add(new Lucene.Net.Documents.Field(Microsoft.WindowsAPICodePack.Shell.PropertySystem.ShellProperties.PropertySystemCommunication.DecryptString2(1569801749), "zebra crossing",
+                        Lucene.Net.Documents.Field.Store.YES, Lucene.Net.Documents.Field.Index.ANALYZED, Lucene.Net.Documents.Field.TermVector.NO));
+                    writer.AddDocument(stray);
+                }
 
             TextTask added = lucene.TryAddTask(TextTaskType.Add, "a", new[] { record("zebra crossing") }, false);
             Until(() => added.Done);

@@ -26,37 +26,28 @@ namespace Lucene.Net.Index
 
     /// <summary>
     /// A point-in-time view of an index. Opened with readOnly = false it may delete documents by
-    /// number (4.8 does that through a writer, which this reader then holds, with the index's write
-    /// lock, until it is closed); Commit writes the deletions, and closing commits what is pending.
+    /// number: as in 2.9, the first deletion takes the index's write lock (4.8 deletes through a
+    /// writer, which this reader then holds until it is closed) and fails when the index has
+    /// changed since the reader was opened; Commit writes the deletions, and closing commits what
+    /// is pending.
     /// </summary>
     public class IndexReader : System.IDisposable
     {
         internal readonly L48Index.DirectoryReader Inner;
-        private readonly L48Index.IndexWriter writer;
+        private readonly Lucene.Net.Store.Directory directory;
+        private L48Index.IndexWriter writer;
+        private L48Index.DirectoryReader writerReader;
         private bool closed;
 
-        private IndexReader(L48Index.DirectoryReader inner, L48Index.IndexWriter writer)
+        private IndexReader(L48Index.DirectoryReader inner, Lucene.Net.Store.Directory directory)
         {
             Inner = inner;
-            this.writer = writer;
+            this.directory = directory;
         }
 
         public static IndexReader Open(Lucene.Net.Store.Directory directory, bool readOnly)
         {
-            if (readOnly)
-                return new IndexReader(L48Index.DirectoryReader.Open(directory.Inner), null);
-            var config = new L48Index.IndexWriterConfig(L48Version.LUCENE_48, new lucene48::Lucene.Net.Analysis.Core.KeywordAnalyzer());
-            config.OpenMode = L48Index.OpenMode.APPEND;
-            var writer = new L48Index.IndexWriter(directory.Inner, config);
-            try
-            {
-                return new IndexReader(L48Index.DirectoryReader.Open(writer, true), writer);
-            }
-            catch
-            {
-                writer.Dispose();
-                throw;
-            }
+            return new IndexReader(L48Index.DirectoryReader.Open(directory.Inner), readOnly ? null : directory);
         }
 
         /// <summary>True if the directory holds an index.</summary>
@@ -69,9 +60,22 @@ namespace Lucene.Net.Index
         {
             if (closed)
                 throw new System.ObjectDisposedException(GetType().Name, "this IndexReader is closed");
-            if (writer == null)
+            if (directory == null)
                 throw new System.NotSupportedException("This IndexReader cannot make any changes to the index (it was opened with readOnly = true)");
-            if (!writer.TryDeleteDocument(Inner, docNum))
+            if (writer == null)
+            {
+                var config = new L48Index.IndexWriterConfig(L48Version.LUCENE_48, new lucene48::Lucene.Net.Analysis.Core.KeywordAnalyzer());
+                config.OpenMode = L48Index.OpenMode.APPEND;
+                var opened = new L48Index.IndexWriter(directory.Inner, config);
+                if (!Inner.IsCurrent())
+                {
+                    opened.Dispose();
+                    throw new System.InvalidOperationException("the index has changed since this IndexReader was opened");
+                }
+                writer = opened;
+                writerReader = L48Index.DirectoryReader.Open(writer, true);
+            }
+            if (!writer.TryDeleteDocument(writerReader, docNum))
                 throw new System.InvalidOperationException("document " + docNum + " could not be deleted");
         }
 
@@ -89,6 +93,8 @@ namespace Lucene.Net.Index
             try
             {
                 Inner.Dispose();
+                if (writerReader != null)
+                    writerReader.Dispose();
             }
             finally
             {
