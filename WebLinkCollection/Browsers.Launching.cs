@@ -125,23 +125,22 @@ namespace WebLinkCollection
             string proc_path = browser.Path;
             if (browser.Browser == Browsers.BrowsersEnum.OperaLocalProfile)
             {
-                // TryCreateDirectory is called before the null test on the next line, so a null
-                // local_profile ends here without reaching the null-args path.
-                local_profile.TryCreateDirectory();
+                // A null local_profile starts the browser with no arguments.
+                local_profile?.TryCreateDirectory();
                 string opera_args = local_profile != null ? "-pd \"" + local_profile + "\"" : null;
                 Extenders.ProcessHelper.ShellExecuteWaitInput(proc_path, opera_args, -1);
                 return;
             }
             if (browser.Browser == Browsers.BrowsersEnum.FirefoxLocalProfile)
             {
-                local_profile.TryCreateDirectory();
+                local_profile?.TryCreateDirectory();
                 string ff_args = local_profile != null ? "-no-remote -P 1 -UILocale en-US -profile \"" + local_profile + "\"" : null;
                 Extenders.ProcessHelper.ShellExecuteWaitInput(proc_path, ff_args, -1);
                 return;
             }
             if (browser.Browser == Browsers.BrowsersEnum.ChromeLocalProfile)
             {
-                local_profile.TryCreateDirectory();
+                local_profile?.TryCreateDirectory();
                 string chrome_args = local_profile != null ? "-no-remote -P 1 -UILocale en-US -chrome-frame --user-data-dir=\"" + local_profile + "\"" : null;
                 Extenders.ProcessHelper.ShellExecuteWaitInput(proc_path, chrome_args, -1);
                 return;
