@@ -266,12 +266,13 @@ namespace WebLinkCollection
     // ---------------------------------------------------------------------------
     protected virtual void ScrollBar_ValueChanged( object sender, EventArgs e )
     {
-      // Each property is written only when it differs, to avoid needless scroll updates.
-      if( Panel.VerticalScroll.Value != scrollBar.Value )
-        Panel.VerticalScroll.Value = scrollBar.Value;
-
+      // Each property is written only when it differs, to avoid needless scroll updates. The
+      // maximum comes first, so the value never lies beyond the panel's range.
       if( Panel.VerticalScroll.Maximum != scrollBar.Maximum )
         Panel.VerticalScroll.Maximum = scrollBar.Maximum;
+
+      if( Panel.VerticalScroll.Value != scrollBar.Value )
+        Panel.VerticalScroll.Value = scrollBar.Value;
 
       if( Panel.VerticalScroll.SmallChange != scrollBar.SmallChange )
         Panel.VerticalScroll.SmallChange = scrollBar.SmallChange;
