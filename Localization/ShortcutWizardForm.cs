@@ -109,6 +109,11 @@ namespace Localization
 			Keys.RWin
 		};
 
+		/// <summary>
+		/// The key of the hotkey box, as pressed or read from the shortcut; the box shows its name.
+		/// </summary>
+		Keys hotkeyCode;
+
         private ShellPathInfo _Dependfolder = null;
 
         private ShellPathInfo DependFolder
@@ -303,11 +308,7 @@ namespace Localization
 				}
 				if (this.tbxHotkey.Text != null && this.tbxHotkey.Text.Length > 0)
 				{
-					char c = this.tbxHotkey.Text.First();
-					// VkKeyScan returns the virtual key in its low byte and the shift state that
-					// character needs in its high byte, so that state is ORed into the modifiers.
-					// Only the first character of the box is used.
-					hotkey |= ShellLinkFile.VkKeyScan(c);
+					hotkey |= (short)this.hotkeyCode;
 				}
 				shortcut.ShellLinkHotKey = hotkey;
 				shortcut.Close(true);
@@ -399,7 +400,8 @@ namespace Localization
 				this.chkHotkeyShift.Checked = (hotkey & 0x100) != 0;
 				// The low byte (hotkey & 255) is the virtual key. The modifier bits were split off
 				// into the check boxes just above.
-				this.tbxHotkey.Text = ShellLinkFile.KeyToText((Keys)(hotkey & 255), false, false);
+				this.hotkeyCode = (Keys)(hotkey & 255);
+				this.tbxHotkey.Text = ShellLinkFile.KeyToText(this.hotkeyCode, false, false);
 			}
 			catch
 			{
@@ -676,6 +678,7 @@ namespace Localization
                 this.chkHotkeyCtrl.Checked = e.Modifiers.HasFlag(Keys.Control);
                 this.chkHotkeyAlt.Checked = e.Modifiers.HasFlag(Keys.Alt);
                 this.chkHotkeyShift.Checked = e.Modifiers.HasFlag(Keys.Shift);
+                this.hotkeyCode = e.KeyCode;
                 this.tbxHotkey.Text = ShellLinkFile.KeyToText(e.KeyCode, false, false).Trim().ToLower();
 
                 if (e.KeyValue >= (int)Keys.F1 && e.KeyValue <= (int)Keys.F12)

@@ -12,9 +12,6 @@ namespace WebLinkCollection
     /// </summary>
     internal sealed class ShellLinkFile : IDisposable
     {
-        [DllImport("user32.dll", CharSet = CharSet.Unicode)]
-        private static extern short VkKeyScanW(char ch);
-
         [DllImport("ole32.dll")]
         private static extern int CoCreateInstance([In] ref Guid clsid, IntPtr outer, uint context, [In] ref Guid iid, [MarshalAs(UnmanagedType.IUnknown)] out object instance);
 
@@ -95,15 +92,6 @@ namespace WebLinkCollection
                 Marshal.ReleaseComObject(link);
                 link = null;
             }
-        }
-
-        /// <summary>
-        /// The key code (with shift state in the high byte) that types the character on the
-        /// current keyboard layout.
-        /// </summary>
-        public static short VkKeyScan(char c)
-        {
-            return (short)(VkKeyScanW(c) & 0xff);
         }
 
         /// <summary>

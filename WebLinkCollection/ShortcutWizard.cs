@@ -59,6 +59,11 @@ namespace WebLinkCollection
 			Keys.RWin
 		};
 
+		/// <summary>
+		/// The key of the hotkey box, as pressed or read from the shortcut; the box shows its name.
+		/// </summary>
+		private Keys hotKey;
+
 		public ShortcutWizard(Controller controller, string url = null)
 		{
 			instance = this;
@@ -167,9 +172,7 @@ namespace WebLinkCollection
 				}
 				if (hotKeyTextBox.Text != null && hotKeyTextBox.Text.Length > 0)
 				{
-					// Only the first character of the box is turned into a key code.
-					char c = hotKeyTextBox.Text.First<char>();
-					num |= (short)ShellLinkFile.VkKeyScan(c);
+					num |= (short)hotKey;
 				}
 				shellLinkFile.ShellLinkHotKey = num;
 				shellLinkFile.Close(true);
@@ -307,7 +310,8 @@ namespace WebLinkCollection
 				ctrlCheck.Checked = ((shellLinkHotKey & 512) != 0);
 				altCheck.Checked = ((shellLinkHotKey & 1024) != 0);
 				shiftCheck.Checked = ((shellLinkHotKey & 256) != 0);
-				hotKeyTextBox.Text = ShellLinkFile.GetKeyString((Keys)(shellLinkHotKey & 0xff), false, false);
+				hotKey = (Keys)(shellLinkHotKey & 0xff);
+				hotKeyTextBox.Text = ShellLinkFile.GetKeyString(hotKey, false, false);
 			}
 			catch
 			{
@@ -461,6 +465,7 @@ namespace WebLinkCollection
 				ctrlCheck.Checked = e.Modifiers.HasFlag(Keys.Control);
 				altCheck.Checked = e.Modifiers.HasFlag(Keys.Alt);
 				shiftCheck.Checked = e.Modifiers.HasFlag(Keys.Shift);
+				hotKey = e.KeyCode;
 				hotKeyTextBox.Text = ShellLinkFile.GetKeyString(e.KeyCode, false, false);
 				// Key codes 112 to 123 are F1 to F12, so subtracting 111 gives the function key
 				// number, for example 115 gives 4.

@@ -62,7 +62,7 @@ namespace WebLinkCollection.Tests
             link.ShellLinkPath = typeof(Program).Assembly.Location;
             link.ShellLinkArguments = "https://example.com/?q=%22a b%22";
             link.ShellLinkDescription = "https://example.com/?q=\"a b\"";
-            link.ShellLinkHotKey = (short)(512 | 1024 | ShellLinkFile.VkKeyScan('k'));
+            link.ShellLinkHotKey = (short)(512 | 1024 | (int)Keys.K);
             link.Close(true);
 
             var read = new ShellLinkFile(file);
