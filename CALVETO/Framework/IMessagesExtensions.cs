@@ -38,9 +38,9 @@ namespace CALVETO.Framework
                 case -1:
                     if (info.OneHandler && info.Handled) return;
 
-                    // Only answers when both the receiver and the request use service 0; any other
-                    // service leaves the message unhandled.
-                    if (service == 0 && info.Command == 0)
+                    // Only answers a request for the service that the receiver is registered
+                    // under; any other service leaves the message unhandled.
+                    if (service == info.Command)
                     {
                         if (this_ref.GetType() == (Type)info.Object)
                         {
