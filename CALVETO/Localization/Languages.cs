@@ -89,15 +89,15 @@ namespace CALVETO.Localization
             string main_lang;
             string region;
 
-            // Null or empty input yields "en" rather than an empty string, so callers never get
-            // null back from this overload.
+            // Null or empty input yields what "en" normalizes to rather than an empty string, so
+            // callers never get null back from this overload.
             if (string.IsNullOrEmpty(language_tag))
             {
-                return "en";
+                return Normalize("en");
             }
 
             // A comma-separated list is normalized item by item and rejoined, keeping order and
-            // count; an empty item between commas becomes "en".
+            // count; an empty item between commas normalizes as "en" does.
             if (language_tag.Contains(","))
             {
                 string[] lang = language_tag.Split(',');
@@ -124,7 +124,7 @@ namespace CALVETO.Localization
             main_lang = Normalize(language_tag.Substring(0, tire_pos));
 
             // A tag starting with a hyphen has an empty main part, which Normalize turns into
-            // "en", so this branch only runs if a table maps a key to an empty value.
+            // English, so this branch only runs if a table maps a key to an empty value.
             if (string.IsNullOrEmpty(main_lang))
             {
                 return "RUS";
@@ -215,8 +215,8 @@ namespace CALVETO.Localization
                 return true;
             }
 
-            // Null or empty becomes "en" after normalizing, so it matches "en" or anything that
-            // normalizes to "en".
+            // Null or empty normalizes as "en" does, so it matches "en" or anything that
+            // normalizes to the same.
             return string.Equals(Normalize(lang1), Normalize(lang2));
         }
     }
