@@ -328,9 +328,11 @@ namespace WebLinkCollection {
             if(SharedSubsts != null) {
                 foreach(KeyValuePair<string, int> item in SharedSubsts) {
                     string text = null;
-                    // PageItem is dereferenced here without a null check, so shared values are
-                    // read only from the owning page's session values.
-                    PageItem.SessionSubstValues.TryGetValue(item.Key, out text);
+                    // Shared values are read only from the owning page's session values; with no
+                    // page there is no value yet.
+                    if(PageItem != null) {
+                        PageItem.SessionSubstValues.TryGetValue(item.Key, out text);
+                    }
                     result.Add(new Browsers.SubstInfo(item.Key, item.Value, text));
                 }
             }

@@ -206,6 +206,10 @@ namespace WebLinkCollection.Tests
             Assert.Equal("v21", link.ForceHistory("[[query]]")[0]);
             Assert.Equal(new[] { "en" }, link.ForceHistory("[[Lang]]").ToArray());
             Assert.Equal("https://example.com/?q=v21&lang=en", URLHelper.EncodeURL(link.Fragments.Single(f => f.Link != null).Link, link.GetSubstInfos(), true, null));
+
+            // Off its page, the shared placeholder has no value yet.
+            link.PageItem = null;
+            Assert.Null(link.GetSubstInfos().Single(info => info.Key == "[[Lang]]").Value);
         }
 
         [Fact]
