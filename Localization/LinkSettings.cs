@@ -869,7 +869,8 @@ namespace Localization
                         if (string.IsNullOrWhiteSpace(item.Name))
                             continue;
 
-                        var arguments = item.File.Path;
+                        // Quoted, so a path with spaces stays one argument.
+                        var arguments = "\"" + item.File.Path + "\"";
 
                         if (extraArguments != null)
                             arguments = extraArguments + " " + arguments;
