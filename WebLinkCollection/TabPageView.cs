@@ -423,8 +423,8 @@ namespace WebLinkCollection
 		protected override void Dispose(bool disposing)
 		{
 			// Detaches from the aggregator and clears editors' ActivePage before removing the
-			// controls; a page that is only finalized (one a refresh or another source dropped)
-			// leaves its controls alone.
+			// controls, which are then disposed with the page; a page that is only finalized (one a
+			// refresh or another source dropped) leaves its controls alone.
 			if (disposing)
 			{
 				this.Aggregator = null;
@@ -433,7 +433,12 @@ namespace WebLinkCollection
 				{
 					_items[i].ActivePage = null;
 				}
+				var controls = this.Controls.Cast<Control>().ToArray();
 				this.Controls.Clear();
+				for (int i = 0; i < controls.Length; i++)
+				{
+					controls[i].Dispose();
+				}
 			}
 			base.Dispose(disposing);
 		}

@@ -324,8 +324,11 @@ namespace WebLinkCollection.Tests
                 // The pages the refresh dropped are left to the collector.
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
+                // A page that is disposed disposes its boxes.
+                var boxes = ie.SelectMany(Boxes).ToArray();
                 foreach (var page in ie)
                     page.Dispose();
+                Assert.All(boxes, box => Assert.True(box.IsDisposed));
             }
         }
     }
