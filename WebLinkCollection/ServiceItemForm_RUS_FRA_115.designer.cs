@@ -16,11 +16,6 @@ namespace WebLinkCollection {
 					{ @"Ok", @"Нормально" },
 					{ @"Overwrite?", @"Перезаписать?" },
 					{ @"Overwrite &All", @"Перезаписать &Все" },
-				};
-
-			}
-			else if (locale == MedFileConstants.LocalizationClient.FRA) {
-				this.BaseDictionary = new Dictionary<string, string> {
 					{ @"Skip", @"Пропустить" },
 					{ @"Overwrite", @"Перезаписать" },
 					{ @"No", @"Пропустить" },
@@ -28,6 +23,11 @@ namespace WebLinkCollection {
 					{ @"Yes to All", @"Перезаписать Все" },
 					{ @"Export", @"Экспортировать" },
 					{ @"Reorder Services", @"Переупорядочить сервисы" },
+				};
+
+			}
+			else if (locale == MedFileConstants.LocalizationClient.FRA) {
+				this.BaseDictionary = new Dictionary<string, string> {
 				};
 
 			}
