@@ -144,10 +144,10 @@ namespace Localization
 
             // The key text is refreshed only when the stored shortcut does not start with
             // "Control". In that case the text box takes the first piece of the shortcut split on
-            // "Control". Otherwise the text box keeps its current value.
+            // the modifier names that saving appends. Otherwise the text box keeps its current value.
             if (!shortcut.StartsWith($"{nameof(Keys.Control)}"))
             {
-                shortcutKeyTextBox.Text = Extenders.TextHelper.Texts(shortcut, new[] { $"{nameof(Keys.Control)}" }).FirstOrDefault();
+                shortcutKeyTextBox.Text = Extenders.TextHelper.Texts(shortcut, new[] { $"{nameof(Keys.Control)}", $"{nameof(Keys.LWin)}", $"{nameof(Keys.Shift)}" }).FirstOrDefault();
             }
 
             ctrlCheckBox.Checked = shortcut.Contains($"{nameof(Keys.Control)}");

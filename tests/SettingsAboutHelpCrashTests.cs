@@ -158,9 +158,20 @@ namespace WebLinkCollection.Tests
                     services.ItemCount,
                     services.GetItemText(0),
                     // The main window's Start menu lists the services.
-                    Field<ListBoxControl>(new StartMenu(controller), "m_Bookmarks").GetItemText(0)));
+                    Field<ListBoxControl>(new StartMenu(controller), "m_Bookmarks").GetItemText(0),
+                    SaveWithoutCtrlAndReadBack(filler, controller)));
                 CloseAll();
             }
+        }
+
+        // Saved without Ctrl, the key reads back alone, and saving again stores the same shortcut.
+        private static string SaveWithoutCtrlAndReadBack(FormFillerCustomizeControl filler, Controller controller)
+        {
+            Field<CheckBox>(filler, "ctrlCheckBox").Checked = false;
+            filler.TrySaveSettings();
+            filler.LoadMenuFlags(null);
+            filler.TrySaveSettings();
+            return Field<TextBox>(filler, "shortcutKeyTextBox").Text + "|" + controller.GetSettings().DisplayTitle;
         }
 
         [Fact]
@@ -169,7 +180,7 @@ namespace WebLinkCollection.Tests
             InOwnDomain(SetPagesAndPressOk, folder);
             Assert.True(File.Exists(Path.Combine(folder, "GlobalProperties.serialized")));
             // A service with no name is listed by its address (URLServiceInfo.ToString).
-            Assert.Equal("False|E|True|True|True|True|True|True|1|http://127.0.0.1/find?q={text}|http://127.0.0.1/find?q={text}", InOwnDomain(OpenOptionsAgain, folder));
+            Assert.Equal("False|E|True|True|True|True|True|True|1|http://127.0.0.1/find?q={text}|http://127.0.0.1/find?q={text}|E|ELWin", InOwnDomain(OpenOptionsAgain, folder));
         }
 
         private static void SetThePasteKeyFromTheMainWindow()
